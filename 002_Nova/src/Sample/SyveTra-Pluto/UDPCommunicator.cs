@@ -1,9 +1,6 @@
 using System.Windows.Forms;
 
 using SyveTra.GigabitSystem.Common;
-using Nova.Net.Udp;
-using Nova.Net;
-using SyveTra.GigabitSystem.DataClass;
 
 namespace Nova.GigabitController
 {
@@ -22,6 +19,4 @@ namespace Nova.GigabitController
         ReplyLCTUDPConfigIP = 2,             // 设备响应“UDP配置IP”
         ReplyLCTUDPReadIP = 3                // 设备响应“UDP读取IP”
     }
-
-    public delegate void SearchClientInfoEventHandler(object sender, SearchClientInfo e);
 }

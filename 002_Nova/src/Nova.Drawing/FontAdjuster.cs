@@ -1,0 +1,41 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Nova.Drawing
+{
+    /// <summary>
+    /// 字体调整器：把主窗口字体应用到附加的窗口上
+    /// </summary>
+    public class FontAdjuster
+    {
+        private readonly List<System.Windows.Forms.Control> _attachedControls = new List<System.Windows.Forms.Control>();
+
+        /// <summary>
+        /// 附加一个窗口，之后的UpdateFont对其生效
+        /// </summary>
+        public void Attach(System.Windows.Forms.Control ctrl)
+        {
+            if (ctrl != null && !_attachedControls.Contains(ctrl))
+            {
+                _attachedControls.Add(ctrl);
+                ctrl.Disposed += (s, e) => _attachedControls.Remove((System.Windows.Forms.Control)s);
+            }
+        }
+
+        /// <summary>
+        /// 更新附加窗口的字体
+        /// </summary>
+        public void UpdateFont(Font font)
+        {
+            if (font == null)
+            {
+                return;
+            }
+            foreach (System.Windows.Forms.Control ctrl in _attachedControls.ToArray())
+            {
+                ctrl.Font = font;
+            }
+        }
+    }
+}
