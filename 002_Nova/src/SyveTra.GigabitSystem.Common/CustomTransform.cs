@@ -1,4 +1,7 @@
+using System;
 using System.Collections;
+using System.Threading;
+using System.Windows.Forms;
 
 namespace SyveTra.GigabitSystem.Common
 {
@@ -23,6 +26,44 @@ namespace SyveTra.GigabitSystem.Common
             }
             value = table[key] as string;
             return value != null;
+        }
+
+        /// <summary>
+        /// 设备型号ID转换为机种，未知型号为NS_UNKNOWN
+        /// </summary>
+        public static NSCardType ModelIdToNSCarType(int modelId)
+        {
+            return Enum.IsDefined(typeof(NSCardType), modelId) ? (NSCardType)modelId : NSCardType.NS_UNKNOWN;
+        }
+
+        /// <summary>
+        /// 是否为控制系统(发送卡)
+        /// </summary>
+        public static bool IsSystemController(NSCardType cardType)
+        {
+            return cardType == NSCardType.SENDER_CARD_S2 || cardType == NSCardType.SENDER_CARD_S6
+                || cardType == NSCardType.SENDER_CARD_TV || cardType == NSCardType.SENDER_CARD_MULTIFUNCTION;
+        }
+
+        /// <summary>
+        /// 该型号ID的设备是否为控制系统(发送卡)
+        /// </summary>
+        public static bool IsSystemController(int modelId)
+        {
+            return IsSystemController(ModelIdToNSCarType(modelId));
+        }
+
+        /// <summary>
+        /// 等待一段时间，期间每隔step毫秒处理一次界面消息
+        /// </summary>
+        public static void Delay(int milliseconds, int step)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(Math.Max(1, step));
+            }
         }
     }
 }

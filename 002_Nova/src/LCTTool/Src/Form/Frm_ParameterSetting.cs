@@ -192,7 +192,7 @@ namespace Nova.GigabitController
 
         private void RequestComplete(PackageResults packageRes, Nova.IO.Port.CommResults comRes, AckResults ackType, string strTag, PackageBase request)
         {
-            if (ackType == AckResults.OK && comRes == Nova.IO.Port.CommResults.OK && packageRes == PackageResults.Success)
+            if (ackType == AckResults.OK && comRes == Nova.IO.Port.CommResults.OK && packageRes == PackageResults.OK)
             {
                 if (strTag == "ReadSignal")
                 {

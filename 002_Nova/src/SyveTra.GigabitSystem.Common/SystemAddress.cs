@@ -1,0 +1,21 @@
+namespace SyveTra.GigabitSystem.Common
+{
+    /// <summary>
+    /// 硬件广播地址
+    /// </summary>
+    public static class SystemAddress
+    {
+        /// <summary>
+        /// 所有发送卡
+        /// </summary>
+        public const byte SENDER_BROADCAST_ADDRESS = 0xFF;
+        /// <summary>
+        /// 所有网口
+        /// </summary>
+        public const byte PORT_BROADCAST_ADDRESS = 0xFF;
+        /// <summary>
+        /// 所有接收卡
+        /// </summary>
+        public const ushort SCANBOARD_BROADCAST_ADDRESS = 0xFFFF;
+    }
+}

@@ -1,0 +1,248 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net.Sockets;
+using System.Threading;
+using Nova.IO.Port;
+using Nova.Message.Common;
+
+namespace SyveTra.Message.Client
+{
+    /// <summary>
+    /// 代理与服务程序(或Pluto终端)之间的一条TCP连接：收发LCTMessageFrame报文帧，按序号把应答交给请求者，处理超时及断开
+    /// </summary>
+    internal sealed class LCTServerConnection : IDisposable
+    {
+        #region 字段
+        /// <summary>
+        /// 一个等待应答的请求
+        /// </summary>
+        private class PendingRequest
+        {
+            public DateTime Deadline;
+            public Action<byte, byte[]> OnReply;
+            public Action<CommResults> OnFail;
+        }
+
+        private readonly TcpClient _client;
+        private readonly NetworkStream _stream;
+        private readonly Action<byte, int, byte[]> _onNotify;
+        private readonly Action _onClosed;
+        private readonly Dictionary<int, PendingRequest> _pending = new Dictionary<int, PendingRequest>();
+        private readonly Thread _receiveThread;
+        private readonly Timer _timeoutTimer;
+        private int _lastId = 0;
+        private int _closed = 0;
+        #endregion
+
+        /// <param name="client">已连接的TCP客户端</param>
+        /// <param name="onNotify">收到非应答帧(通知或对方的请求)：帧类型、序号、内容</param>
+        /// <param name="onClosed">连接被对方关闭或出错(主动Dispose时不调用)</param>
+        public LCTServerConnection(TcpClient client, Action<byte, int, byte[]> onNotify, Action onClosed)
+        {
+            _client = client;
+            _client.NoDelay = true;
+            _stream = client.GetStream();
+            _onNotify = onNotify;
+            _onClosed = onClosed;
+            _timeoutTimer = new Timer(CheckTimeOut, null, 50, 50);
+            _receiveThread = new Thread(ReceiveLoop);
+            _receiveThread.IsBackground = true;
+            _receiveThread.Start();
+        }
+
+        /// <summary>
+        /// 对方的IP地址
+        /// </summary>
+        public string RemoteIP
+        {
+            get { return ((System.Net.IPEndPoint)_client.Client.RemoteEndPoint).Address.ToString(); }
+        }
+
+        public bool IsConnected
+        {
+            get { return _closed == 0; }
+        }
+
+        #region 发送
+        /// <summary>
+        /// 发送一帧(通知或应答)
+        /// </summary>
+        public bool Send(byte type, int id, byte[] body)
+        {
+            if (_closed != 0)
+            {
+                return false;
+            }
+            try
+            {
+                LCTMessageFrame.Write(_stream, type, id, body);
+                return true;
+            }
+            catch (Exception)
+            {
+                Close(true);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 发送请求帧，应答、超时或断开时回调(在接收线程或定时线程上)
+        /// </summary>
+        public bool SendRequest(byte type, byte[] body, int timeOut, Action<byte, byte[]> onReply, Action<CommResults> onFail)
+        {
+            int id = Interlocked.Increment(ref _lastId);
+            PendingRequest request = new PendingRequest();
+            request.Deadline = DateTime.Now.AddMilliseconds(timeOut);
+            request.OnReply = onReply;
+            request.OnFail = onFail;
+            lock (_pending)
+            {
+                _pending[id] = request;
+            }
+            if (!Send(type, id, body))
+            {
+                lock (_pending)
+                {
+                    _pending.Remove(id);
+                }
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// 发送请求帧并等待应答内容；超时或断开返回null
+        /// </summary>
+        public byte[] Request(byte type, byte[] body, int timeOut)
+        {
+            byte[] reply = null;
+            using (ManualResetEvent done = new ManualResetEvent(false))
+            {
+                if (!SendRequest(type, body, timeOut, (t, b) => { reply = b; done.Set(); }, r => done.Set()))
+                {
+                    return null;
+                }
+                done.WaitOne(timeOut + 1000);
+            }
+            return reply;
+        }
+
+        /// <summary>
+        /// 发送硬件命令包：开始时回调BeginRequest，应答(或超时、断开)时填入结果并回调CompletePackageRequest，再通知broadcast
+        /// </summary>
+        public bool SendPackage(object sender, PackageBase pack, CompletePackageRequestEventHandler broadcast)
+        {
+            byte[] body;
+            try
+            {
+                body = LCTMessageFrame.SerializeRequest(pack);
+            }
+            catch (IOException)
+            {
+                return false;
+            }
+            Action complete = () =>
+            {
+                RecvedPackageRequestEventArgs args = new RecvedPackageRequestEventArgs(pack);
+                pack.OnCompletePackageRequest(sender, args);
+                if (broadcast != null)
+                {
+                    broadcast(sender, args);
+                }
+            };
+            pack.OnBeginRequest(sender, new BeginPackageRequestEventArgs(pack));
+            return SendRequest(LCTMessageFrame.PACKAGE_REQUEST, body, pack.TimeOut,
+                               (type, reply) => { LCTMessageFrame.DeserializeReply(reply, pack); complete(); },
+                               result => { pack.CommResult = result; complete(); });
+        }
+        #endregion
+
+        #region 接收及超时
+        private void ReceiveLoop()
+        {
+            byte type;
+            int id;
+            byte[] body;
+            while (LCTMessageFrame.Read(_stream, out type, out id, out body))
+            {
+                PendingRequest request = null;
+                lock (_pending)
+                {
+                    if (id != 0 && _pending.TryGetValue(id, out request))
+                    {
+                        _pending.Remove(id);
+                    }
+                }
+                try
+                {
+                    if (request != null)
+                    {
+                        request.OnReply(type, body);
+                    }
+                    else
+                    {
+                        _onNotify(type, id, body);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    System.Diagnostics.Trace.WriteLine("LCTServerConnection: " + ex);
+                }
+            }
+            Close(true);
+        }
+
+        private void CheckTimeOut(object state)
+        {
+            List<PendingRequest> expired = new List<PendingRequest>();
+            lock (_pending)
+            {
+                foreach (KeyValuePair<int, PendingRequest> pair in new List<KeyValuePair<int, PendingRequest>>(_pending))
+                {
+                    if (pair.Value.Deadline <= DateTime.Now)
+                    {
+                        _pending.Remove(pair.Key);
+                        expired.Add(pair.Value);
+                    }
+                }
+            }
+            foreach (PendingRequest request in expired)
+            {
+                request.OnFail(CommResults.TimeOut);
+            }
+        }
+        #endregion
+
+        #region 关闭
+        private void Close(bool byPeer)
+        {
+            if (Interlocked.Exchange(ref _closed, 1) != 0)
+            {
+                return;
+            }
+            _timeoutTimer.Dispose();
+            _client.Close();
+            List<PendingRequest> pending;
+            lock (_pending)
+            {
+                pending = new List<PendingRequest>(_pending.Values);
+                _pending.Clear();
+            }
+            foreach (PendingRequest request in pending)
+            {
+                request.OnFail(CommResults.PortClosed);
+            }
+            if (byPeer && _onClosed != null)
+            {
+                _onClosed();
+            }
+        }
+
+        public void Dispose()
+        {
+            Close(false);
+        }
+        #endregion
+    }
+}
