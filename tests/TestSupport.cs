@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Nova.Windows.Forms;
@@ -20,6 +21,20 @@ namespace SyveTra.Pluto.Tests
             return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Lang", culture, "FormMain." + culture + ".resources");
         }
 
+        /// <summary>
+        /// Pumps the window messages until the condition holds (at most 10 s).
+        /// </summary>
+        public static void WaitUntil(Func<bool> condition)
+        {
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (!condition() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            Assert.True(condition());
+        }
+
         public static T Field<T>(object owner, string name)
         {
             for (Type type = owner.GetType(); type != null; type = type.BaseType)
@@ -34,23 +49,25 @@ namespace SyveTra.Pluto.Tests
         }
 
         /// <summary>
-        /// Runs the action; the first CustomMessageBox it shows is answered with the given result.
-        /// Returns that box's message, or null when none was shown.
+        /// Runs the action; the first message box it shows (CustomMessageBox or MessageBox) is answered
+        /// with the given result. Returns that box's message, or null when none was shown.
         /// </summary>
-        public static string AnswerMessageBox(Action action, DialogResult answer = DialogResult.OK)
+        /// <param name="waitMs">how long to wait for a box that the job shows later (on a reply)</param>
+        public static string AnswerMessageBox(Action action, DialogResult answer = DialogResult.OK, int waitMs = 0)
         {
             string message = null;
             using (Timer timer = new Timer { Interval = 50 })
             {
                 timer.Tick += (s, e) =>
                 {
-                    foreach (Form form in Application.OpenForms)
+                    foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
                     {
                         CustomMessageBox box = form as CustomMessageBox;
-                        if (box != null && box.Visible && message == null)
+                        bool isMessageBox = form.GetType().FullName == "System.Windows.Forms.MessageBox+MessageBoxForm";
+                        if ((box != null || isMessageBox) && form.Visible && message == null)
                         {
-                            message = box.Message;
-                            box.DialogResult = answer;
+                            message = box != null ? box.Message : Field<string>(form, "msgbox_text");
+                            form.DialogResult = answer;
                             timer.Stop();
                             return;
                         }
@@ -58,6 +75,12 @@ namespace SyveTra.Pluto.Tests
                 };
                 timer.Start();
                 action();
+                DateTime end = DateTime.Now.AddMilliseconds(waitMs);
+                while (message == null && DateTime.Now < end)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(20);
+                }
             }
             return message;
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Net.Sockets;
@@ -19,6 +20,10 @@ namespace SyveTra.Message.Client
         /// </summary>
         private class PendingRequest
         {
+            /// <summary>
+            /// 应答在接收线程上直接处理(同步请求只需置位等待事件)；否则交给回调线程
+            /// </summary>
+            public bool Inline;
             public DateTime Deadline;
             public Action<byte, byte[]> OnReply;
             public Action<CommResults> OnFail;
@@ -30,6 +35,10 @@ namespace SyveTra.Message.Client
         private readonly Action _onClosed;
         private readonly Dictionary<int, PendingRequest> _pending = new Dictionary<int, PendingRequest>();
         private readonly Thread _receiveThread;
+        /// <summary>
+        /// 回调线程的队列：应答及通知按到达顺序回调，回调中阻塞(如Control.Invoke)不影响接收
+        /// </summary>
+        private readonly BlockingCollection<Action> _callbacks = new BlockingCollection<Action>();
         private readonly Timer _timeoutTimer;
         private int _lastId = 0;
         private int _closed = 0;
@@ -49,6 +58,9 @@ namespace SyveTra.Message.Client
             _receiveThread = new Thread(ReceiveLoop);
             _receiveThread.IsBackground = true;
             _receiveThread.Start();
+            Thread callbackThread = new Thread(CallbackLoop);
+            callbackThread.IsBackground = true;
+            callbackThread.Start();
         }
 
         /// <summary>
@@ -91,8 +103,15 @@ namespace SyveTra.Message.Client
         /// </summary>
         public bool SendRequest(byte type, byte[] body, int timeOut, Action<byte, byte[]> onReply, Action<CommResults> onFail)
         {
+            return SendRequest(type, body, timeOut, onReply, onFail, false);
+        }
+
+        private bool SendRequest(byte type, byte[] body, int timeOut, Action<byte, byte[]> onReply, Action<CommResults> onFail,
+                                 bool inline)
+        {
             int id = Interlocked.Increment(ref _lastId);
             PendingRequest request = new PendingRequest();
+            request.Inline = inline;
             request.Deadline = DateTime.Now.AddMilliseconds(timeOut);
             request.OnReply = onReply;
             request.OnFail = onFail;
@@ -119,7 +138,7 @@ namespace SyveTra.Message.Client
             byte[] reply = null;
             using (ManualResetEvent done = new ManualResetEvent(false))
             {
-                if (!SendRequest(type, body, timeOut, (t, b) => { reply = b; done.Set(); }, r => done.Set()))
+                if (!SendRequest(type, body, timeOut, (t, b) => { reply = b; done.Set(); }, r => done.Set(), true))
                 {
                     return null;
                 }
@@ -174,23 +193,38 @@ namespace SyveTra.Message.Client
                         _pending.Remove(id);
                     }
                 }
+                byte replyType = type;
+                int replyId = id;
+                byte[] replyBody = body;
+                if (request != null && request.Inline)
+                {
+                    request.OnReply(type, body);
+                }
+                else if (request != null)
+                {
+                    Post(() => request.OnReply(replyType, replyBody));
+                }
+                else
+                {
+                    Post(() => _onNotify(replyType, replyId, replyBody));
+                }
+            }
+            Close(true);
+        }
+
+        private void CallbackLoop()
+        {
+            foreach (Action callback in _callbacks.GetConsumingEnumerable())
+            {
                 try
                 {
-                    if (request != null)
-                    {
-                        request.OnReply(type, body);
-                    }
-                    else
-                    {
-                        _onNotify(type, id, body);
-                    }
+                    callback();
                 }
                 catch (Exception ex)
                 {
                     System.Diagnostics.Trace.WriteLine("LCTServerConnection: " + ex);
                 }
             }
-            Close(true);
         }
 
         private void CheckTimeOut(object state)
@@ -209,7 +243,33 @@ namespace SyveTra.Message.Client
             }
             foreach (PendingRequest request in expired)
             {
-                request.OnFail(CommResults.TimeOut);
+                Fail(request, CommResults.TimeOut);
+            }
+        }
+
+        private void Fail(PendingRequest request, CommResults result)
+        {
+            if (request.Inline)
+            {
+                request.OnFail(result);
+            }
+            else
+            {
+                Post(() => request.OnFail(result));
+            }
+        }
+
+        /// <summary>
+        /// 交给回调线程；连接已关闭后不再回调
+        /// </summary>
+        private void Post(Action callback)
+        {
+            try
+            {
+                _callbacks.Add(callback);
+            }
+            catch (InvalidOperationException)
+            {
             }
         }
         #endregion
@@ -231,12 +291,13 @@ namespace SyveTra.Message.Client
             }
             foreach (PendingRequest request in pending)
             {
-                request.OnFail(CommResults.PortClosed);
+                Fail(request, CommResults.PortClosed);
             }
             if (byPeer && _onClosed != null)
             {
-                _onClosed();
+                Post(_onClosed);
             }
+            _callbacks.CompleteAdding();
         }
 
         public void Dispose()

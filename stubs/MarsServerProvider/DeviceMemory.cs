@@ -1,0 +1,65 @@
+// Stand-in for the cards behind the local server (and behind a Pluto player): a memory per COM port,
+// device type and address (sender, port, receiving card). Writes are stored; reads return what is
+// stored, 0xFF where nothing is. A read from one card falls back to what was broadcast to all cards.
+using System.Collections.Generic;
+using Nova.Message.Common;
+
+namespace MarsServerProvider
+{
+    public class DeviceMemory
+    {
+        private readonly Dictionary<string, Dictionary<uint, byte>> _memory = new Dictionary<string, Dictionary<uint, byte>>();
+
+        /// <summary>Answers a request that LCTMessageFrame.DeserializeRequest made: stores a write, fills a read.</summary>
+        public void Process(PackageBase pack)
+        {
+            uint address = ((uint)pack.HighAddr << 16) | pack.LowAddr;
+            lock (_memory)
+            {
+                PackageRequestWriteData write = pack as PackageRequestWriteData;
+                PackageRequestReadData read = pack as PackageRequestReadData;
+                if (write != null)
+                {
+                    Dictionary<uint, byte> cells = Cells(Key(pack, pack.SenderAddr, pack.PortAddr, pack.ScanBoardAddr), true);
+                    for (int i = 0; i < write.DataLength; i++)
+                    {
+                        cells[address + (uint)i] = write.Data[i];
+                    }
+                }
+                else if (read != null)
+                {
+                    Dictionary<uint, byte> cells = Cells(Key(pack, pack.SenderAddr, pack.PortAddr, pack.ScanBoardAddr), false);
+                    Dictionary<uint, byte> broadcast = Cells(Key(pack, 0xFF, 0xFF, 0xFFFF), false);
+                    for (int i = 0; i < read.ReplyDataLength; i++)
+                    {
+                        byte value;
+                        if ((cells == null || !cells.TryGetValue(address + (uint)i, out value))
+                            && (broadcast == null || !broadcast.TryGetValue(address + (uint)i, out value)))
+                        {
+                            value = 0xFF;
+                        }
+                        read.Data[i] = value;
+                    }
+                    read.DataLength = read.ReplyDataLength;
+                }
+            }
+        }
+
+        private static string Key(PackageBase pack, byte sender, byte port, ushort card)
+        {
+            bool memory = pack is PackageRequestReadMemData || pack is PackageRequestWriteMemData;
+            return string.Join("/", pack.PortName, memory ? "mem" : "reg", pack.DeviceType, sender, port, card);
+        }
+
+        private Dictionary<uint, byte> Cells(string key, bool create)
+        {
+            Dictionary<uint, byte> cells;
+            if (!_memory.TryGetValue(key, out cells) && create)
+            {
+                cells = new Dictionary<uint, byte>();
+                _memory[key] = cells;
+            }
+            return cells;
+        }
+    }
+}
