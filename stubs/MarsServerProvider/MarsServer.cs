@@ -19,6 +19,7 @@ namespace MarsServerProvider
         private readonly string _configFile;
         private readonly DeviceMemory _memory = new DeviceMemory();
         private TcpListener _listener;
+        private bool _stopped;
         private readonly List<TcpClient> _clients = new List<TcpClient>();
         private string _windowName = "";
         private string _version = "";
@@ -62,6 +63,7 @@ namespace MarsServerProvider
         /// <summary>Stops listening and drops every registered program, as when the server exits.</summary>
         public void Stop()
         {
+            _stopped = true;
             _listener.Stop();
             lock (_clients)
             {
@@ -106,7 +108,16 @@ namespace MarsServerProvider
                 {
                     client = _listener.AcceptTcpClient();
                 }
-                catch (Exception)
+                catch (SocketException)
+                {
+                    // Mono interrupts a waiting accept now and then: only a stop ends the loop
+                    if (_stopped)
+                    {
+                        return;
+                    }
+                    continue;
+                }
+                catch (ObjectDisposedException)
                 {
                     return;
                 }

@@ -76,8 +76,18 @@ namespace PlutoTerminal
 
         public void Disconnect()
         {
-            if (_client != null)
+            if (_client != null && _client.Client != null)
             {
+                try
+                {
+                    _client.Client.Shutdown(SocketShutdown.Both);
+                }
+                catch (SocketException)
+                {
+                }
+                catch (ObjectDisposedException)
+                {
+                }
                 _client.Close();
             }
         }

@@ -31,8 +31,9 @@ namespace SyveTra.Message.Client
 
         private readonly TcpClient _client;
         private readonly NetworkStream _stream;
-        private readonly Action<byte, int, byte[]> _onNotify;
-        private readonly Action _onClosed;
+        private readonly string _remoteIP;
+        private readonly Action<LCTServerConnection, byte, int, byte[]> _onNotify;
+        private readonly Action<LCTServerConnection> _onClosed;
         private readonly Dictionary<int, PendingRequest> _pending = new Dictionary<int, PendingRequest>();
         private readonly Thread _receiveThread;
         /// <summary>
@@ -45,13 +46,15 @@ namespace SyveTra.Message.Client
         #endregion
 
         /// <param name="client">已连接的TCP客户端</param>
-        /// <param name="onNotify">收到非应答帧(通知或对方的请求)：帧类型、序号、内容</param>
+        /// <param name="onNotify">收到非应答帧(通知或对方的请求)：本连接、帧类型、序号、内容</param>
         /// <param name="onClosed">连接被对方关闭或出错(主动Dispose时不调用)</param>
-        public LCTServerConnection(TcpClient client, Action<byte, int, byte[]> onNotify, Action onClosed)
+        public LCTServerConnection(TcpClient client, Action<LCTServerConnection, byte, int, byte[]> onNotify,
+                                   Action<LCTServerConnection> onClosed)
         {
             _client = client;
             _client.NoDelay = true;
             _stream = client.GetStream();
+            _remoteIP = ((System.Net.IPEndPoint)client.Client.RemoteEndPoint).Address.ToString();
             _onNotify = onNotify;
             _onClosed = onClosed;
             _timeoutTimer = new Timer(CheckTimeOut, null, 50, 50);
@@ -68,7 +71,7 @@ namespace SyveTra.Message.Client
         /// </summary>
         public string RemoteIP
         {
-            get { return ((System.Net.IPEndPoint)_client.Client.RemoteEndPoint).Address.ToString(); }
+            get { return _remoteIP; }
         }
 
         public bool IsConnected
@@ -206,7 +209,7 @@ namespace SyveTra.Message.Client
                 }
                 else
                 {
-                    Post(() => _onNotify(replyType, replyId, replyBody));
+                    Post(() => _onNotify(this, replyType, replyId, replyBody));
                 }
             }
             Close(true);
@@ -282,6 +285,14 @@ namespace SyveTra.Message.Client
                 return;
             }
             _timeoutTimer.Dispose();
+            try
+            {
+                // 先关闭收发，接收线程中阻塞的读取随即返回
+                _client.Client.Shutdown(SocketShutdown.Both);
+            }
+            catch (SocketException)
+            {
+            }
             _client.Close();
             List<PendingRequest> pending;
             lock (_pending)
@@ -295,7 +306,7 @@ namespace SyveTra.Message.Client
             }
             if (byPeer && _onClosed != null)
             {
-                Post(_onClosed);
+                Post(() => _onClosed(this));
             }
             _callbacks.CompleteAdding();
         }

@@ -50,9 +50,8 @@ namespace SyveTra.Message.Client
                 client.Close();
                 return false;
             }
-            LCTServerConnection connection = null;
-            connection = new LCTServerConnection(client, (type, id, body) => OnNotify(connection, type, body),
-                                                 () => OnConnectionLost(connection, "server closed"));
+            LCTServerConnection connection = new LCTServerConnection(client, (c, type, id, body) => OnNotify(c, type, body),
+                                                                     c => OnConnectionLost(c, "server closed"));
             byte[] reply = connection.Request(LCTMessageFrame.REGISTER, LCTMessageFrame.Build(w => w.Write(serverWndName)),
                                               REQUEST_TIMEOUT);
             if (reply == null)

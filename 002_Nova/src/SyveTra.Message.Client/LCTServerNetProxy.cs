@@ -84,10 +84,7 @@ namespace SyveTra.Message.Client
             StopListen();
             _listener = new TcpListener(IPAddress.Parse(ServerIp), ServerPort);
             _listener.Start(_backlog);
-            TcpListener listener = _listener;
-            Thread acceptThread = new Thread(() => AcceptLoop(listener));
-            acceptThread.IsBackground = true;
-            acceptThread.Start();
+            _listener.BeginAcceptTcpClient(OnAccept, _listener);
         }
 
         /// <summary>
@@ -116,23 +113,23 @@ namespace SyveTra.Message.Client
             }
         }
 
-        private void AcceptLoop(TcpListener listener)
+        /// <summary>
+        /// 接受一个终端的连接，并继续等待下一个；侦听停止后结束
+        /// </summary>
+        private void OnAccept(IAsyncResult result)
         {
-            while (true)
+            TcpListener listener = (TcpListener)result.AsyncState;
+            TcpClient client;
+            try
             {
-                TcpClient client;
-                try
-                {
-                    client = listener.AcceptTcpClient();
-                }
-                catch (Exception)
-                {
-                    return;
-                }
-                LCTServerConnection connection = null;
-                connection = new LCTServerConnection(client, (type, id, body) => OnClientFrame(connection, type, id, body),
-                                                     () => OnClientClosed(connection));
+                client = listener.EndAcceptTcpClient(result);
+                listener.BeginAcceptTcpClient(OnAccept, listener);
             }
+            catch (Exception)
+            {
+                return;
+            }
+            new LCTServerConnection(client, OnClientFrame, OnClientClosed);
         }
 
         /// <summary>

@@ -372,7 +372,7 @@ namespace Nova.GigabitController
 				}
 			}
 			string text = "";
-			if (!CustomTransform.GetLanguageString("ConnectingServer", this._hsLangTable, out text))
+			if (!CustomTransform.GetLanguageString("ConnectingServer", _hsLangTable, out text))
 			{
 				text = "正在连接服务...";
 			}
@@ -501,7 +501,7 @@ namespace Nova.GigabitController
 				this._lastSystemType=this._curSystemType;
 				InitalizeServerProxy(SystemType.TestSystem);
 				flag = this.RegisterToServer(SystemType.TestSystem);
-				if (!CustomTransform.GetLanguageString("ExitDemoMode", this._hsLangTable, out text))
+				if (!CustomTransform.GetLanguageString("ExitDemoMode", _hsLangTable, out text))
 				{
 					text = "退出演示模式";
 				}
@@ -510,7 +510,7 @@ namespace Nova.GigabitController
 			{
 				InitalizeServerProxy(_lastSystemType);
 				flag = this.RegisterToServer(this._lastSystemType);
-				if (!CustomTransform.GetLanguageString("EnterDemoMode", this._hsLangTable, out text))
+				if (!CustomTransform.GetLanguageString("EnterDemoMode", _hsLangTable, out text))
 				{
 					text = "进入演示模式";
 				}
@@ -555,14 +555,14 @@ namespace Nova.GigabitController
 
 		private void timer_CheckIP_Tick(object sender, EventArgs e)
 		{
-			if (this.CheckIpChange(ref this.SelectLocalIPPara))
+			if (this.CheckIpChange(ref SelectLocalIPPara))
 			{
 				lock (_lockNet)
 				{
 					if (this._curSystemType == SystemType.Asynchronous && this._proxy is LCTServerNetProxy)
 					{
-						LocalIP = this.SelectLocalIPPara.ServerIP;
-						((LCTServerNetProxy)_proxy).ServerIp = this.SelectLocalIPPara.ServerIP;
+						LocalIP = SelectLocalIPPara.ServerIP;
+						((LCTServerNetProxy)_proxy).ServerIp = SelectLocalIPPara.ServerIP;
 						InitalizeServer();
 					}
 				}
@@ -639,7 +639,7 @@ namespace Nova.GigabitController
 				SysConfig.sysData.ServerCmdPort = frm_ConfigNetListenInfo.CurCmdPort;
 				SysConfig.sysData.ServerFilePort = frm_ConfigNetListenInfo.CurFilePort;
 				SysConfig.SaveInfo();
-				this.GetNetListenInfo(parameterList, ref this.SelectLocalIPPara);
+				this.GetNetListenInfo(parameterList, ref SelectLocalIPPara);
 				if (this._curSystemType == SystemType.Asynchronous && this._proxy is LCTServerNetProxy)
 				{
 					((LCTServerNetProxy)_proxy).ServerIp = this._localIP;

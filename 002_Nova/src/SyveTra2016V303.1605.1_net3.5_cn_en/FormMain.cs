@@ -294,11 +294,11 @@ namespace Nova.GigabitController
             }
             if (_curSystemType == SystemType.Synchronized)
             {
-                ((LCT.Message.Client.LCTServerMessageProxy)_proxy).UnRegister();
+                ((SyveTra.Message.Client.LCTServerMessageProxy)_proxy).UnRegister();
             }
             else if (_curSystemType == SystemType.Asynchronous)
             {
-                ((LCT.Message.Client.LCTServerNetProxy)_proxy).UnRegister();
+                ((SyveTra.Message.Client.LCTServerNetProxy)_proxy).UnRegister();
             }
             _proxy.Terminate();
 
@@ -489,9 +489,9 @@ namespace Nova.GigabitController
         {
             byte[] sendBuf = Encoding.Unicode.GetBytes(" ");
             NetRequestPackage request = new NetRequestPackage(
-                (byte)2, (byte)10, (byte)1, sendBuf, ((LCT.Message.Client.LCTServerNetProxy)_proxy).WaitReplyTimeOut,
+                (byte)2, (byte)10, (byte)1, sendBuf, ((SyveTra.Message.Client.LCTServerNetProxy)_proxy).WaitReplyTimeOut,
                 new RecvReplyEventHandler(RecvReplyCallBack));
-            ((LCT.Message.Client.LCTServerNetProxy)_proxy).SendCustomPackage(request);
+            ((SyveTra.Message.Client.LCTServerNetProxy)_proxy).SendCustomPackage(request);
         }
         #endregion
 
@@ -657,12 +657,12 @@ namespace Nova.GigabitController
                         //断开原来的连接
                         if (_curSystemType == SystemType.Synchronized)
                         {
-                            ((LCT.Message.Client.LCTServerMessageProxy)_proxy).UnRegister();
+                            ((SyveTra.Message.Client.LCTServerMessageProxy)_proxy).UnRegister();
                             CloseAllModule();
                         }
                         else
                         {//_curSystemType == SystemType.Asynchronous
-                            ((LCT.Message.Client.LCTServerNetProxy)_proxy).UnRegister();
+                            ((SyveTra.Message.Client.LCTServerNetProxy)_proxy).UnRegister();
                             CloseAllModule();
                         }
                         //切换连接的系统
@@ -695,13 +695,13 @@ namespace Nova.GigabitController
             if (sysType == SystemType.Synchronized)
             {
                 _curSystemType = SystemType.Synchronized;
-                this.Proxy = new LCT.Message.Client.LCTServerMessageProxy();
+                this.Proxy = new SyveTra.Message.Client.LCTServerMessageProxy();
                 _proxy.HandshakeServerProviderInterval = REGISTER_TO_SERVER_INTERVAL;
             }
             else if (sysType == SystemType.Asynchronous)
             {
                 _curSystemType = SystemType.Asynchronous;
-                this.Proxy = new LCT.Message.Client.LCTServerNetProxy(_localIP, _localPort, 100);
+                this.Proxy = new SyveTra.Message.Client.LCTServerNetProxy(_localIP, _localPort, 100);
 
                 _proxy.HandshakeServerProviderInterval = 10000000;
             }
@@ -755,7 +755,7 @@ namespace Nova.GigabitController
                 #region 异步连接
                 try
                 {
-                    regResult = ((LCT.Message.Client.LCTServerMessageProxy)_proxy).Register(SERVER_FORM_NAME, out _serverVersion);
+                    regResult = ((SyveTra.Message.Client.LCTServerMessageProxy)_proxy).Register(SERVER_FORM_NAME, out _serverVersion);
                 }
                 catch (Exception ec)
                 {
@@ -769,7 +769,7 @@ namespace Nova.GigabitController
                 #region NET异步连接
                 try
                 {
-                    regResult = ((LCT.Message.Client.LCTServerNetProxy)_proxy).Register(_plutoSystemIP, _localPort);
+                    regResult = ((SyveTra.Message.Client.LCTServerNetProxy)_proxy).Register(_plutoSystemIP, _localPort);
                 }
                 catch (Exception ec)
                 {
@@ -796,7 +796,7 @@ namespace Nova.GigabitController
             {
                 if (sysType == SystemType.Asynchronous)
                 {
-                    _serverVersion = ((LCT.Message.Client.LCTServerNetProxy)_proxy).ServerVer;
+                    _serverVersion = ((SyveTra.Message.Client.LCTServerNetProxy)_proxy).ServerVer;
                 }
                 _isConnectServer = true;
                 if (!CustomTransform.GetLanguageString("ConnectedToServer", _hsLangTable, out str))
@@ -885,7 +885,7 @@ namespace Nova.GigabitController
                     }
                     ChangeProcessStatus(str, Color.Black);//回读提示
                     //冗余同步信息
-                    if (_proxy is LCT.Message.Client.LCTServerNetProxy)
+                    if (_proxy is SyveTra.Message.Client.LCTServerNetProxy)
                     {
                         ReadPsdTXonly(_selectedPortName);//回读发送卡冗余同步参数
                     }
@@ -899,7 +899,7 @@ namespace Nova.GigabitController
                     {
                         foreach (string portName in _proxy.EquipmentTable.Keys)
                         {
-                            LCT.Message.Client.EquipmentInfo oneEquipmentInfo = _proxy.EquipmentTable[portName];
+                            SyveTra.Message.Client.EquipmentInfo oneEquipmentInfo = _proxy.EquipmentTable[portName];
                             NSCardType nsType = CustomTransform.ModelIdToNSCarType(oneEquipmentInfo.ModuleID);
                             if (CustomTransform.IsSystemController(nsType))
                             {
@@ -917,7 +917,7 @@ namespace Nova.GigabitController
                         _tempRedundancyDict = new Dictionary<string, List<SenderRedundancyInfo>>();
                         ReadOneCommPortScreenInfo(szComName, nSCardType);
                     }
-                    if (_proxy is LCT.Message.Client.LCTServerMessageProxy)
+                    if (_proxy is SyveTra.Message.Client.LCTServerMessageProxy)
                     {
                         if (_sysCOMNameList.Count > 0)
                         {

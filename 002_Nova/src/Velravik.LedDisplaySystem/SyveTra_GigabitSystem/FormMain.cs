@@ -602,7 +602,7 @@ namespace Nova.GigabitController
                 string strContectInfo = string.Empty;
                 string strContectMessage = string.Empty;
 
-                if (_curSystemType == SystemType.Synchronous || _curSystemType == SystemType.TestSystem)
+                if (_curSystemType == SystemType.Synchronized || _curSystemType == SystemType.TestSystem)
                 {
                     bool isSuccess = CustomTransform.GetLanguageString("SynSystemConnectInfo", _hsLangTable, out strTempMsg);
                     if (!isSuccess)

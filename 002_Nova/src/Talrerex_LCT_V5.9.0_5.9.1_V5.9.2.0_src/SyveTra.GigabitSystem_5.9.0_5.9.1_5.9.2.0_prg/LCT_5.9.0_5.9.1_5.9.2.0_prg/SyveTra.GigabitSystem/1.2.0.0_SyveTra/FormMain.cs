@@ -261,8 +261,8 @@ namespace Nova.GigabitController
             MultiLanguageUtils.ReadLanguageResource(langFileName, "Form_ErrorNotice", ref _errorHashTable);
 
             #region 更新监控窗口的信息
-            Hashtable errorInfo;
-            MultiLanguageUtils.ReadLanguageResource(_monitorStatusLangFile, "Frm_MonitorStatusDisplayInfo", out errorInfo);
+            Hashtable errorInfo = null;
+            MultiLanguageUtils.ReadLanguageResource(_monitorStatusLangFile, "Frm_MonitorStatusDisplayInfo", ref errorInfo);
             _uc_MonitorInfo.UpdateLanguge(errorInfo);
             #endregion
             #region 显示有多少硬件设备
