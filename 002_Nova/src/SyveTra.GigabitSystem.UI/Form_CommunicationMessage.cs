@@ -1,0 +1,124 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Windows.Forms;
+using Nova.Drawing;
+using Nova.Message.Common;
+using Nova.Resource.Language;
+using SyveTra.GigabitSystem.Common;
+using SyveTra.Message.Client;
+
+namespace SyveTra.GigabitSystem.UI
+{
+    /// <summary>
+    /// 查看通信窗口：列出经通讯代理完成的每个命令包(时间、通信口、读写、地址、结果、数据)。
+    /// 窗口创建后即开始记录；用户关闭时只隐藏
+    /// </summary>
+    public partial class Form_CommunicationMessage : Form, ILCTFunctionForm
+    {
+        #region 字段
+        private readonly ILCTServerBaseProxy _proxy;
+        private Hashtable _hsLangTable = null;
+        private FontAdjuster _fontAdjust = new FontAdjuster();
+        #endregion
+
+        public Form_CommunicationMessage(ILCTServerBaseProxy proxy)
+        {
+            InitializeComponent();
+            CreateHandle();
+            _proxy = proxy;
+            _proxy.BroadcastRecvedReplyEvent += OnRecvedReply;
+        }
+
+        #region ILCTFunctionForm
+        public bool UpdateLanguage(string langFileName, string proxyLangName)
+        {
+            MultiLanguageUtils.UpdateLanguage(langFileName, this);
+            MultiLanguageUtils.ReadLanguageResource(langFileName, CLanguage.GetWindowNodeName(GetType().Name), ref _hsLangTable);
+            return true;
+        }
+
+        public bool UpdateFont(Font windowFont)
+        {
+            _fontAdjust.Attach(this);
+            _fontAdjust.UpdateFont(windowFont);
+            return true;
+        }
+        #endregion
+
+        #region 记录命令包
+        /// <summary>
+        /// 命令包完成(工作线程)：转到界面线程加入列表
+        /// </summary>
+        private void OnRecvedReply(object sender, CompletePackageRequestEventArgs e)
+        {
+            if (!IsDisposed)
+            {
+                BeginInvoke(new Action<PackageBase>(AddMessage), e.Request);
+            }
+        }
+
+        private void AddMessage(PackageBase pack)
+        {
+            string type = pack.PackageType == PackTypes.Read ? GetString("Read", "读") : GetString("Write", "写");
+            string device = pack.DeviceType == (byte)DeviceType.Sender ? GetString("Sender", "发送卡") : GetString("Scanner", "接收卡");
+            string address = string.Format("{0}-{1}-{2} 0x{3:X4}{4:X4}", pack.SenderAddr, pack.PortAddr, pack.ScanBoardAddr, pack.HighAddr, pack.LowAddr);
+            string result = pack.IsSucceed ? GetString("Succeed", "成功")
+                            : string.Format("{0}/{1}/0x{2:X2}", pack.PackResult, pack.CommResult, pack.AckCode);
+            string data = "";
+            if (pack is PackageRequestReadData)
+            {
+                PackageRequestReadData read = (PackageRequestReadData)pack;
+                data = BitConverter.ToString(read.Data, 0, Math.Min(read.DataLength, read.Data.Length));
+            }
+            else if (pack is PackageRequestWriteData)
+            {
+                PackageRequestWriteData write = (PackageRequestWriteData)pack;
+                data = BitConverter.ToString(write.Data, 0, write.DataLength);
+            }
+            listView_Message.Items.Add(new ListViewItem(new[]
+            {
+                DateTime.Now.ToString("HH:mm:ss.fff"), pack.PortName, type + device, address, result, data
+            }));
+        }
+
+        private void button_Clear_Click(object sender, EventArgs e)
+        {
+            listView_Message.Items.Clear();
+        }
+        #endregion
+
+        #region 窗口
+        private void Form_CommunicationMessage_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+                Hide();
+            }
+        }
+
+        protected override void OnHandleDestroyed(EventArgs e)
+        {
+            if (!RecreatingHandle)
+            {
+                _proxy.BroadcastRecvedReplyEvent -= OnRecvedReply;
+            }
+            base.OnHandleDestroyed(e);
+        }
+
+        /// <summary>
+        /// 取语言字符串，没有时用中文缺省值
+        /// </summary>
+        private string GetString(string key, string defaultText)
+        {
+            string text;
+            if (!CustomTransform.GetLanguageString(key, _hsLangTable, out text))
+            {
+                text = defaultText;
+            }
+            return text;
+        }
+        #endregion
+    }
+}
