@@ -6,7 +6,6 @@ using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using Nova.Drawing;
 using Nova.Resource.Language;
 using SyveTra.GigabitSystem.Common;
 
@@ -35,7 +34,6 @@ namespace Nova.Updater
         /// </summary>
         private string _updateFileName = null;
         private Hashtable _hsLangTable = null;
-        private FontAdjuster _fontAdjust = new FontAdjuster();
         #endregion
 
         #region 构造函数
@@ -78,8 +76,10 @@ namespace Nova.Updater
 
         public bool UpdateFont(System.Drawing.Font windowFont)
         {
-            _fontAdjust.Attach(this);
-            _fontAdjust.UpdateFont(windowFont);
+            if (windowFont != null)
+            {
+                Font = windowFont;
+            }
             return true;
         }
         #endregion

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
-using Nova.Drawing;
 using Nova.Message.Common;
 using Nova.Resource.Language;
 using SyveTra.GigabitSystem.Common;
@@ -19,7 +18,6 @@ namespace SyveTra.GigabitSystem.UI
         #region 字段
         private readonly ILCTServerBaseProxy _proxy;
         private Hashtable _hsLangTable = null;
-        private FontAdjuster _fontAdjust = new FontAdjuster();
         #endregion
 
         public Form_CommunicationMessage(ILCTServerBaseProxy proxy)
@@ -40,8 +38,10 @@ namespace SyveTra.GigabitSystem.UI
 
         public bool UpdateFont(Font windowFont)
         {
-            _fontAdjust.Attach(this);
-            _fontAdjust.UpdateFont(windowFont);
+            if (windowFont != null)
+            {
+                Font = windowFont;
+            }
             return true;
         }
         #endregion
