@@ -129,9 +129,14 @@ namespace SyveTra.Message.Client
                 {
                     return;
                 }
+                // 连接的接收线程在构造函数返回前就可能收到首帧：回调等connection赋值后再处理
                 LCTServerConnection connection = null;
-                connection = new LCTServerConnection(client, (type, id, body) => OnClientFrame(connection, type, id, body),
-                                                     () => OnClientClosed(connection));
+                object created = new object();
+                lock (created)
+                {
+                    connection = new LCTServerConnection(client, (type, id, body) => { lock (created) { } OnClientFrame(connection, type, id, body); },
+                                                         () => { lock (created) { } OnClientClosed(connection); });
+                }
             }
         }
 
