@@ -3,9 +3,11 @@
 // it registers with its version and equipment table, answers handshakes, keeps its cards' memory
 // (MarsServerProvider.DeviceMemory) and answers custom commands (group, cmd, opcode) from the
 // settings of PlutoTerminal.ini, storing what the program writes. State is in memory only.
+// Its UDP side (search, IP settings, connect request with its key) is in PlutoPlayer.Udp.cs.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
@@ -15,9 +17,9 @@ using SyveTra.Message.Client;
 
 namespace PlutoTerminal
 {
-    public class PlutoPlayer
+    public partial class PlutoPlayer
     {
-        /// <summary>One custom command's setting: its mode (rw, ro, file, refuse), text and last uploaded file.</summary>
+        /// <summary>One custom command's setting: its mode (rw, ro, net, file, refuse), text and last uploaded file.</summary>
         private class Setting
         {
             public string Mode;
@@ -30,7 +32,9 @@ namespace PlutoTerminal
         private readonly Dictionary<string, Setting> _settings = new Dictionary<string, Setting>();
         private readonly Dictionary<string, EquipmentInfo> _table = new Dictionary<string, EquipmentInfo>();
         private string _version = "";
+        private string _key = "";
         private TcpClient _client;
+        private volatile bool _connected;
 
         public PlutoPlayer(string configFile)
         {
@@ -41,6 +45,10 @@ namespace PlutoTerminal
                 if (line.Key == "Version")
                 {
                     _version = line.Value;
+                }
+                else if (line.Key == "Key")
+                {
+                    _key = line.Value;
                 }
                 else if (!StubConfig.AddEquipment(_table, line.Key, line.Value) && colon > 0)
                 {
@@ -62,27 +70,37 @@ namespace PlutoTerminal
         /// <summary>Connects to the program's listener, registers, and serves it on a background thread.</summary>
         public void Connect(string serverIp, int serverPort)
         {
-            _client = new TcpClient(serverIp, serverPort);
-            NetworkStream stream = _client.GetStream();
+            TcpClient client = _ownIP == null ? new TcpClient() : new TcpClient(new IPEndPoint(_ownIP, 0));
+            client.Connect(serverIp, serverPort);
+            _client = client;
+            _connected = true;
+            NetworkStream stream = client.GetStream();
             LCTMessageFrame.Write(stream, LCTMessageFrame.REGISTER, 1, LCTMessageFrame.Build(w =>
             {
                 w.Write(_version);
                 LCTMessageFrame.WriteEquipmentTable(w, _table);
             }));
-            Thread thread = new Thread(() => Serve(stream));
+            Thread thread = new Thread(() => Serve(client, stream));
             thread.IsBackground = true;
             thread.Start();
         }
 
+        /// <summary>Closes the connection and the UDP side, and stops reconnecting.</summary>
         public void Disconnect()
         {
+            _target = null;
+            if (_udp != null)
+            {
+                _udp.Close();
+                _udp = null;
+            }
             if (_client != null)
             {
                 _client.Close();
             }
         }
 
-        private void Serve(NetworkStream stream)
+        private void Serve(TcpClient client, NetworkStream stream)
         {
             byte type;
             int id;
@@ -114,9 +132,14 @@ namespace PlutoTerminal
                         LCTMessageFrame.Write(stream, LCTMessageFrame.CUSTOM_REPLY, id, Custom(body));
                         break;
                     case LCTMessageFrame.UNREGISTER:
-                        _client.Close();
-                        return;
+                        _target = null;
+                        client.Close();
+                        break;
                 }
+            }
+            if (_client == client)
+            {
+                _connected = false;
             }
         }
 
@@ -149,12 +172,16 @@ namespace PlutoTerminal
                     {
                         replyFile = System.IO.File.ReadAllBytes(Path.Combine(_folder, setting.Value));
                     }
+                    else if (setting.Mode == "net" && operateCode == 0)
+                    {
+                        result = MergeNetParameter(setting, Encoding.Unicode.GetString(data));
+                    }
                     else if (setting.Mode == "rw" && operateCode == 0)
                     {
                         setting.Value = Encoding.Unicode.GetString(data);
                         setting.File = file;
                     }
-                    else if (setting.Mode == "ro" || setting.Mode == "rw")
+                    else if (setting.Mode == "ro" || setting.Mode == "rw" || setting.Mode == "net")
                     {
                         replyData = Encoding.Unicode.GetBytes(setting.Value);
                     }
@@ -169,6 +196,26 @@ namespace PlutoTerminal
                 w.Write(replyFile == null ? -1 : replyFile.Length);
                 w.Write(replyFile ?? new byte[0]);
             });
+        }
+
+        /// <summary>A write of the network parameters takes only the parts whose configure flag is set.</summary>
+        private static byte MergeNetParameter(Setting setting, string text)
+        {
+            string[] stored = setting.Value.Split('#');
+            string[] sent = text.Split('#');
+            if (sent.Length != stored.Length)
+            {
+                return 1;
+            }
+            for (int i = 0; i < sent.Length; i++)
+            {
+                if (sent[i].StartsWith("1"))
+                {
+                    stored[i] = sent[i];
+                }
+            }
+            setting.Value = string.Join("#", stored);
+            return 0;
         }
     }
 }
