@@ -81,6 +81,11 @@ namespace SyveTra.GigabitSystem.Common
 
         #region 校正及色彩
         public bool IsEnableCalibration { get; set; }
+        /// <summary>
+        /// 是否开启低灰色度校正
+        /// </summary>
+        public bool IsChromaCorrentionLowGray { get; set; }
+        public CorrectionModeType CorrectionMode { get; set; }
         public CoefficientSourceType CoefSourceType { get; set; }
         public ShowTypeWhenPortDisconnected OfflineFrame { get; set; }
         /// <summary>
