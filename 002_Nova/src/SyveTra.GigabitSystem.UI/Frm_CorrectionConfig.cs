@@ -213,6 +213,19 @@ namespace SyveTra.GigabitSystem.UI
         }
 
         /// <summary>
+        /// 上传系数期间不关闭窗口(也不发出FormClosing，订阅者不会在上传结束前退订)
+        /// </summary>
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            if (!crystalButton_upload.Enabled)
+            {
+                e.Cancel = true;
+                return;
+            }
+            base.OnFormClosing(e);
+        }
+
+        /// <summary>
         /// 读系数文件，文件不存在、尺寸与显示屏不符或长度不对时返回null
         /// </summary>
         private static byte[] ReadCoefFile(string fileName, ILEDDisplayInfo screen)

@@ -129,6 +129,7 @@ namespace SyveTra.GigabitSystem.UI
             this.Name = "Frm_MonitorStatusDisplay";
             this.Text = "系统监控";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Frm_MonitorStatusDisplay_FormClosing);
+            this.VisibleChanged += new System.EventHandler(this.OnPageChanged);
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView_status)).EndInit();
             this.ResumeLayout(false);
         }
