@@ -43,7 +43,7 @@ namespace SyveTra.GigabitSystem.UI
             this.dataGridView_matrix.Location = new System.Drawing.Point(12, 40);
             this.dataGridView_matrix.Name = "dataGridView_matrix";
             this.dataGridView_matrix.RowHeadersWidth = 40;
-            this.dataGridView_matrix.Size = new System.Drawing.Size(260, 95);
+            this.dataGridView_matrix.Size = new System.Drawing.Size(275, 100);
             this.dataGridView_matrix.TabIndex = 1;
             // 
             // Column_r
@@ -66,7 +66,7 @@ namespace SyveTra.GigabitSystem.UI
             // 
             // crystalButton_read
             // 
-            this.crystalButton_read.Location = new System.Drawing.Point(92, 145);
+            this.crystalButton_read.Location = new System.Drawing.Point(107, 150);
             this.crystalButton_read.Name = "crystalButton_read";
             this.crystalButton_read.Size = new System.Drawing.Size(85, 25);
             this.crystalButton_read.TabIndex = 2;
@@ -75,7 +75,7 @@ namespace SyveTra.GigabitSystem.UI
             // 
             // crystalButton_send
             // 
-            this.crystalButton_send.Location = new System.Drawing.Point(187, 145);
+            this.crystalButton_send.Location = new System.Drawing.Point(202, 150);
             this.crystalButton_send.Name = "crystalButton_send";
             this.crystalButton_send.Size = new System.Drawing.Size(85, 25);
             this.crystalButton_send.TabIndex = 3;
@@ -84,7 +84,7 @@ namespace SyveTra.GigabitSystem.UI
             // 
             // Frm_ColorRestore
             // 
-            this.ClientSize = new System.Drawing.Size(284, 181);
+            this.ClientSize = new System.Drawing.Size(299, 186);
             this.Controls.Add(this.checkBox_enable);
             this.Controls.Add(this.dataGridView_matrix);
             this.Controls.Add(this.crystalButton_read);

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using Nova.Message.Common;
 using SyveTra.GigabitSystem.Common;
 using SyveTra.GigabitSystem.Formattor;
