@@ -1,0 +1,125 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using Nova.Message.Common;
+using Nova.Resource.Language;
+using Nova.Windows.Forms;
+using SyveTra.GigabitSystem.Common;
+using SyveTra.GigabitSystem.Formattor;
+using SyveTra.Message.Client;
+
+namespace SyveTra.GigabitSystem.UI
+{
+    /// <summary>
+    /// 加载程序：把程序文件写入一个通信口的发送卡程序区
+    /// </summary>
+    public partial class LoadProgramsForm : Form, ILCTFunctionForm
+    {
+        /// <summary>
+        /// 发送卡程序区的起始寄存器地址
+        /// </summary>
+        public const int SENDER_PROGRAM_ADDR = 0x04000000;
+
+        private Hashtable _hsLangTable = null;
+
+        public LoadProgramsForm()
+        {
+            InitializeComponent();
+        }
+
+        #region 属性
+        /// <summary>
+        /// 要加载程序的硬件机种：列出该机种的通信口
+        /// </summary>
+        public NSCardType nSCardType { get; set; }
+
+        public ILCTServerBaseProxy LCTServerProxy { get; set; }
+
+        public ProductType ProductTypeID
+        {
+            set { label_Product.Text = GetText("ProductType", "产品类型：") + value; }
+        }
+        #endregion
+
+        public bool UpdateLanguage(string langFileName, string proxyLangName)
+        {
+            MultiLanguageUtils.UpdateLanguage(langFileName, this);
+            MultiLanguageUtils.ReadLanguageResource(langFileName, "LoadProgramsForm_String", ref _hsLangTable);
+            return true;
+        }
+
+        public bool UpdateFont(Font font)
+        {
+            Font = font;
+            return true;
+        }
+
+        private string GetText(string key, string defaultText)
+        {
+            string text;
+            if (!CustomTransform.GetLanguageString(key, _hsLangTable, out text))
+            {
+                text = defaultText;
+            }
+            return text;
+        }
+
+        private void LoadProgramsForm_Load(object sender, EventArgs e)
+        {
+            lock (LCTServerProxy.EquimentObject)
+            {
+                foreach (KeyValuePair<string, EquipmentInfo> equipment in LCTServerProxy.EquipmentTable)
+                {
+                    if (CustomTransform.ModelIdToNSCarType(equipment.Value.ModuleID) == nSCardType)
+                    {
+                        comboBox_Port.Items.Add(equipment.Key);
+                    }
+                }
+            }
+            if (comboBox_Port.Items.Count > 0)
+            {
+                comboBox_Port.SelectedIndex = 0;
+            }
+        }
+
+        private void crystalButton_Browse_Click(object sender, EventArgs e)
+        {
+            using (OpenFileDialog dialog = new OpenFileDialog())
+            {
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    textBox_File.Text = dialog.FileName;
+                }
+            }
+        }
+
+        private void crystalButton_Load_Click(object sender, EventArgs e)
+        {
+            string port = (string)comboBox_Port.SelectedItem;
+            string file = textBox_File.Text;
+            string text;
+            bool isOK = false;
+            if (port == null)
+            {
+                text = GetText("NoPort", "没有可加载程序的通信口！");
+            }
+            else if (!File.Exists(file))
+            {
+                text = GetText("NoFile", "程序文件不存在！");
+            }
+            else
+            {
+                Enabled = false;
+                isOK = HWRequest.Send(LCTServerProxy, done => new PackageRequestWriteFile(port, 0xFE, (byte)DeviceType.Sender, 0, 0, 0,
+                    (ushort)(SENDER_PROGRAM_ADDR >> 16), unchecked((ushort)SENDER_PROGRAM_ADDR), 0, CommandTimeOut.SENDER_SAVEPARAMS_TIMEOUT,
+                    "LoadProgram", file, 0, null, done)) != null;
+                Enabled = true;
+                text = isOK ? GetText("LoadSuccess", "加载程序成功！") : GetText("LoadFault", "加载程序失败！");
+            }
+            CustomMessageBox.ShowCustomMessageBox(this, text, "", MessageBoxButtons.OK, isOK ? MessageBoxIconType.Info : MessageBoxIconType.Error);
+        }
+    }
+}

@@ -1,0 +1,46 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Nova.Equipment.Protocol.TGProtocol;
+using Nova.Message.Common;
+using SyveTra.Message.Client;
+
+namespace SyveTra.GigabitSystem.UI
+{
+    /// <summary>
+    /// 硬件自检：读发送卡型号，并对发送卡的自检寄存器做写入-读回比较
+    /// </summary>
+    public partial class SelfTest : Form
+    {
+        /// <summary>
+        /// 发送卡自检寄存器(4字节)
+        /// </summary>
+        public const int SENDER_SELFTEST_ADDR = 0x02000068;
+        private static readonly byte[] TEST_PATTERN = { 0x55, 0xAA, 0x5A, 0xA5 };
+
+        private readonly ILCTServerBaseProxy _proxy;
+        private readonly string _portName;
+
+        public SelfTest(ILCTServerBaseProxy proxy, string portName)
+        {
+            InitializeComponent();
+            _proxy = proxy;
+            _portName = portName;
+            label_Port.Text += portName;
+        }
+
+        private void crystalButton_Start_Click(object sender, EventArgs e)
+        {
+            listBox_Result.Items.Clear();
+            Enabled = false;
+            byte[] model = HWRequest.Read(_proxy, _portName, DeviceType.Sender, 0, 0, 0, TGProtocolParser.SENDER_MODEL_ID_ADDR, 2);
+            listBox_Result.Items.Add("读发送卡型号：" + (model != null ? "通过 (0x" + (model[0] | (model[1] << 8)).ToString("X4") + ")" : "失败"));
+            byte[] readBack = HWRequest.Write(_proxy, _portName, DeviceType.Sender, 0, 0, 0, SENDER_SELFTEST_ADDR, TEST_PATTERN)
+                ? HWRequest.Read(_proxy, _portName, DeviceType.Sender, 0, 0, 0, SENDER_SELFTEST_ADDR, TEST_PATTERN.Length) : null;
+            bool isRWOK = readBack != null && readBack.SequenceEqual(TEST_PATTERN);
+            listBox_Result.Items.Add("寄存器读写：" + (isRWOK ? "通过" : "失败"));
+            listBox_Result.Items.Add(model != null && isRWOK ? "自检通过" : "自检失败");
+            Enabled = true;
+        }
+    }
+}
