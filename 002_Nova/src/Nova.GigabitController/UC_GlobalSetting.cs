@@ -26,6 +26,7 @@ namespace Nova.GigabitController
         /// 该显示屏的接收卡
         /// </summary>
         private readonly List<ScanBoardRegion> _regionList = new List<ScanBoardRegion>();
+        private readonly ILEDDisplayInfo _screen;
         private Hashtable _hsLangTable = null;
 
         /// <param name="screenIndex">显示屏在列表中的序号</param>
@@ -34,12 +35,12 @@ namespace Nova.GigabitController
             InitializeComponent();
             _serverProxy = serverProxy;
             _selectedPortName = selectedPortName;
-            ILEDDisplayInfo screen = ledDisplayInfoList[screenIndex];
-            if (screen is ComplexLEDDisplayInfo)
+            _screen = ledDisplayInfoList[screenIndex];
+            if (_screen is ComplexLEDDisplayInfo)
             {
-                _regionList = ((ComplexLEDDisplayInfo)screen).ScanBoardRegionList;
+                _regionList = ((ComplexLEDDisplayInfo)_screen).ScanBoardRegionList;
             }
-            label_Screen.Text = "(" + screen.X + "," + screen.Y + ") " + screen.Width + "×" + screen.Height + "  " + screen.ScannerCount;
+            UpdateLaguage(null, null);
         }
 
         /// <summary>
@@ -50,6 +51,8 @@ namespace Nova.GigabitController
         public void UpdateLaguage(Hashtable langTable, Hashtable protocolTable)
         {
             _hsLangTable = langTable;
+            label_Screen.Text = string.Format(GetText("GlobalScreenInfo", "位置({0},{1}) 尺寸{2}×{3} 接收卡{4}张"),
+                                              _screen.X, _screen.Y, _screen.Width, _screen.Height, _screen.ScannerCount);
             label_Brightness.Text = GetText("GlobalBrightness", "亮度：");
             label_Gamma.Text = GetText("GlobalGamma", "Gamma：");
             crystalButton_Read.Text = GetText("GlobalRead", "读取");

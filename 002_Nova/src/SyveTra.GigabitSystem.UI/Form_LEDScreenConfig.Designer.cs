@@ -95,6 +95,7 @@ namespace SyveTra.GigabitSystem.UI
             // 
             this.dataGridView_ScanBoard.AllowUserToAddRows = false;
             this.dataGridView_ScanBoard.AllowUserToDeleteRows = false;
+            this.dataGridView_ScanBoard.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.dataGridView_ScanBoard.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dataGridView_ScanBoard.Location = new System.Drawing.Point(200, 45);
             this.dataGridView_ScanBoard.Name = "dataGridView_ScanBoard";
@@ -118,7 +119,7 @@ namespace SyveTra.GigabitSystem.UI
             this.comboBox_Cabinet.Name = "comboBox_Cabinet";
             this.comboBox_Cabinet.Size = new System.Drawing.Size(130, 20);
             this.comboBox_Cabinet.TabIndex = 7;
-            this.comboBox_Cabinet.SelectionChangeCommitted += new System.EventHandler(this.comboBox_Cabinet_SelectionChangeCommitted);
+            this.comboBox_Cabinet.SelectedIndexChanged += new System.EventHandler(this.comboBox_Cabinet_SelectedIndexChanged);
             // 
             // crystalButton_OpenLibrary
             // 
@@ -199,6 +200,7 @@ namespace SyveTra.GigabitSystem.UI
             // 
             // dataGridView_Redundancy
             // 
+            this.dataGridView_Redundancy.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.dataGridView_Redundancy.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dataGridView_Redundancy.Location = new System.Drawing.Point(12, 343);
             this.dataGridView_Redundancy.Name = "dataGridView_Redundancy";

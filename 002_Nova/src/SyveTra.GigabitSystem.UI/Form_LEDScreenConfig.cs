@@ -62,7 +62,7 @@ namespace SyveTra.GigabitSystem.UI
         /// 正在编辑的显示屏(副本，发送成功后才交给主窗口)
         /// </summary>
         private List<ComplexLEDDisplayInfo> _screenList = new List<ComplexLEDDisplayInfo>();
-        private BindingList<SenderRedundancyInfo> _reduList = new BindingList<SenderRedundancyInfo>();
+        private BindingList<SenderRedundancyInfo> _reduList;
         private bool _isDemoMode = false;
         private bool _isCloseWindow = false;
         private string _windowText = "";
@@ -106,7 +106,7 @@ namespace SyveTra.GigabitSystem.UI
             ModuleCabinetDB = moduleCabinetDB;
             SelectedPortName = selectedPortName;
             LEDDisplayInfo = ledDisplayInfoList;
-            dataGridView_Redundancy.DataSource = _reduList;
+            SenderReduInfoList = null;
             CurUserLoginType = UserLoginType.Normal;
         }
 
@@ -235,26 +235,32 @@ namespace SyveTra.GigabitSystem.UI
         {
             set
             {
-                List<ComplexLEDDisplayInfo> screens = (value ?? new List<ILEDDisplayInfo>()).OfType<ComplexLEDDisplayInfo>().ToList();
-                XmlDataSerializer.FromBytes(XmlDataSerializer.ToBytes(screens, false), out _screenList);
+                _screenList = Copy((value ?? new List<ILEDDisplayInfo>()).OfType<ComplexLEDDisplayInfo>().ToList());
                 ShowScreens(0);
             }
         }
 
         /// <summary>
-        /// 该口的发送卡冗余关系
+        /// 该口的发送卡冗余关系(窗口编辑其副本)
         /// </summary>
         public List<SenderRedundancyInfo> SenderReduInfoList
         {
-            get { return _reduList.ToList(); }
+            get { return Copy(_reduList.ToList()); }
             set
             {
-                _reduList.Clear();
-                foreach (SenderRedundancyInfo pair in value ?? new List<SenderRedundancyInfo>())
-                {
-                    _reduList.Add(pair);
-                }
+                _reduList = new BindingList<SenderRedundancyInfo>(Copy(value ?? new List<SenderRedundancyInfo>()));
+                dataGridView_Redundancy.DataSource = _reduList;
             }
+        }
+
+        /// <summary>
+        /// 显示屏、冗余关系的副本
+        /// </summary>
+        private static List<T> Copy<T>(List<T> list)
+        {
+            List<T> copy;
+            XmlDataSerializer.FromBytes(XmlDataSerializer.ToBytes(list, false), out copy);
+            return copy;
         }
         #endregion
 
@@ -438,9 +444,12 @@ namespace SyveTra.GigabitSystem.UI
             }
         }
 
-        private void comboBox_Cabinet_SelectionChangeCommitted(object sender, EventArgs e)
+        private void comboBox_Cabinet_SelectedIndexChanged(object sender, EventArgs e)
         {
-            ScanBoardProp = _moduleCabinetDB.GetCabinet((string)comboBox_Cabinet.SelectedItem);
+            if (comboBox_Cabinet.SelectedIndex >= 0)
+            {
+                ScanBoardProp = _moduleCabinetDB.GetCabinet((string)comboBox_Cabinet.SelectedItem);
+            }
         }
 
         private void comboBox_Port_SelectionChangeCommitted(object sender, EventArgs e)
@@ -502,6 +511,11 @@ namespace SyveTra.GigabitSystem.UI
             bool isReduOK = reduRes != null && reduRes.Result == CommonInfoCompeleteResult.Success;
             Raise(CompleteSendLEDDisplayInfo);
             Enabled = true;
+            if (isScreenOK)
+            {
+                // 发出的显示屏交给主窗口，窗口继续编辑新的副本
+                LEDDisplayInfo = screens;
+            }
 
             if (ScreenInfoChangedEvent != null)
             {

@@ -42,6 +42,7 @@ namespace SyveTra.GigabitSystem.UI
             // dataGridView_Sub
             // 
             this.dataGridView_Sub.AllowUserToAddRows = false;
+            this.dataGridView_Sub.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.dataGridView_Sub.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dataGridView_Sub.Location = new System.Drawing.Point(170, 12);
             this.dataGridView_Sub.Name = "dataGridView_Sub";

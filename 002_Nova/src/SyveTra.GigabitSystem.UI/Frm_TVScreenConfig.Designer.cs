@@ -46,6 +46,7 @@ namespace SyveTra.GigabitSystem.UI
             // 
             this.dataGridView_ScanBoard.AllowUserToAddRows = false;
             this.dataGridView_ScanBoard.AllowUserToDeleteRows = false;
+            this.dataGridView_ScanBoard.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.dataGridView_ScanBoard.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dataGridView_ScanBoard.Location = new System.Drawing.Point(12, 35);
             this.dataGridView_ScanBoard.Name = "dataGridView_ScanBoard";
