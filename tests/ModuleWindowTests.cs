@@ -69,6 +69,19 @@ namespace SyveTra.Pluto.Tests
                 (byte)DeviceType.Sender, sender, 0, 0, (ushort)(address >> 16), (ushort)address, 0, 1000, "read", length, null, done)).Data;
         }
 
+        private static CommonInfoCompeleteArgs WaitFor(Action<CommonInfoCompeleteEventHandler> start)
+        {
+            CommonInfoCompeleteArgs result = null;
+            start((s, e) => result = e);
+            WaitUntil(() => result != null);
+            return result;
+        }
+
+        private List<ILEDDisplayInfo> ReadScreens(string port)
+        {
+            return ((ScreenDviInfoObj)WaitFor(new ScreenInfoAccessor(_proxy, NSCardType.SENDER_CARD_S2, port).LoadDviScreenInfoFromHW).SoftwareSpaceObj).DisplayInfoList;
+        }
+
         private static string ClickAnswer(Form form, string button)
         {
             return AnswerMessageBox(() => Field<Button>(form, button).PerformClick());
@@ -129,10 +142,10 @@ namespace SyveTra.Pluto.Tests
             Assert.Equal("发送屏体信息成功！", ClickAnswer(form, "crystalButton_Send"));
 
             Assert.Equal(new[] { "BeginSend", "CompleteSend", "ScreenInfo:True:COM3:1,4", "Redu" }, _events);
-            List<ILEDDisplayInfo> read = ((ScreenDviInfoObj)HWRequestWait(new ScreenInfoAccessor(_proxy, NSCardType.SENDER_CARD_S2, "COM3").LoadDviScreenInfoFromHW).SoftwareSpaceObj).DisplayInfoList;
+            List<ILEDDisplayInfo> read = ReadScreens("COM3");
             ScanBoardRegion last = ((ComplexLEDDisplayInfo)read[1]).ScanBoardRegionList[3];
             Assert.Equal(new object[] { 128, 64, (ushort)4, 64, 32 }, new object[] { read[1].Width, read[1].Height, last.ScannerIndex, last.X, last.Y });
-            Assert.Equal(1, ((RedundancyInfoObject)HWRequestWait(new RedundancyInfoAccessor(_proxy, NSCardType.SENDER_CARD_S2, "COM3").LoadReduInfoFromHW).SoftwareSpaceObj).SenderReduInfoList.Single().SlaveSenderIndex);
+            Assert.Equal(1, ((RedundancyInfoObject)WaitFor(new RedundancyInfoAccessor(_proxy, NSCardType.SENDER_CARD_S2, "COM3").LoadReduInfoFromHW).SoftwareSpaceObj).SenderReduInfoList.Single().SlaveSenderIndex);
             Assert.True(form.SaveToHardware());
 
             // closing only hides the window, until FormMain allows it to close
@@ -141,14 +154,6 @@ namespace SyveTra.Pluto.Tests
             form.SetCloseWindow(true);
             form.Close();
             Assert.True(form.IsDisposed);
-        }
-
-        private static CommonInfoCompeleteArgs HWRequestWait(Action<CommonInfoCompeleteEventHandler> start)
-        {
-            CommonInfoCompeleteArgs result = null;
-            start((s, e) => result = e);
-            WaitUntil(() => result != null);
-            return result;
         }
 
         [Fact]
@@ -243,7 +248,7 @@ namespace SyveTra.Pluto.Tests
                                             form.AllCommPortLedDisplayDic["COM3"][0].ScannerCount, (int)form.SenderReduInfoList[0].SlavePortIndex });
                 Assert.Equal(1, all["COM3"][0].ScannerCount);
             }
-            Assert.Equal(3, ((ScreenDviInfoObj)HWRequestWait(new ScreenInfoAccessor(_proxy, NSCardType.SENDER_CARD_S2, "COM3").LoadDviScreenInfoFromHW).SoftwareSpaceObj).DisplayInfoList[0].ScannerCount);
+            Assert.Equal(3, ReadScreens("COM3")[0].ScannerCount);
         }
 
         [Fact]
@@ -257,7 +262,7 @@ namespace SyveTra.Pluto.Tests
                 Assert.Equal("发送屏体信息成功！", ClickAnswer(form, "crystalButton_Send"));
             }
             Assert.Equal(164, screen.Width);
-            Assert.Equal(164, ((ScreenDviInfoObj)HWRequestWait(new ScreenInfoAccessor(_proxy, NSCardType.TVCard, "COM3").LoadDviScreenInfoFromHW).SoftwareSpaceObj).DisplayInfoList[0].Width);
+            Assert.Equal(164, ReadScreens("COM3")[0].Width);
         }
         #endregion
 

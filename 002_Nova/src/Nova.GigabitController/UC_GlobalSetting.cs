@@ -77,7 +77,7 @@ namespace Nova.GigabitController
                 return;
             }
             ScanBoardRegion first = _regionList[0];
-            byte[] data = HWRequest.Read(_serverProxy, _selectedPortName, DeviceType.Scanner, first.SenderIndex, first.PortIndex,
+            byte[] data = ModuleHWRequest.Read(_serverProxy, _selectedPortName, DeviceType.Scanner, first.SenderIndex, first.PortIndex,
                                          first.ScannerIndex, SCANNER_GLOBAL_ADDR, 2);
             if (data == null)
             {
@@ -103,7 +103,7 @@ namespace Nova.GigabitController
             Enabled = false;
             foreach (ScanBoardRegion region in _regionList)
             {
-                isOK &= HWRequest.Write(_serverProxy, _selectedPortName, DeviceType.Scanner, region.SenderIndex, region.PortIndex,
+                isOK &= ModuleHWRequest.Write(_serverProxy, _selectedPortName, DeviceType.Scanner, region.SenderIndex, region.PortIndex,
                                         region.ScannerIndex, SCANNER_GLOBAL_ADDR, data);
             }
             Enabled = true;

@@ -102,7 +102,7 @@ namespace SyveTra.GigabitSystem.UI
             {
                 return;
             }
-            byte[] mode = HWRequest.Read(_proxy, ports[0], DeviceType.Sender, 0, 0, 0, SENDER_DISPLAY_MODE_ADDR, 1);
+            byte[] mode = ModuleHWRequest.Read(_proxy, ports[0], DeviceType.Sender, 0, 0, 0, SENDER_DISPLAY_MODE_ADDR, 1);
             if (mode == null)
             {
                 ShowMessage(GetText("ReadFault", "读取显示模式失败！"));
@@ -137,9 +137,9 @@ namespace SyveTra.GigabitSystem.UI
             Enabled = false;
             foreach (string port in ports)
             {
-                foreach (byte senderIndex in HWRequest.SendersOfPort(port, _redundancyDict))
+                foreach (byte senderIndex in ModuleHWRequest.SendersOfPort(port, _redundancyDict))
                 {
-                    isOK &= HWRequest.Write(_proxy, port, DeviceType.Sender, senderIndex, 0, 0, SENDER_DISPLAY_MODE_ADDR, new[] { (byte)mode });
+                    isOK &= ModuleHWRequest.Write(_proxy, port, DeviceType.Sender, senderIndex, 0, 0, SENDER_DISPLAY_MODE_ADDR, new[] { (byte)mode });
                 }
             }
             Enabled = true;

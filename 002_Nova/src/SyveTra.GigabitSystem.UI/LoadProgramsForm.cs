@@ -21,7 +21,7 @@ namespace SyveTra.GigabitSystem.UI
         /// <summary>
         /// 发送卡程序区的起始寄存器地址
         /// </summary>
-        public const int SENDER_PROGRAM_ADDR = 0x04000000;
+        public const int SENDER_PROGRAM_ADDR = 0x06000000;
 
         private Hashtable _hsLangTable = null;
 
@@ -113,7 +113,7 @@ namespace SyveTra.GigabitSystem.UI
             else
             {
                 Enabled = false;
-                isOK = HWRequest.Send(LCTServerProxy, done => new PackageRequestWriteFile(port, 0xFE, (byte)DeviceType.Sender, 0, 0, 0,
+                isOK = ModuleHWRequest.Send(LCTServerProxy, done => new PackageRequestWriteFile(port, 0xFE, (byte)DeviceType.Sender, 0, 0, 0,
                     (ushort)(SENDER_PROGRAM_ADDR >> 16), unchecked((ushort)SENDER_PROGRAM_ADDR), 0, CommandTimeOut.SENDER_SAVEPARAMS_TIMEOUT,
                     "LoadProgram", file, 0, null, done)) != null;
                 Enabled = true;

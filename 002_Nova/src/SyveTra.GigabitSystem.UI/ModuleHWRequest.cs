@@ -10,9 +10,9 @@ using SyveTra.Message.Client;
 namespace SyveTra.GigabitSystem.UI
 {
     /// <summary>
-    /// 模块窗口的硬件读写：发出命令包并等待其完成，等待期间处理界面消息(完成回调在通信线程上)
+    /// 模块窗口I的硬件读写：在界面线程上发出命令包并等待其完成，等待期间处理界面消息(完成回调在通信线程上)
     /// </summary>
-    internal static class HWRequest
+    internal static class ModuleHWRequest
     {
         /// <summary>
         /// 等待完成的余量(ms)，加在命令超时上
