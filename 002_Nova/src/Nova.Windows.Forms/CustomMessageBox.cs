@@ -33,6 +33,16 @@ namespace Nova.Windows.Forms
         /// 程序当前的语言文件(按钮文字从中读取)
         /// </summary>
         public static string LangFileName { get; set; }
+
+        /// <summary>
+        /// 消息框的缩放方式(随程序字体)
+        /// </summary>
+        public static AutoScaleMode WindowAutoScaleMode { get; set; } = AutoScaleMode.Font;
+
+        /// <summary>
+        /// 消息框的字体(随程序字体)，null为缺省字体
+        /// </summary>
+        public static Font WindowFont { get; set; }
         #endregion
 
         #region 构造函数
@@ -48,6 +58,11 @@ namespace Nova.Windows.Forms
             AutoSize = true;
             AutoSizeMode = AutoSizeMode.GrowAndShrink;
             Padding = new Padding(12);
+            AutoScaleMode = WindowAutoScaleMode;
+            if (WindowFont != null)
+            {
+                Font = WindowFont;
+            }
 
             _pictureBox_Icon.Size = new Size(32, 32);
             _pictureBox_Icon.Location = new Point(12, 12);

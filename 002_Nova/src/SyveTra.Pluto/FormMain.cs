@@ -7,16 +7,13 @@ using System.Net;
 using System.Net.NetworkInformation;
 using System.Threading;
 using System.Windows.Forms;
-using FileWatcherEx;
 
-using KAsyncClassLibrary;
 using Net.MAC;
 
 using Nova.Control;
 using Nova.Control.Assist;
 using Nova.GigabitController;
 using SyveTra.GigabitSystem.Common;
-using SyveTra.GigabitSystem.DataClass;
 using SyveTra.GigabitSystem.UI;
 using SyveTra.Message.Client;
 using Nova.Play.Authorization;
@@ -24,7 +21,6 @@ using Nova.Pluto.Power;
 using Nova.Resource.Language;
 using Nova.Xml.Serialization;
 using Nova.Updater;
-using ProtocolBase.Client.NetEventAsyClient;
 using SyveTra.GigabitSystem;
 
 namespace Nova.GigabitController

@@ -13,19 +13,15 @@ using System.Xml.Serialization;
 using System.Xml.Schema;
 using System.Text;
 using System.Xml.XPath;
-using Nova.Security;
 using Nova.Windows.Forms;
 using SyveTra;
 using SyveTra.GigabitSystem.Common;
 using SyveTra.GigabitSystem.DataBase;
 using SyveTra.GigabitSystem.UI;
-using Nova.GigabitController.UI;
 using Nova.Systems;
 using Nova.Systems.Firewall;
-using Nova.Config;
 using Nova.Net;
 // PLUTO工控机
-using Nova.Pluto.UI.Test;
 using Nova.Play.Authorization;
 
 namespace Nova.GigabitController

@@ -11,24 +11,13 @@ using Nova.Resource.Language;
 using SyveTra.GigabitSystem.Common;
 
 using SyveTra.GigabitSystem.DataBase;
-using SyveTra.GigabitSystem.Sender;
 
-using SyveTra.GigabitSystem.CorrectionData;
-using SyveTra.GigabitSystem.DisplayData;
-using SyveTra.GigabitSystem.DataStore;
 using SyveTra.GigabitSystem.CommonInfoAccessor;
-using SyveTra.GigabitSystem.ControlScreen;
-using SyveTra.GigabitSystem.Hardware;
 using SyveTra.GigabitSystem.HardwareCaculator;
 using SyveTra.GigabitSystem.UI;
 using SyveTra.Message.Client;
-using SyveTra.HardwareConfigFiles;
-using Nova.Databas.LED;
 using Nova.FuncCard.UI;
-using SyveTra.LowCostPower;
-using Nova.Pluto.UI.Test;
 using Nova.Net;
-using Nova.Net.NetSiteMgr;
 using Nova.Windows.Forms;
 
 

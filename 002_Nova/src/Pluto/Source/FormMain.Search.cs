@@ -8,9 +8,7 @@ using Nova.Resource.Language;
 using SyveTra.GigabitSystem.Common;
 using Nova.Equipment.Protocol.TGProtocol;
 using Nova.Control;
-using Nova.FuncCard.ConfigFiles;
 using Nova.Windows.Forms;
-using Nova.FuncCard.Management;
 
 namespace Nova.GigabitController
 {

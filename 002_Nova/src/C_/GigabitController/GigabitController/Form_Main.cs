@@ -14,18 +14,12 @@ using SyveTra.GigabitSystem.Formattor;
 using SyveTra.GigabitSystem.CommonInfoAccessor;
 using SyveTra.GigabitSystem.HWConfigAccessor;
 using Nova.Windows.Forms;
-using Nova.Message.UI;
 using Nova.Message.Common;
 using SyveTra.GigabitSystem.AsySysFormattor;
-using SyveTra.GigabitSystem.FrmProgressBar;
-using Nova.Message.Server;
 using SyveTra.Message;
-using SyveTra.GigabitSystem.HardwareFiles;
-using SyveTra.GigabitSystem.LEDConfigAccessor;
 using SyveTra.Message.Client;
 using Nova.Net;
 using SyveTra.GigabitSystem.HardwareCaculator;
-using SyveTra.GigabitSystem.DataClass;
 using Nova.Equipment.Protocol.TGProtocol;
 using Nova.IO.Port;
 
@@ -391,7 +385,7 @@ namespace Nova.GigabitController
         private void RequestComplete(PackageResults packageRes, CommResults comRes, AckResults ackType, string strTag, PackageBase pack)
         {
 
-            if (!(ackType == AckResults.ACK_CODE_SUCCESS && comRes == CommResults.COMM_SUCCESS && packageRes == PackageResults.RESULT_SUCCESS))
+            if (!(ackType == AckResults.OK && comRes == CommResults.OK && packageRes == PackageResults.OK))
             {
                 if (strTag == "SetSender_SoftwareSpace")
                 {
