@@ -242,6 +242,7 @@ namespace Nova.GigabitController
             if (ToolStripMenuItem_language.DropDownItems.Count == 0)
             {
                 ToolStripMenuItem menuItem = new ToolStripMenuItem("No Language File");
+                menuItem.Tag = string.Empty;
                 ToolStripMenuItem_language.DropDownItems.Add(menuItem);
             }
         }
