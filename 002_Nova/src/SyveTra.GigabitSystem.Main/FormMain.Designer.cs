@@ -141,7 +141,6 @@ namespace Nova.GigabitController
             // 
             this.ToolStripMenuItem_LocalSystem.Name = "ToolStripMenuItem_LocalSystem";
             this.ToolStripMenuItem_LocalSystem.Text = "本地系统";
-            this.ToolStripMenuItem_LocalSystem.Checked = true;
             this.ToolStripMenuItem_LocalSystem.Click += new System.EventHandler(this.ToolStripMenuItem_LocalSystem_Click);
             // 
             // ToolStripMenuItem_SearchPlutoSystem

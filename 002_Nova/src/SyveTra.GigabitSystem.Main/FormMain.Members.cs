@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
+using System.Windows.Forms;
 using SyveTra.GigabitSystem.Common;
 using SyveTra.GigabitSystem.Files;
 using SyveTra.Message.Client;
@@ -121,21 +122,40 @@ namespace Nova.GigabitController
         }
 
         /// <summary>
-        /// 当前通信口的显示屏信息
+        /// 当前通信口的显示屏信息；没有显示屏时显示“没有屏体信息”面板
         /// </summary>
         private List<ILEDDisplayInfo> LEDDisplayInfoList
         {
             get { return _ledDisplayInfoList; }
-            set { _ledDisplayInfoList = value; }
+            set
+            {
+                _ledDisplayInfoList = value;
+                bool noScreenInfo = value == null || value.Count == 0;
+                if (InvokeRequired)
+                {
+                    BeginInvoke((MethodInvoker)(() => panel_noScreenInfo.Visible = noScreenInfo));
+                }
+                else
+                {
+                    panel_noScreenInfo.Visible = noScreenInfo;
+                }
+            }
         }
 
         /// <summary>
-        /// 所有通信口的显示屏信息
+        /// 所有通信口的显示屏信息；当前通信口不在其中时，当前通信口没有显示屏
         /// </summary>
         private Dictionary<string, List<ILEDDisplayInfo>> AllCommPortLedDisplayDic
         {
             get { return _allCommPortLedDisplayDic; }
-            set { _allCommPortLedDisplayDic = value; }
+            set
+            {
+                _allCommPortLedDisplayDic = value;
+                if (value == null || !value.ContainsKey(_selectedPortName))
+                {
+                    LEDDisplayInfoList = new List<ILEDDisplayInfo>();
+                }
+            }
         }
 
         /// <summary>

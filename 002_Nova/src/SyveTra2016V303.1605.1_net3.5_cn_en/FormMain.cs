@@ -701,12 +701,19 @@ namespace Nova.GigabitController
 
                 _proxy.HandshakeServerProviderInterval = 10000000;
             }
+            else if (sysType == SystemType.TestSystem)
+            {
+                _curSystemType = SystemType.TestSystem;
+                this.Proxy = new SyveTra.GigabitSystem.Test.LCTServerProxyTest();
+            }
             InitalizeServer();
 
             _proxy.NotifyRegisterErrEvent += new SyveTra.Message.Client.NotifyRegisterErrEventHandler(OnNotifyRegisterErrEvent);
             _proxy.CompleteConnectAllController += new EventHandler(OnCompleteConnectAllController);
             _proxy.CompleteConnectEquipment += new SyveTra.Message.Client.ConnectEquipmentEventHandler(OnCompleteConnectEquipment);
             _proxy.EquipmentChangeEvent += new EventHandler(OnEquipmentChangeEvent);
+            StartSerilaPortMatch();
+            StartCombineDisplayFileMonitor();
         }
         /// <summary>
         /// 释放服务代理
@@ -721,6 +728,8 @@ namespace Nova.GigabitController
             _proxy.CompleteConnectAllController -= new EventHandler(OnCompleteConnectAllController);
             _proxy.CompleteConnectEquipment -= new SyveTra.Message.Client.ConnectEquipmentEventHandler(OnCompleteConnectEquipment);
             _proxy.EquipmentChangeEvent -= new EventHandler(OnEquipmentChangeEvent);
+            StopSerilaPortMatch();
+            StopCombineDisplayFileMonitor();
             _proxy.Terminate();
             _proxy = null;
         }
@@ -746,7 +755,7 @@ namespace Nova.GigabitController
             }
             ChangeProcessStatus(str, Color.Black);
             bool regResult = false;
-            if (sysType == SystemType.Synchronized)
+            if (sysType == SystemType.Synchronized || sysType == SystemType.TestSystem)
             {
                 #region 异步连接
                 try
