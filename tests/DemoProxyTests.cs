@@ -16,12 +16,21 @@ namespace SyveTra.Pluto.Tests
     /// </summary>
     public class DemoProxyTests
     {
+        /// <summary>
+        /// The demo data lies under Application.StartupPath, which in a test run is the test host's folder:
+        /// the demo proxy is pointed at the copy in the output folder.
+        /// </summary>
+        public static void PointAtTheDemoData()
+        {
+            string demo = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CommonData", "Demonstrate") + "/";
+            typeof(LCTServerProxyTest).GetField("SenderFilePath", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, demo + "Sender/");
+            typeof(LCTServerProxyTest).GetField("ScannerFilePath", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, demo + "Scanner/");
+        }
+
         [Fact]
         public void DemoProxyAnswersAReadFromItsData()
         {
-            // The demo data lies under Application.StartupPath, which in a test run is the test host's folder.
-            string demo = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CommonData", "Demonstrate") + "/";
-            typeof(LCTServerProxyTest).GetField("SenderFilePath", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, demo + "Sender/");
+            PointAtTheDemoData();
             LCTServerProxyTest proxy = new LCTServerProxyTest();
             proxy.Initalize();
             string version;

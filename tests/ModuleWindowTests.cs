@@ -159,8 +159,7 @@ namespace SyveTra.Pluto.Tests
         [Fact]
         public void ScreenConfigReadsTheDemoScreens()
         {
-            string demo = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CommonData", "Demonstrate") + "/";
-            typeof(LCTServerProxyTest).GetField("SenderFilePath", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, demo + "Sender/");
+            DemoProxyTests.PointAtTheDemoData();
             LCTServerProxyTest proxy = new LCTServerProxyTest();
             proxy.Initalize();
             using (Form_LEDScreenConfig form = CreateScreenConfig(proxy, "COM4", new List<ILEDDisplayInfo>()))

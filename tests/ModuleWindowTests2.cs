@@ -91,9 +91,7 @@ namespace SyveTra.Pluto.Tests
 
         private static LCTServerProxyTest StartDemoProxy()
         {
-            string demo = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CommonData", "Demonstrate") + "/";
-            typeof(LCTServerProxyTest).GetField("SenderFilePath", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, demo + "Sender/");
-            typeof(LCTServerProxyTest).GetField("ScannerFilePath", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, demo + "Scanner/");
+            DemoProxyTests.PointAtTheDemoData();
             LCTServerProxyTest proxy = new LCTServerProxyTest();
             proxy.Initalize();
             return proxy;

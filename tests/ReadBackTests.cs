@@ -161,8 +161,7 @@ namespace SyveTra.Pluto.Tests
         [Fact]
         public void DemoProxyReadsBackTheDemoScreenAndRedundancy()
         {
-            string demo = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CommonData", "Demonstrate") + "/";
-            typeof(LCTServerProxyTest).GetField("SenderFilePath", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, demo + "Sender/");
+            DemoProxyTests.PointAtTheDemoData();
             LCTServerProxyTest proxy = new LCTServerProxyTest();
             proxy.Initalize();
             try
