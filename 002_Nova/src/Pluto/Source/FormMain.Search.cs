@@ -783,7 +783,7 @@ namespace Nova.GigabitController
                 if (oldPassword != "")
                 {
                     Frm_ConnectLogin connectFrm = new Frm_ConnectLogin(_localParameter.ServerIP,
-                        _localParameter.ServerUDPPort);
+                        _localParameter.ServerTCPCmdPort);
                     connectFrm.RemoteIp = remoteIP;
                     connectFrm.RemotePort = remotePort;
                     connectFrm.OldPassword = oldPassword;

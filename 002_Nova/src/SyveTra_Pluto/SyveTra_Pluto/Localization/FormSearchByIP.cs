@@ -924,7 +924,7 @@ namespace Nova.GigabitController
 
             if (szOldPassword != "")
             {
-                Frm_ConnectLogin frmLogin = new Frm_ConnectLogin(_localParameter.ServerIP, _localParameter.ServerUDPPort);
+                Frm_ConnectLogin frmLogin = new Frm_ConnectLogin(_localParameter.ServerIP, _localParameter.ServerTCPCmdPort);
                 frmLogin.RemoteIp = szIPAddress;
                 frmLogin.RemotePort = nPort;
                 frmLogin.OldPassword = szOldPassword;
