@@ -489,7 +489,7 @@ namespace Nova.GigabitController
                 if (_curmacPWIndex == _macPW.Length)
                 {
                     _curmacPWIndex = 0;
-                    ToolStripMenuItem_MAC.Visible = false;
+                    ToolStripMenuItem_MAC.Visible = true;
                 }
             }
 
