@@ -51,7 +51,7 @@ namespace SyveTra.Pluto.Tests
             {
                 T pack = build((s, e) => done.Set());
                 Assert.True(send(pack));
-                Assert.True(done.WaitOne(10000));
+                TestSupport.WaitUntil(() => done.WaitOne(0));
                 return pack;
             }
         }

@@ -58,7 +58,7 @@ namespace SyveTra.Pluto.Tests
                 NetRequestPackage request = new NetRequestPackage(2, cmd, operateCode, Encoding.Unicode.GetBytes(text),
                                                                   _proxy.WaitReplyTimeOut, (s, e) => { reply = e; done.Set(); });
                 Assert.True(_proxy.SendCustomPackage(request));
-                Assert.True(done.WaitOne(10000));
+                TestSupport.WaitUntil(() => done.WaitOne(0));
             }
             return reply;
         }

@@ -50,7 +50,7 @@ namespace SyveTra.Pluto.Tests
             using (ManualResetEvent done = new ManualResetEvent(false))
             {
                 start((s, e) => { result = e; done.Set(); });
-                Assert.True(done.WaitOne(10000));
+                TestSupport.WaitUntil(() => done.WaitOne(0));
             }
             return result;
         }
@@ -61,7 +61,7 @@ namespace SyveTra.Pluto.Tests
             using (ManualResetEvent done = new ManualResetEvent(false))
             {
                 start(info => { result = info; done.Set(); });
-                Assert.True(done.WaitOne(10000));
+                TestSupport.WaitUntil(() => done.WaitOne(0));
             }
             return result;
         }

@@ -113,12 +113,20 @@ namespace Nova.GigabitController
         }
 
         /// <summary>
-        /// 当前选择的通信口
+        /// 当前选择的通信口；当前机种随之取该通信口设备的型号
         /// </summary>
         private string SelectedPortName
         {
             get { return _selectedPortName; }
-            set { _selectedPortName = value; }
+            set
+            {
+                _selectedPortName = value;
+                EquipmentInfo equipment;
+                if (_proxy != null && value != null && _proxy.EquipmentTable.TryGetValue(value, out equipment))
+                {
+                    _hwCardType = CustomTransform.ModelIdToNSCarType(equipment.ModuleID);
+                }
+            }
         }
 
         /// <summary>

@@ -262,9 +262,11 @@ namespace SyveTra.Message.Client
                 w.Write(fileContent == null ? -1 : fileContent.Length);
                 w.Write(fileContent ?? new byte[0]);
             });
+            // 界面线程发出的命令，应答经该界面线程的消息队列回调(在发送调用返回之后)
+            SynchronizationContext context = SynchronizationContext.Current as System.Windows.Forms.WindowsFormsSynchronizationContext;
             return connection.SendRequest(LCTMessageFrame.CUSTOM_REQUEST, body, request.WaitReplyTimeOut,
-                                          (type, reply) => Reply(request, ParseCustomReply(reply)),
-                                          result => Reply(request, new NetReplyPackage(
+                                          (type, reply) => Reply(context, request, ParseCustomReply(reply)),
+                                          result => Reply(context, request, new NetReplyPackage(
                                               result == Nova.IO.Port.CommResults.TimeOut ? ReplyState.TIMEOUT : ReplyState.DISCONNECTED,
                                               null, null)));
         }
@@ -290,11 +292,20 @@ namespace SyveTra.Message.Client
             }
         }
 
-        private void Reply(NetRequestPackage request, NetReplyPackage reply)
+        private void Reply(SynchronizationContext context, NetRequestPackage request, NetReplyPackage reply)
         {
-            if (request.RecvReplyCallBack != null)
+            if (request.RecvReplyCallBack == null)
             {
-                request.RecvReplyCallBack(this, new RecvReplyEventArgs(request, reply));
+                return;
+            }
+            RecvReplyEventArgs args = new RecvReplyEventArgs(request, reply);
+            if (context != null)
+            {
+                context.Post(state => request.RecvReplyCallBack(this, args), null);
+            }
+            else
+            {
+                request.RecvReplyCallBack(this, args);
             }
         }
         #endregion
