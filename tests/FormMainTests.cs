@@ -8,7 +8,10 @@ using System.Windows.Forms;
 using Nova.Diagnostics;
 using MarsServerProvider;
 using Nova.GigabitController;
+using Nova.Windows.Forms;
+using PlutoTerminal;
 using SyveTra.GigabitSystem.Common;
+using SyveTra.GigabitSystem.Common.LoginWindow;
 using SyveTra.GigabitSystem.CommonInfoAccessor;
 using SyveTra.Message.Client;
 using Xunit;
@@ -141,6 +144,184 @@ namespace SyveTra.Pluto.Tests
 
                 Assert.Equal("正在退出程序：是否将参数固化到硬件？", AnswerMessageBox(() => form.Close(), DialogResult.Cancel));
                 Assert.True(form.Visible);
+            }
+            finally
+            {
+                Close(form);
+            }
+        }
+
+        /// <summary>Types the text into FormMain as its KeyPress receives it.</summary>
+        private static void Type(FormMain form, string text)
+        {
+            foreach (char key in text)
+            {
+                Call(form, "FormMain_KeyPress", form, new KeyPressEventArgs(key));
+            }
+        }
+
+        [Fact]
+        public void LanguageMenuTranslatesTheWindowAndRemembersTheChoice()
+        {
+            FormMain form = Open();
+            string langTxt = ConstValue.CONFIG_FOLDER + "Lang.txt";
+            try
+            {
+                ToolStripMenuItem language = Field<ToolStripMenuItem>(form, "ToolStripMenuItem_language");
+                ToolStripMenuItem english = language.DropDownItems.Cast<ToolStripMenuItem>().Single(item => (string)item.Tag == "en");
+                english.PerformClick();
+                Assert.Equal("&Language", language.Text);
+                Assert.True(english.Checked);
+                Assert.Equal("en", Field<ProgramConfig>(form, "_programConfig").LastLangExtern);
+                Assert.Equal("en", File.ReadAllText(langTxt));
+
+                language.DropDownItems.Cast<ToolStripMenuItem>().Single(item => (string)item.Tag == "zh-CN").PerformClick();
+                Assert.NotEqual("&Language", language.Text);
+                Assert.False(english.Checked);
+            }
+            finally
+            {
+                Close(form);
+            }
+        }
+
+        [Fact]
+        public void UserLevelsShowTheirMenusAndTheKeySequenceTheSelfTest()
+        {
+            FormMain form = Open();
+            try
+            {
+                ToolStripMenuItem login = Field<ToolStripMenuItem>(form, "ToolStripMenuItem_AdvanceLogin");
+                ToolStripMenuItem colorRestore = Field<ToolStripMenuItem>(form, "ToolStripMenuItem_colorRestore");
+                Func<string, string> logIn = password => AnswerLogin(() => login.PerformClick(), password);
+                Assert.False(colorRestore.Available);
+
+                // a wrong password is refused and the level stays
+                Assert.Equal("密码错误！", logIn("wrong"));
+                Assert.False(colorRestore.Available);
+
+                Assert.Null(logIn(Field<string>(form, "ADVANCED_USER_PW")));
+                Assert.True(colorRestore.Available);
+                Assert.False(login.Available);
+                Assert.False(Field<ToolStripMenuItem>(form, "ToolStripMenuItem_debugPage").Available);
+
+                Field<ToolStripMenuItem>(form, "ToolStripMenuItem_AdvanceLogout").PerformClick();
+                Assert.False(colorRestore.Available);
+                Assert.True(login.Available);
+
+                // the self-test key sequence shows the self-test button, typed again it hides it; a slip starts over
+                ToolStripButton selfTest = Field<ToolStripButton>(form, "toolStripButton_selfTest");
+                string key = Field<string>(form, "_password");
+                Type(form, key.Substring(0, 2) + "#" + key.Substring(2));
+                Assert.False(selfTest.Available);
+                Type(form, key);
+                Assert.True(selfTest.Available);
+                Type(form, key);
+                Assert.False(selfTest.Available);
+            }
+            finally
+            {
+                Close(form);
+            }
+        }
+
+        /// <summary>
+        /// Runs the action; each window of type T that it opens (the newest first) is handed to the answer,
+        /// which closes it, until count windows were answered.
+        /// </summary>
+        private static void OnDialog<T>(Action action, Action<T> answer, int count = 1) where T : Form
+        {
+            List<T> answered = new List<T>();
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    T dialog = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible && !answered.Contains(f));
+                    if (dialog != null && answered.Count < count)
+                    {
+                        answered.Add(dialog);
+                        answer(dialog);
+                    }
+                };
+                timer.Start();
+                action();
+                WaitUntil(() => answered.Count == count);
+            }
+        }
+
+        /// <summary>
+        /// Runs the action, types the password into the login window that it opens and confirms it;
+        /// returns the message that the login shows, or null.
+        /// </summary>
+        private static string AnswerLogin(Action action, string password)
+        {
+            string message = null;
+            OnDialog<Frm_UserLogin>(action, login =>
+            {
+                Field<TextBox>(login, "textBox_Password").Text = password;
+                message = AnswerMessageBox(() => Field<Button>(login, "button_OK").PerformClick());
+                if (message != null)
+                {
+                    login.DialogResult = DialogResult.Cancel;
+                }
+            });
+            return message;
+        }
+
+        [Fact]
+        public void AboutOnAPlutoSystemShowsThePlayersVersions()
+        {
+            FormMain form = Open();
+            PlutoPlayer player = new PlutoPlayer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PlutoTerminal.ini"));
+            try
+            {
+                // as the connect menu of a found player does once its login is accepted
+                LCTServerNetProxy proxy = Field<LCTServerNetProxy>(form, "_proxy");
+                player.Connect(proxy.ServerIp, proxy.ServerPort);
+                typeof(FormMain).GetField("_plutoSystemIP", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, proxy.ServerIp);
+                // (refused while the reconnect timer's own registration is under way)
+                object asynchronous = Enum.Parse(typeof(FormMain).GetNestedType("SystemType", BindingFlags.NonPublic), "Asynchronous");
+                bool registered = false;
+                WaitUntil(() => registered || (registered = (bool)Call(form, "RegisterToServer", asynchronous)));
+
+                // the program's own About opens too, as on the local system
+                List<string[]> shown = new List<string[]>();
+                OnDialog<AboutDialog>(() => Field<ToolStripMenuItem>(form, "ToolStripMenuItem_aboutFrom").PerformClick(), about =>
+                {
+                    shown.Add(new[] { about.Reserved1Info, about.Reserved2Info });
+                    about.Close();
+                }, 2);
+                Assert.Contains(new[] { "PlutoSite版本：V1.2.0.0", "系统版本：V4.5.2" }, shown);
+            }
+            finally
+            {
+                Close(form);
+                player.Disconnect();
+            }
+        }
+
+        [Fact]
+        public void AboutShowsTheProductOfTheCopyrightFileAndItsPicture()
+        {
+            // the product files lie beside the program, not beside the test host
+            string resource = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resource") + "\\";
+            typeof(FormMain).GetField("PRODUCT_INFOFILE", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, resource + "CopyRight.xml");
+            typeof(FormMain).GetField("ABOUT_PICTUREPATH", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, resource + "AboutImage.png");
+            FormMain form = Open();
+            try
+            {
+                string[] shown = null;
+                // on the Pluto side that the program starts on, About shows only what a connected player answers
+                Field<ToolStripMenuItem>(form, "ToolStripMenuItem_LocalSystem").PerformClick();
+                OnDialog<AboutDialog>(() => Field<ToolStripMenuItem>(form, "ToolStripMenuItem_aboutFrom").PerformClick(), about =>
+                {
+                    shown = new[] { about.ProductName, about.CompanyName, about.CopyRight, about.CompanyURLAddress,
+                                    (Field<PictureBox>(about, "pictureBox_About").Image != null).ToString() };
+                    about.Close();
+                });
+                Assert.Equal("LED显示屏控制系统", shown[0]);
+                Assert.Equal(new[] { "Example Display Co.", "CopyRight (C) Example Display Co. 2012", "www.vendor.example", "True" },
+                             shown.Skip(1));
             }
             finally
             {

@@ -33,11 +33,11 @@ namespace Nova.Windows.Forms
         }
 
         /// <summary>
-        /// 图片文件，文件不存在时不显示图片
+        /// 图片文件，文件不存在时不显示图片(先读入字节再解码：Mono下带"\"的路径也能读)
         /// </summary>
         public string AboutPicturePath
         {
-            set { pictureBox_About.Image = File.Exists(value) ? Image.FromFile(value) : null; }
+            set { pictureBox_About.Image = File.Exists(value) ? Image.FromStream(new MemoryStream(File.ReadAllBytes(value))) : null; }
         }
 
         /// <summary>

@@ -189,6 +189,7 @@ namespace Nova.GigabitController
             // ToolStripMenuItem_screenConfig
             // 
             this.ToolStripMenuItem_screenConfig.Name = "ToolStripMenuItem_screenConfig";
+            this.ToolStripMenuItem_screenConfig.Visible = false;
             this.ToolStripMenuItem_screenConfig.Text = "显示屏配置";
             this.ToolStripMenuItem_screenConfig.Click += new System.EventHandler(this.ToolStripMenuItem_screenConfig_Click);
             // 
@@ -201,6 +202,7 @@ namespace Nova.GigabitController
             // ToolStripMenuItem_calibration
             // 
             this.ToolStripMenuItem_calibration.Name = "ToolStripMenuItem_calibration";
+            this.ToolStripMenuItem_calibration.Visible = false;
             this.ToolStripMenuItem_calibration.Text = "校正";
             this.ToolStripMenuItem_calibration.Click += new System.EventHandler(this.ToolStripMenuItem_calibration_Click);
             // 
@@ -243,18 +245,21 @@ namespace Nova.GigabitController
             // ToolStripMenuItem_colorRestore
             // 
             this.ToolStripMenuItem_colorRestore.Name = "ToolStripMenuItem_colorRestore";
+            this.ToolStripMenuItem_colorRestore.Visible = false;
             this.ToolStripMenuItem_colorRestore.Text = "色彩还原";
             this.ToolStripMenuItem_colorRestore.Click += new System.EventHandler(this.ToolStripMenuItem_colorRestore_Click);
             // 
             // ToolStripMenuItem_combineManager
             // 
             this.ToolStripMenuItem_combineManager.Name = "ToolStripMenuItem_combineManager";
+            this.ToolStripMenuItem_combineManager.Visible = false;
             this.ToolStripMenuItem_combineManager.Text = "拼接管理";
             this.ToolStripMenuItem_combineManager.Click += new System.EventHandler(this.ToolStripMenuItem_combineManager_Click);
             // 
             // ToolStripMenuItem_libManage
             // 
             this.ToolStripMenuItem_libManage.Name = "ToolStripMenuItem_libManage";
+            this.ToolStripMenuItem_libManage.Visible = false;
             this.ToolStripMenuItem_libManage.Text = "屏体库管理";
             this.ToolStripMenuItem_libManage.Click += new System.EventHandler(this.ToolStripMenuItem_libManage_Click);
             // 
@@ -293,6 +298,7 @@ namespace Nova.GigabitController
             this.ToolStripMenuItem_RefreshConfig,
             this.ToolStripMenuItem_PlayLang});
             this.ToolStripMenuItem_ClientSet.Name = "ToolStripMenuItem_ClientSet";
+            this.ToolStripMenuItem_ClientSet.Visible = false;
             this.ToolStripMenuItem_ClientSet.Text = "终端设置";
             // 
             // ToolStripMenuItem_NetConfig
@@ -316,6 +322,7 @@ namespace Nova.GigabitController
             // ToolStripMenuItem_PlayKey
             // 
             this.ToolStripMenuItem_PlayKey.Name = "ToolStripMenuItem_PlayKey";
+            this.ToolStripMenuItem_PlayKey.Visible = false;
             this.ToolStripMenuItem_PlayKey.Text = "播放授权...";
             this.ToolStripMenuItem_PlayKey.Click += new System.EventHandler(this.ToolStripMenuItem_PlayKey_Click);
             // 
@@ -522,6 +529,7 @@ namespace Nova.GigabitController
             this.toolStripButton_LED.Image = global::Nova.GigabitController.Properties.Resources.显示屏设置;
             this.toolStripButton_LED.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripButton_LED.Name = "toolStripButton_LED";
+            this.toolStripButton_LED.Visible = false;
             this.toolStripButton_LED.Text = "显示屏配置";
             this.toolStripButton_LED.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
             this.toolStripButton_LED.Click += new System.EventHandler(this.toolStripButton_LED_Click);
@@ -547,12 +555,14 @@ namespace Nova.GigabitController
             // toolStripSeparator_correction
             // 
             this.toolStripSeparator_correction.Name = "toolStripSeparator_correction";
+            this.toolStripSeparator_correction.Visible = false;
             // 
             // toolStripButton_correction
             // 
             this.toolStripButton_correction.Image = global::Nova.GigabitController.Properties.Resources.校正;
             this.toolStripButton_correction.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripButton_correction.Name = "toolStripButton_correction";
+            this.toolStripButton_correction.Visible = false;
             this.toolStripButton_correction.Text = "校正";
             this.toolStripButton_correction.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
             this.toolStripButton_correction.Click += new System.EventHandler(this.toolStripButton_correction_Click);
