@@ -27,10 +27,10 @@ namespace SyveTra.Pluto.Tests
         /// <summary>
         /// Builds and shows FormMain (its Load runs); fails on an exception that Load raises.
         /// </summary>
-        public static FormMain Open()
+        public static FormMain Open(string langFolder = "Lang")
         {
             // The language files lie beside the program; in a test run Application.StartupPath is the test host's folder.
-            FormMain.APPLICATION_LANG_PATH = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Lang") + "\\";
+            FormMain.APPLICATION_LANG_PATH = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, langFolder) + "\\";
             Exception loadError = null;
             ThreadExceptionEventHandler onError = (s, e) => loadError = e.Exception;
             Application.ThreadException += onError;
@@ -183,6 +183,19 @@ namespace SyveTra.Pluto.Tests
             {
                 Close(form);
             }
+
+            // without the language folder the menu says so, and the window keeps its designed texts
+            form = Open("NoLang");
+            try
+            {
+                ToolStripItem only = Field<ToolStripMenuItem>(form, "ToolStripMenuItem_language").DropDownItems.Cast<ToolStripItem>().Single();
+                Assert.Equal("No Language File", only.Text);
+                Assert.Equal("", only.Tag);
+            }
+            finally
+            {
+                Close(form);
+            }
         }
 
         [Fact]
@@ -266,6 +279,43 @@ namespace SyveTra.Pluto.Tests
                 }
             });
             return message;
+        }
+
+        [Fact]
+        public void TestToolStartsWithTheLanguageFlagOrIsReportedMissing()
+        {
+            FormMain form = Open();
+            MarsServer server = new MarsServer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MarsServerProvider.ini"));
+            server.Start(20100);
+            try
+            {
+                Field<ToolStripMenuItem>(form, "ToolStripMenuItem_LocalSystem").PerformClick();
+                WaitUntil(() => Status(form).Text == "已连接控制卡");
+                FieldInfo path = typeof(FormMain).GetField("PLUG_IN_PATH", BindingFlags.Instance | BindingFlags.NonPublic);
+                ToolStripMenuItem testTool = Field<ToolStripMenuItem>(form, "ToolStripMenuItem_testTool");
+                Assert.Equal("在程序路径下找不到测试工具！", AnswerMessageBox(() => testTool.PerformClick()));
+
+                // the build copies the tool beside the program
+                path.SetValue(form, Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
+                                                                  "../../../../bin/Debug/net48/NovaTestTool/NovaTestTool.exe")));
+                testTool.PerformClick();
+                System.Diagnostics.Process tool = Field<List<System.Diagnostics.Process>>(form, "_myStartProcessList").Single();
+                try
+                {
+                    Assert.Equal("zh-CN", tool.StartInfo.Arguments);
+                    Assert.False(tool.WaitForExit(2000));
+                }
+                finally
+                {
+                    tool.Kill();
+                    tool.WaitForExit();
+                }
+            }
+            finally
+            {
+                Close(form);
+                server.Stop();
+            }
         }
 
         [Fact]
