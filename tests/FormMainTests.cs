@@ -217,6 +217,9 @@ namespace SyveTra.Pluto.Tests
                 Assert.True(colorRestore.Available);
                 Assert.False(login.Available);
                 Assert.False(Field<ToolStripMenuItem>(form, "ToolStripMenuItem_debugPage").Available);
+                // an advanced user's MAC key sequence shows the MAC menu
+                Type(form, Field<string>(form, "_macPW"));
+                Assert.True(Field<ToolStripMenuItem>(form, "ToolStripMenuItem_MAC").Available);
 
                 Field<ToolStripMenuItem>(form, "ToolStripMenuItem_AdvanceLogout").PerformClick();
                 Assert.False(colorRestore.Available);
