@@ -141,6 +141,8 @@ namespace SyveTra.Pluto.Tests
                 Assert.False(Field<ToolStripButton>(form, "toolStripButton_LED").Enabled);
                 Assert.True(Field<Panel>(form, "panel_noScreenInfo").Visible);
                 Assert.NotEqual("", Field<ToolStripStatusLabel>(form, "toolStripStatusLabel_ServerStatus").Text);
+                // no help files beside the program: no user documents menu
+                Assert.False(Field<ToolStripMenuItem>(form, "ToolStripMenuItem_userDocument").Available);
 
                 Assert.Equal("正在退出程序：是否将参数固化到硬件？", AnswerMessageBox(() => form.Close(), DialogResult.Cancel));
                 Assert.True(form.Visible);
