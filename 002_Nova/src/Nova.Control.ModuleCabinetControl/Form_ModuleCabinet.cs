@@ -1,21 +1,19 @@
 using System;
-using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
-using Nova.Resource.Language;
 using Nova.Windows.Forms;
 using SyveTra.GigabitSystem.Common;
 using SyveTra.GigabitSystem.DataBase;
+using SyveTra.GigabitSystem.UI;
 
 namespace Nova.Control.ModuleCabinetControl
 {
     /// <summary>
     /// 箱体库管理：列出库中的箱体，添加(同名即修改)或删除箱体，修改即写回库文件
     /// </summary>
-    public partial class Form_ModuleCabinet : Form, ILCTFunctionForm
+    public partial class Form_ModuleCabinet : LCTFunctionForm
     {
         private ModuleCabinetDataBase _moduleCabinetDB = null;
-        private Hashtable _hsLangTable = null;
 
         public Form_ModuleCabinet()
         {
@@ -32,29 +30,6 @@ namespace Nova.Control.ModuleCabinetControl
                 _moduleCabinetDB = value;
                 ShowCabinets();
             }
-        }
-
-        public bool UpdateLanguage(string langFileName, string proxyLangName)
-        {
-            MultiLanguageUtils.UpdateLanguage(langFileName, this);
-            MultiLanguageUtils.ReadLanguageResource(langFileName, "Form_ModuleCabinet_String", ref _hsLangTable);
-            return true;
-        }
-
-        public bool UpdateFont(Font font)
-        {
-            Font = font;
-            return true;
-        }
-
-        private string GetText(string key, string defaultText)
-        {
-            string text;
-            if (!CustomTransform.GetLanguageString(key, _hsLangTable, out text))
-            {
-                text = defaultText;
-            }
-            return text;
         }
 
         private void ShowCabinets()

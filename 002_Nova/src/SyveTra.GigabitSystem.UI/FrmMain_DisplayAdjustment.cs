@@ -1,11 +1,8 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Nova.Message.Common;
-using Nova.Resource.Language;
 using Nova.Windows.Forms;
 using SyveTra.GigabitSystem.Common;
 using SyveTra.Message.Client;
@@ -16,7 +13,7 @@ namespace SyveTra.GigabitSystem.UI
     /// 亮度调节：读取和设置一块物理显示屏的亮度(总亮度，高级用户另有红、绿、蓝亮度)。
     /// 亮度保存在显示屏各通信口的发送卡(0号及冗余关系中的发送卡)中
     /// </summary>
-    public partial class FrmMain_DisplayAdjustment : Form, ILCTFunctionForm
+    public partial class FrmMain_DisplayAdjustment : LCTFunctionForm
     {
         /// <summary>
         /// 发送卡的亮度寄存器(4字节)：总亮度、红、绿、蓝，各0-255
@@ -27,7 +24,6 @@ namespace SyveTra.GigabitSystem.UI
         private readonly ScanBoardProperty _scanBoardProp;
         private readonly List<PhysicalDisplayInfo> _phyDisplayList;
         private readonly Dictionary<string, List<SenderRedundancyInfo>> _redundancyDict;
-        private Hashtable _hsLangTable = null;
 
         /// <param name="scanBoardProp">接收卡参数：其亮度随设置更新</param>
         /// <param name="senderProp">发送卡属性(本窗口不使用)</param>
@@ -58,29 +54,6 @@ namespace SyveTra.GigabitSystem.UI
         public UserLoginType CurUserLogonType
         {
             set { panel_Color.Visible = value != UserLoginType.Normal; }
-        }
-
-        public bool UpdateLanguage(string langFileName, string proxyLangName)
-        {
-            MultiLanguageUtils.UpdateLanguage(langFileName, this);
-            MultiLanguageUtils.ReadLanguageResource(langFileName, "FrmMain_DisplayAdjustment_String", ref _hsLangTable);
-            return true;
-        }
-
-        public bool UpdateFont(Font font)
-        {
-            Font = font;
-            return true;
-        }
-
-        private string GetText(string key, string defaultText)
-        {
-            string text;
-            if (!CustomTransform.GetLanguageString(key, _hsLangTable, out text))
-            {
-                text = defaultText;
-            }
-            return text;
         }
 
         /// <summary>

@@ -1,10 +1,8 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using Nova.Resource.Language;
 using Nova.Windows.Forms;
 using SyveTra.GigabitSystem.Common;
 using SyveTra.GigabitSystem.CommonInfoAccessor;
@@ -16,7 +14,7 @@ namespace SyveTra.GigabitSystem.UI
     /// <summary>
     /// 屏体配置方式：把保存的系统配置文件发送到一个通信口(DialogResult.OK)，或进入屏体配置窗口(DialogResult.Yes)
     /// </summary>
-    public partial class FrmSysConfigMode : Form
+    public partial class FrmSysConfigMode : LCTFunctionForm
     {
         /// <summary>
         /// 发送系统配置的结果
@@ -50,7 +48,6 @@ namespace SyveTra.GigabitSystem.UI
             }
         }
 
-        private Hashtable _hsLangTable = null;
 
         public FrmSysConfigMode()
         {
@@ -98,23 +95,6 @@ namespace SyveTra.GigabitSystem.UI
             get { return (string)comboBox_Port.SelectedItem ?? ""; }
         }
         #endregion
-
-        public bool UpdateLanguage(string langFileName, string proxyLangName)
-        {
-            MultiLanguageUtils.UpdateLanguage(langFileName, this);
-            MultiLanguageUtils.ReadLanguageResource(langFileName, "FrmSysConfigMode_String", ref _hsLangTable);
-            return true;
-        }
-
-        private string GetText(string key, string defaultText)
-        {
-            string text;
-            if (!CustomTransform.GetLanguageString(key, _hsLangTable, out text))
-            {
-                text = defaultText;
-            }
-            return text;
-        }
 
         /// <summary>
         /// 列出控制系统通信口

@@ -1,10 +1,7 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Drawing;
 using System.Windows.Forms;
-using Nova.Resource.Language;
 using Nova.Windows.Forms;
 using SyveTra.GigabitSystem.Common;
 using SyveTra.Message.Client;
@@ -14,7 +11,7 @@ namespace SyveTra.GigabitSystem.UI
     /// <summary>
     /// 组合屏(拼接屏)管理：把各通信口的显示屏拼成组合屏，保存到组合屏配置文件
     /// </summary>
-    public partial class Frm_ConfigCombineDisplay : Form, ILCTFunctionForm
+    public partial class Frm_ConfigCombineDisplay : LCTFunctionForm
     {
         private readonly List<SupperDisplayInfo> _superDisplayList;
         /// <summary>
@@ -22,7 +19,6 @@ namespace SyveTra.GigabitSystem.UI
         /// </summary>
         private readonly List<SubDisplayInfo> _screenList = new List<SubDisplayInfo>();
         private string _configFileName = ConfigFile.SUPPERDISPLAY_CONFIGFILE;
-        private Hashtable _hsLangTable = null;
 
         /// <param name="proxy">通信代理(本窗口不使用)</param>
         /// <param name="allPortDisplays">各通信口的显示屏</param>
@@ -41,29 +37,6 @@ namespace SyveTra.GigabitSystem.UI
                 }
             }
             ShowSuperDisplays(0);
-        }
-
-        public bool UpdateLanguage(string langFileName, string proxyLangName)
-        {
-            MultiLanguageUtils.UpdateLanguage(langFileName, this);
-            MultiLanguageUtils.ReadLanguageResource(langFileName, "Frm_ConfigCombineDisplay_String", ref _hsLangTable);
-            return true;
-        }
-
-        public bool UpdateFont(Font font)
-        {
-            Font = font;
-            return true;
-        }
-
-        private string GetText(string key, string defaultText)
-        {
-            string text;
-            if (!CustomTransform.GetLanguageString(key, _hsLangTable, out text))
-            {
-                text = defaultText;
-            }
-            return text;
         }
 
         private void ShowSuperDisplays(int selectedIndex)

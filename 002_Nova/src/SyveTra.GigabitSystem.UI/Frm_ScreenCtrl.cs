@@ -1,11 +1,8 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Nova.Message.Common;
-using Nova.Resource.Language;
 using Nova.Windows.Forms;
 using SyveTra.GigabitSystem.Common;
 using SyveTra.Message.Client;
@@ -16,7 +13,7 @@ namespace SyveTra.GigabitSystem.UI
     /// 屏体控制：一块物理显示屏的显示模式(正常显示、黑屏、画面冻结)，
     /// 写入显示屏各通信口的发送卡(0号及冗余关系中的发送卡)
     /// </summary>
-    public partial class Frm_ScreenCtrl : Form, ILCTFunctionForm
+    public partial class Frm_ScreenCtrl : LCTFunctionForm
     {
         /// <summary>
         /// 发送卡的显示模式寄存器(1字节)，取值为DisplayMode
@@ -36,7 +33,6 @@ namespace SyveTra.GigabitSystem.UI
         private readonly ILCTServerBaseProxy _proxy;
         private readonly List<PhysicalDisplayInfo> _phyDisplayList;
         private readonly Dictionary<string, List<SenderRedundancyInfo>> _redundancyDict;
-        private Hashtable _hsLangTable = null;
 
         /// <param name="cardType">硬件机种(本窗口不使用)</param>
         public Frm_ScreenCtrl(ILCTServerBaseProxy proxy, NSCardType cardType, List<PhysicalDisplayInfo> phyDisplayList,
@@ -51,29 +47,6 @@ namespace SyveTra.GigabitSystem.UI
             {
                 comboBox_Display.SelectedIndex = 0;
             }
-        }
-
-        public bool UpdateLanguage(string langFileName, string proxyLangName)
-        {
-            MultiLanguageUtils.UpdateLanguage(langFileName, this);
-            MultiLanguageUtils.ReadLanguageResource(langFileName, "Frm_ScreenCtrl_String", ref _hsLangTable);
-            return true;
-        }
-
-        public bool UpdateFont(Font font)
-        {
-            Font = font;
-            return true;
-        }
-
-        private string GetText(string key, string defaultText)
-        {
-            string text;
-            if (!CustomTransform.GetLanguageString(key, _hsLangTable, out text))
-            {
-                text = defaultText;
-            }
-            return text;
         }
 
         /// <summary>

@@ -1,11 +1,8 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using Nova.Message.Common;
-using Nova.Resource.Language;
 using Nova.Windows.Forms;
 using SyveTra.GigabitSystem.Common;
 using SyveTra.GigabitSystem.Formattor;
@@ -16,14 +13,13 @@ namespace SyveTra.GigabitSystem.UI
     /// <summary>
     /// 加载程序：把程序文件写入一个通信口的发送卡程序区
     /// </summary>
-    public partial class LoadProgramsForm : Form, ILCTFunctionForm
+    public partial class LoadProgramsForm : LCTFunctionForm
     {
         /// <summary>
         /// 发送卡程序区的起始寄存器地址
         /// </summary>
         public const int SENDER_PROGRAM_ADDR = 0x06000000;
 
-        private Hashtable _hsLangTable = null;
 
         public LoadProgramsForm()
         {
@@ -43,29 +39,6 @@ namespace SyveTra.GigabitSystem.UI
             set { label_Product.Text = GetText("ProductType", "产品类型：") + value; }
         }
         #endregion
-
-        public bool UpdateLanguage(string langFileName, string proxyLangName)
-        {
-            MultiLanguageUtils.UpdateLanguage(langFileName, this);
-            MultiLanguageUtils.ReadLanguageResource(langFileName, "LoadProgramsForm_String", ref _hsLangTable);
-            return true;
-        }
-
-        public bool UpdateFont(Font font)
-        {
-            Font = font;
-            return true;
-        }
-
-        private string GetText(string key, string defaultText)
-        {
-            string text;
-            if (!CustomTransform.GetLanguageString(key, _hsLangTable, out text))
-            {
-                text = defaultText;
-            }
-            return text;
-        }
 
         private void LoadProgramsForm_Load(object sender, EventArgs e)
         {
