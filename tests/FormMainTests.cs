@@ -244,37 +244,13 @@ namespace SyveTra.Pluto.Tests
         }
 
         /// <summary>
-        /// Runs the action; each window of type T that it opens (the newest first) is handed to the answer,
-        /// which closes it, until count windows were answered.
-        /// </summary>
-        private static void OnDialog<T>(Action action, Action<T> answer, int count = 1) where T : Form
-        {
-            List<T> answered = new List<T>();
-            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    T dialog = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible && !answered.Contains(f));
-                    if (dialog != null && answered.Count < count)
-                    {
-                        answered.Add(dialog);
-                        answer(dialog);
-                    }
-                };
-                timer.Start();
-                action();
-                WaitUntil(() => answered.Count == count);
-            }
-        }
-
-        /// <summary>
         /// Runs the action, types the password into the login window that it opens and confirms it;
         /// returns the message that the login shows, or null.
         /// </summary>
         private static string AnswerLogin(Action action, string password)
         {
             string message = null;
-            OnDialog<Frm_UserLogin>(action, login =>
+            AnswerDialog<Frm_UserLogin>(action, login =>
             {
                 Field<TextBox>(login, "textBox_Password").Text = password;
                 message = AnswerMessageBox(() => Field<Button>(login, "button_OK").PerformClick());
@@ -341,7 +317,7 @@ namespace SyveTra.Pluto.Tests
 
                 // the program's own About opens too, as on the local system
                 List<string[]> shown = new List<string[]>();
-                OnDialog<AboutDialog>(() => Field<ToolStripMenuItem>(form, "ToolStripMenuItem_aboutFrom").PerformClick(), about =>
+                AnswerDialog<AboutDialog>(() => Field<ToolStripMenuItem>(form, "ToolStripMenuItem_aboutFrom").PerformClick(), about =>
                 {
                     shown.Add(new[] { about.Reserved1Info, about.Reserved2Info });
                     about.Close();
@@ -368,7 +344,7 @@ namespace SyveTra.Pluto.Tests
                 string[] shown = null;
                 // on the Pluto side that the program starts on, About shows only what a connected player answers
                 Field<ToolStripMenuItem>(form, "ToolStripMenuItem_LocalSystem").PerformClick();
-                OnDialog<AboutDialog>(() => Field<ToolStripMenuItem>(form, "ToolStripMenuItem_aboutFrom").PerformClick(), about =>
+                AnswerDialog<AboutDialog>(() => Field<ToolStripMenuItem>(form, "ToolStripMenuItem_aboutFrom").PerformClick(), about =>
                 {
                     shown = new[] { about.ProductName, about.CompanyName, about.CopyRight, about.CompanyURLAddress,
                                     (Field<PictureBox>(about, "pictureBox_About").Image != null).ToString() };

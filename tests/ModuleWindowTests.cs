@@ -87,27 +87,6 @@ namespace SyveTra.Pluto.Tests
             return AnswerMessageBox(() => Field<Button>(form, button).PerformClick());
         }
 
-        /// <summary>
-        /// Runs the action; the first dialog of type T that it opens is filled by answer.
-        /// </summary>
-        private static void AnswerDialog<T>(Action action, Action<T> answer) where T : Form
-        {
-            using (Timer timer = new Timer { Interval = 50 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                    if (dialog != null)
-                    {
-                        timer.Stop();
-                        answer(dialog);
-                    }
-                };
-                timer.Start();
-                action();
-            }
-        }
-
         private Form_LEDScreenConfig CreateScreenConfig(ILCTServerBaseProxy proxy, string port, List<ILEDDisplayInfo> screens)
         {
             ScanBoardProperty scanBoard = new ScanBoardProperty { Width = 64, Height = 32 };

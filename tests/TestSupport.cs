@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -46,6 +47,30 @@ namespace SyveTra.Pluto.Tests
                 }
             }
             throw new MissingFieldException(owner.GetType().Name, name);
+        }
+
+        /// <summary>
+        /// Runs the action; each window of type T that it opens (the newest first) is handed to the answer,
+        /// which closes it, until count windows were answered.
+        /// </summary>
+        public static void AnswerDialog<T>(Action action, Action<T> answer, int count = 1) where T : Form
+        {
+            List<T> answered = new List<T>();
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    T dialog = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible && !answered.Contains(f));
+                    if (dialog != null && answered.Count < count)
+                    {
+                        answered.Add(dialog);
+                        answer(dialog);
+                    }
+                };
+                timer.Start();
+                action();
+                WaitUntil(() => answered.Count == count);
+            }
         }
 
         /// <summary>
