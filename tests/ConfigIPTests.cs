@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using Nova.GigabitController;
 using SyveTra.GigabitSystem.Common;
@@ -24,6 +25,40 @@ namespace SyveTra.Pluto.Tests
             form.UpdateFont(SystemFonts.DefaultFont);
             form.Show();
             return form;
+        }
+
+        /// <summary>
+        /// The search window as FormMain opens it, listing one player found (the search itself is left out: it broadcasts).
+        /// </summary>
+        internal static Form_SearchPlutoSystem SearchWindow()
+        {
+            Form_SearchPlutoSystem search = new Form_SearchPlutoSystem();
+            search.UpdateLanguage(LangFile("zh-CN"), "");
+            search.Initialize(new ServerParameter { ServerIP = "127.0.0.1", ServerUDPPort = 0, ServerMAC = "AA" });
+            search.UnInitialize();
+            PlutoSystemIPInfo player = new PlutoSystemIPInfo { Name = "Pluto-01", IPAddress = "10.77.0.2", ClientMAC = "02-FC-00-00-0A-02" };
+            typeof(Form_SearchPlutoSystem).GetMethod("AddPlutoInfoToFrm", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(search, new object[] { player });
+            return search;
+        }
+
+        [Fact]
+        public void DoubleClickOnTheIPCellOfTheSearchListOpensTheSettings()
+        {
+            using (Form_SearchPlutoSystem search = SearchWindow())
+            {
+                DataGridView list = Field<DataGridView>(search, "dataGridView_ClientList");
+                list.Rows[0].Selected = true;
+                PlutoSystemIPInfo shown = null;
+                // a double click raises CellDoubleClick (Mono's grid never raises CellContentDoubleClick)
+                AnswerDialog<Frm_ConfigIP>(() => typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                                                                    .Invoke(list, new object[] { new DataGridViewCellEventArgs(1, 0) }),
+                                           configIP =>
+                                           {
+                                               shown = configIP.SystemInfo;
+                                               configIP.Close();
+                                           });
+                Assert.Equal("10.77.0.2", shown.IPAddress);
+            }
         }
 
         [Fact]

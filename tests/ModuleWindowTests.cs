@@ -11,6 +11,7 @@ using Nova.Message.Common;
 using SyveTra.GigabitSystem.Common;
 using SyveTra.GigabitSystem.CommonInfoAccessor;
 using SyveTra.GigabitSystem.DataBase;
+using SyveTra.GigabitSystem.Formattor;
 using SyveTra.GigabitSystem.Test;
 using SyveTra.GigabitSystem.UI;
 using SyveTra.Message.Client;
@@ -364,7 +365,11 @@ namespace SyveTra.Pluto.Tests
             {
                 form.nSCardType = NSCardType.SENDER_CARD_S2;
                 form.LCTServerProxy = _proxy;
+                // FormMain sets the product type before the language
+                form.ProductTypeID = ProductType.X3;
+                form.UpdateLanguage(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Lang", "zh-CN", "LEDScreenConfig.zh-CN.resources"), "");
                 form.Show();
+                Assert.Equal("产品类型：X3", Field<Label>(form, "label_Product").Text);
                 Field<TextBox>(form, "textBox_File").Text = Path.Combine(_folder, "absent.bin");
                 Assert.Equal("程序文件不存在！", ClickAnswer(form, "crystalButton_Load"));
                 Field<TextBox>(form, "textBox_File").Text = program;

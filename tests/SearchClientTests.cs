@@ -22,6 +22,17 @@ namespace SyveTra.Pluto.Tests
         }
 
         [Fact]
+        public void TheSearchWindowsVisibleListOffersFindClient()
+        {
+            using (Form_SearchPlutoSystem search = ConfigIPTests.SearchWindow())
+            {
+                ToolStripItem findClient = Field<DataGridView>(search, "dataGridView_ClientList").ContextMenuStrip.Items[0];
+                Assert.Same(Field<ToolStripMenuItem>(search, "ToolStripMenuItem_FindClient"), findClient);
+                AnswerDialog<Frm_SearchClient>(() => findClient.PerformClick(), form => form.Close());
+            }
+        }
+
+        [Fact]
         public void FindNextSendsTheCriteriaTicked()
         {
             SearchClientInfo[] found;

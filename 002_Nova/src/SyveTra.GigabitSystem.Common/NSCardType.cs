@@ -26,9 +26,9 @@ namespace SyveTra.GigabitSystem.Common
         /// </summary>
         SENDER_CARD_MULTIFUNCTION = 0x0104,
         /// <summary>
-        /// 电视卡(独立的电视卡，非控制系统)
+        /// 电视卡：SENDER_CARD_TV的另一名称(屏体配置打开电视卡自己的窗口)
         /// </summary>
-        TVCard = 0x0201,
+        TVCard = SENDER_CARD_TV,
         /// <summary>
         /// 采集卡
         /// </summary>

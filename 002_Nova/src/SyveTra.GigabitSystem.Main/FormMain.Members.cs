@@ -42,13 +42,14 @@ namespace Nova.GigabitController
         private string NOTE_FILE_NAME_ZHCH = string.Empty;
 
         /// <summary>
-        /// 键入的密钥序列：自检按钮、加载程序窗体(两个)、MAC菜单、EDID窗体
+        /// 键入的密钥序列：自检按钮、加载程序窗体(两个)、MAC菜单、EDID窗体。
+        /// 不含菜单的访问键(S、C、P、R、D、T、U、L、H)：Mono下这些字母不按Alt也会打开菜单
         /// </summary>
-        private readonly string _password = "<self-test-key>";
-        private readonly string _passwordP = "<load-program-key>";
-        private readonly string _passwordP1 = "<load-program-key-2>";
-        private readonly string _macPW = "<mac-menu-key>";
-        private readonly string _edidPW = "<edid-writer-key>";
+        private readonly string _password = "<examine-key>";
+        private readonly string _passwordP = "<bin-image-key>";
+        private readonly string _passwordP1 = "<bin-image-key-2>";
+        private readonly string _macPW = "<ieee-key>";
+        private readonly string _edidPW = "<vga-key>";
 
         #endregion
 

@@ -34,14 +34,15 @@ namespace SyveTra.GigabitSystem.UI
 
         public ILCTServerBaseProxy LCTServerProxy { get; set; }
 
-        public ProductType ProductTypeID
-        {
-            set { label_Product.Text = GetText("ProductType", "产品类型：") + value; }
-        }
+        /// <summary>
+        /// 产品类型：窗口装载时显示(在UpdateLanguage之后，不被语言文件的文字覆盖)
+        /// </summary>
+        public ProductType ProductTypeID { private get; set; }
         #endregion
 
         private void LoadProgramsForm_Load(object sender, EventArgs e)
         {
+            label_Product.Text = GetText("ProductType", "产品类型：") + ProductTypeID;
             lock (LCTServerProxy.EquimentObject)
             {
                 foreach (KeyValuePair<string, EquipmentInfo> equipment in LCTServerProxy.EquipmentTable)

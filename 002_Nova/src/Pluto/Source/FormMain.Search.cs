@@ -1218,6 +1218,7 @@ namespace Nova.GigabitController
             this.Column_Port,
             this.Column_Key,
             this.Column_MAC});
+            this.dataGridView_ClientList.ContextMenuStrip = this.contextMenuStrip;
             this.dataGridView_ClientList.EnableHeadersVisualStyles = false;
             this.dataGridView_ClientList.Location = new System.Drawing.Point(10, 42);
             this.dataGridView_ClientList.Name = "dataGridView_ClientList";
@@ -1228,7 +1229,7 @@ namespace Nova.GigabitController
             this.dataGridView_ClientList.Size = new System.Drawing.Size(555, 219);
             this.dataGridView_ClientList.TabIndex = 33;
             this.dataGridView_ClientList.CellMouseLeave += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView_ClientList_CellMouseLeave);
-            this.dataGridView_ClientList.CellContentDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView_ClientList_CellContentDoubleClick);
+            this.dataGridView_ClientList.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView_ClientList_CellContentDoubleClick);
             this.dataGridView_ClientList.CellMouseEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView_ClientList_CellMouseEnter);
             // 
             // Column_Name

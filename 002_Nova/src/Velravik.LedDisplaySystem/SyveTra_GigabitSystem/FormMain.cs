@@ -690,6 +690,8 @@ namespace Nova.GigabitController
                     panel_Asyn.Visible = true;
                     panel_Asyn.Dock = DockStyle.Fill;
 
+                    toolStripMenuItem_setting.Visible = true;
+
                     if (_userLoginInfo.UserLoginType == UserLoginType.Admin)
                     {
                         ToolStripMenuItem_ClientSet.Visible = _isConnectServer;

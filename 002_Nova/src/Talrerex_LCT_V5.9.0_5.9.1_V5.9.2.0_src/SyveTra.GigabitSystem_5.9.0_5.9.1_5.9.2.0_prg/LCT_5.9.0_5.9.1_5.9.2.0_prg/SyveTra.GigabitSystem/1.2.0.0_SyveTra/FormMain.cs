@@ -563,7 +563,7 @@ namespace Nova.GigabitController
 
         private void toolStripButton_LED_Click(object sender, EventArgs e)
         {
-            if (CustomTransform.IsSystemController(_hwCardType))
+            if (CustomTransform.IsSystemController(_hwCardType) && _hwCardType != NSCardType.TVCard)
             {
                 //确保ledScreenConfig按钮连续单击两次，ledScreenConfig对话框还是出现
                 //防止连续打开显示配置界面	-ADD 2015-04-07
