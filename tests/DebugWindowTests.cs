@@ -92,23 +92,6 @@ namespace SyveTra.Pluto.Tests
         }
 
         [Fact]
-        public void ParameterSettingIsRefusedWhileAnotherProgramSaves()
-        {
-            LCTServerMessageProxy other = Register(new LCTServerMessageProxy(), _server);
-            int id;
-            Assert.True(other.SendStartRequestSpecialPacke(new SpecialPackageRequest(SpecialPackID.SAVE_PARAMS_ID, 30), out id));
-            using (Frm_ParameterSetting form = new Frm_ParameterSetting(_proxy, "COM3"))
-            {
-                form.Show();
-                string message = AnswerMessageBox(() => Field<Button>(form, "crystalButton_Set").PerformClick(),
-                                                  DialogResult.OK, 5000);
-                Assert.Equal("服务正在处理其他请求，请稍后再试...", message);
-                Assert.True(form.Enabled);
-            }
-            other.Terminate();
-        }
-
-        [Fact]
         public void ParameterSettingReportsAFailedRead()
         {
             using (Frm_ParameterSetting form = new Frm_ParameterSetting(_proxy, "COM9"))

@@ -7,12 +7,14 @@ using System.Threading;
 using System.Windows.Forms;
 using Nova.Diagnostics;
 using MarsServerProvider;
+using Nova.FuncCard.UI;
 using Nova.GigabitController;
 using Nova.Windows.Forms;
 using PlutoTerminal;
 using SyveTra.GigabitSystem.Common;
 using SyveTra.GigabitSystem.Common.LoginWindow;
 using SyveTra.GigabitSystem.CommonInfoAccessor;
+using SyveTra.GigabitSystem.UI;
 using SyveTra.Message.Client;
 using Xunit;
 using static SyveTra.Pluto.Tests.TestSupport;
@@ -68,6 +70,40 @@ namespace SyveTra.Pluto.Tests
             return Field<ToolStripStatusLabel>(form, "toolStripStatusLabel_ServerStatus");
         }
 
+        private static ListView.ListViewItemCollection CommunicationMessages(FormMain form)
+        {
+            return Field<ListView>(Field<Form_CommunicationMessage>(form, "_commuMessageForm"), "listView_Message").Items;
+        }
+
+        /// <summary>Starts the MarsServerProvider stand-in on the program's port, with the equipment line(s) given or those of its .ini.</summary>
+        private static MarsServer StartLocalServer(params string[] equipment)
+        {
+            string ini = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MarsServerProvider.ini");
+            if (equipment.Length > 0)
+            {
+                string[] lines = File.ReadAllLines(ini).Where(line => !line.StartsWith("COM")).Concat(equipment).ToArray();
+                ini = Path.Combine(Path.GetTempPath(), "MarsServerProvider-" + Guid.NewGuid().ToString("N") + ".ini");
+                File.WriteAllLines(ini, lines);
+            }
+            MarsServer server = new MarsServer(ini);
+            server.Start(20100);
+            return server;
+        }
+
+        private static void SaveScreens(LCTServerMessageProxy proxy, int count)
+        {
+            List<ILEDDisplayInfo> screens = new List<ILEDDisplayInfo>();
+            for (int i = 0; i < count; i++)
+            {
+                ComplexLEDDisplayInfo screen = new ComplexLEDDisplayInfo();
+                screen.ScanBoardRegionList.Add(new ScanBoardRegion { X = 128 * i, Width = 128, Height = 64 });
+                screens.Add(screen);
+            }
+            bool saved = false;
+            new ScreenInfoAccessor(proxy, NSCardType.SENDER_CARD_S2, "COM3").SaveDviScreenInfoToHW(screens, (s, e) => saved = true);
+            WaitUntil(() => saved);
+        }
+
         [Fact]
         public void LocalSystemConnectsCountsTheControllersAndReadsTheScreensBack()
         {
@@ -79,21 +115,17 @@ namespace SyveTra.Pluto.Tests
                 WaitUntil(() => Status(form).Text == "未连接到底层服务，请打开服务！");
 
                 // the reconnect timer registers as soon as the server is there; a screen is stored on COM3
-                server = new MarsServer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MarsServerProvider.ini"));
-                server.Start(20100);
+                server = StartLocalServer();
                 LCTServerMessageProxy proxy = MessageProxyTests.Register(new LCTServerMessageProxy { ServerProviderPort = 20100 }, server);
-                ComplexLEDDisplayInfo screen = new ComplexLEDDisplayInfo();
-                screen.ScanBoardRegionList.Add(new ScanBoardRegion { Width = 128, Height = 64 });
-                bool saved = false;
-                new ScreenInfoAccessor(proxy, NSCardType.SENDER_CARD_S2, "COM3")
-                    .SaveDviScreenInfoToHW(new List<ILEDDisplayInfo> { screen }, (s, e) => saved = true);
-                WaitUntil(() => saved);
+                SaveScreens(proxy, 1);
                 proxy.Terminate();
 
                 WaitUntil(() => !Field<Panel>(form, "panel_noScreenInfo").Visible);
                 Assert.Equal("1", Field<Label>(form, "label_ControlSystemCount").Text);
                 Assert.Equal("1", Field<Label>(form, "label_OtherDeviceCount").Text);
                 Assert.Equal("已连接控制卡", Status(form).Text);
+                // the communication window lists the packages of the proxy that System > Local system made
+                Assert.NotEmpty(CommunicationMessages(form));
             }
             finally
             {
@@ -117,11 +149,16 @@ namespace SyveTra.Pluto.Tests
                 WaitUntil(() => !Field<Panel>(form, "panel_noScreenInfo").Visible);
                 Assert.EndsWith("--演示模式", form.Text);
                 Assert.Equal("退出演示模式", demo.Text);
+                Assert.NotEmpty(CommunicationMessages(form));
+                ToolStripMenuItem terminal = Field<ToolStripMenuItem>(form, "toolStripMenuItem_setting");
+                Assert.False(terminal.Available);
 
                 demo.PerformClick();
                 WaitUntil(() => Field<Panel>(form, "panel_noScreenInfo").Visible);
                 Assert.DoesNotContain("演示模式", form.Text);
                 Assert.True(Field<Panel>(form, "panel_Asyn").Visible);
+                // back on the Pluto side, its Terminal menu is there again
+                Assert.True(terminal.Available);
             }
             finally
             {
@@ -176,6 +213,14 @@ namespace SyveTra.Pluto.Tests
                 Assert.True(english.Checked);
                 Assert.Equal("en", Field<ProgramConfig>(form, "_programConfig").LastLangExtern);
                 Assert.Equal("en", File.ReadAllText(langTxt));
+                // a dialog that FormMain attaches to its font adjuster opens in the language's font
+                System.Drawing.Font loginFont = null;
+                AnswerDialog<Frm_UserLogin>(() => Field<ToolStripMenuItem>(form, "ToolStripMenuItem_AdvanceLogin").PerformClick(), login =>
+                {
+                    loginFont = login.Font;
+                    login.DialogResult = DialogResult.Cancel;
+                });
+                Assert.Same(Field<System.Drawing.Font>(form, "_softwareFont"), loginFont);
 
                 language.DropDownItems.Cast<ToolStripMenuItem>().Single(item => (string)item.Tag == "zh-CN").PerformClick();
                 Assert.NotEqual("&Language", language.Text);
@@ -243,6 +288,105 @@ namespace SyveTra.Pluto.Tests
             }
         }
 
+        [Fact]
+        public void KeySequencesHoldNoMenuAccessKey()
+        {
+            // under Mono a menu's access key opens that menu without Alt, and never reaches KeyPress
+            FormMain form = Open();
+            try
+            {
+                ToolStripMenuItem language = Field<ToolStripMenuItem>(form, "ToolStripMenuItem_language");
+                foreach (ToolStripMenuItem culture in language.DropDownItems.Cast<ToolStripMenuItem>().OrderBy(item => (string)item.Tag).ToArray())
+                {
+                    culture.PerformClick();
+                    char[] accessKeys = language.Owner.Items.Cast<ToolStripItem>().Where(item => item.Text.Contains("&"))
+                                                .Select(item => char.ToLower(item.Text[item.Text.IndexOf('&') + 1])).ToArray();
+                    Assert.Equal(8, accessKeys.Length);
+                    foreach (string key in new[] { "_password", "_passwordP", "_passwordP1", "_macPW", "_edidPW" })
+                    {
+                        Assert.Empty(Field<string>(form, key).ToLower().Intersect(accessKeys));
+                    }
+                }
+            }
+            finally
+            {
+                Close(form);
+            }
+        }
+
+        [Fact]
+        public void TVCardOpensItsOwnScreenConfigurationForItsOneScreen()
+        {
+            MarsServer server = StartLocalServer("COM3=259,1");
+            LCTServerMessageProxy proxy = MessageProxyTests.Register(new LCTServerMessageProxy { ServerProviderPort = 20100 }, server);
+            FormMain form = Open();
+            try
+            {
+                SaveScreens(proxy, 2);
+                Field<ToolStripMenuItem>(form, "ToolStripMenuItem_LocalSystem").PerformClick();
+                WaitUntil(() => Status(form).Text == "已连接控制卡");
+                ToolStripButton screenConfig = Field<ToolStripButton>(form, "toolStripButton_LED");
+                Assert.Equal("电视卡屏体信息不正确！", AnswerMessageBox(() => screenConfig.PerformClick()));
+
+                SaveScreens(proxy, 1);
+                Call(form, "OnEquipmentChangeEvent", null, EventArgs.Empty);
+                WaitUntil(() => Field<List<ILEDDisplayInfo>>(form, "_ledDisplayInfoList").Count == 1 && screenConfig.Enabled);
+                string message = null;
+                AnswerDialog<Frm_TVScreenConfig>(() => screenConfig.PerformClick(), tvConfig =>
+                {
+                    message = AnswerMessageBox(() => Field<Button>(tvConfig, "crystalButton_Send").PerformClick());
+                    tvConfig.Close();
+                });
+                Assert.Equal("发送屏体信息成功！", message);
+            }
+            finally
+            {
+                Close(form);
+                proxy.Terminate();
+                server.Stop();
+            }
+        }
+
+        [Fact]
+        public void FunctionCardsAreSwitchedOnScheduleWhileTheLocalSystemRuns()
+        {
+            byte[] config = File.Exists(FuncCardInfo.CONFIG_FILE) ? File.ReadAllBytes(FuncCardInfo.CONFIG_FILE) : null;
+            FuncCardInfo.Save(new List<FuncCardInfo>
+            {
+                new FuncCardInfo { Name = "timed", CommPort = "COM3", CardIndex = 6,
+                                   PowerOnTime = DateTime.Now.AddMinutes(-2).ToString("HH:mm"), PowerOffTime = DateTime.Now.AddMinutes(2).ToString("HH:mm") }
+            });
+            MarsServer server = StartLocalServer();
+            LCTServerMessageProxy proxy = MessageProxyTests.Register(new LCTServerMessageProxy { ServerProviderPort = 20100 }, server);
+            FormMain form = Open();
+            try
+            {
+                Field<ToolStripMenuItem>(form, "ToolStripMenuItem_LocalSystem").PerformClick();
+                WaitUntil(() => Status(form).Text == "已连接控制卡");
+                // another module's window does not end the timed control
+                Field<ToolStripButton>(form, "toolStripButton_Brightness").PerformClick();
+                Frm_FuncCardManagement funcCard = Field<Frm_FuncCardManagement>(form, "_frmFuncCard");
+                // (the next check would come in 30 s)
+                Field<System.Threading.Timer>(funcCard, "_powerTimer").Change(0, 200);
+                WaitUntil(() => MessageProxyTests.Read(proxy, "COM3", (byte)Nova.Message.Common.DeviceType.Scanner, 6,
+                                                       FuncCardInfo.FUNCCARD_POWER_ADDR, 1).Data[0] == 1);
+            }
+            finally
+            {
+                Close(form);
+                proxy.Terminate();
+                server.Stop();
+                if (config == null)
+                {
+                    File.Delete(FuncCardInfo.CONFIG_FILE);
+                }
+                else
+                {
+                    File.WriteAllBytes(FuncCardInfo.CONFIG_FILE, config);
+                }
+            }
+        }
+
         /// <summary>
         /// Runs the action, types the password into the login window that it opens and confirms it;
         /// returns the message that the login shows, or null.
@@ -266,8 +410,7 @@ namespace SyveTra.Pluto.Tests
         public void TestToolStartsWithTheLanguageFlagOrIsReportedMissing()
         {
             FormMain form = Open();
-            MarsServer server = new MarsServer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MarsServerProvider.ini"));
-            server.Start(20100);
+            MarsServer server = StartLocalServer();
             try
             {
                 Field<ToolStripMenuItem>(form, "ToolStripMenuItem_LocalSystem").PerformClick();

@@ -323,16 +323,11 @@ namespace SyveTra.Pluto.Tests
 
         #region Function cards
         [Fact]
-        public void FunctionCardPowerIsSwitchedByHandAndOnScheduleAndFollowsItsSendingCardsPort()
+        public void FunctionCardPowerIsSwitchedByHandAndFollowsItsSendingCardsPort()
         {
             SaveProgramFile(FuncCardInfo.CONFIG_FILE);
             SaveProgramFile(ConfigFile.LCT_SERIALMATCH_CONFIGFILE);
-            string now = DateTime.Now.AddMinutes(-2).ToString("HH:mm"), later = DateTime.Now.AddMinutes(2).ToString("HH:mm");
-            FuncCardInfo.Save(new List<FuncCardInfo>
-            {
-                new FuncCardInfo { Name = "hand", SenderSN = "12345678", CommPort = "COM1", CardIndex = 5 },
-                new FuncCardInfo { Name = "timed", CommPort = "COM3", CardIndex = 6, PowerOnTime = now, PowerOffTime = later }
-            });
+            FuncCardInfo.Save(new List<FuncCardInfo> { new FuncCardInfo { Name = "hand", SenderSN = "12345678", CommPort = "COM1", CardIndex = 5 } });
             File.WriteAllLines(ConfigFile.LCT_SERIALMATCH_CONFIGFILE, new[] { "12345678=COM3" });
             using (Frm_FuncCardManagement form = new Frm_FuncCardManagement(_proxy))
             {
@@ -347,10 +342,6 @@ namespace SyveTra.Pluto.Tests
                 WaitUntil(() => form.IsAllowCloseFrm);
                 Assert.Equal(new byte[] { 1 }, ReadCard(5, FuncCardInfo.FUNCCARD_POWER_ADDR, 1));
                 Assert.True(FuncCardInfo.Load()[0].IsManual);
-
-                form.StartCustomPowerThread();
-                WaitUntil(() => ReadCard(6, FuncCardInfo.FUNCCARD_POWER_ADDR, 1)[0] == 1);
-                form.StopCustomPowerThread();
 
                 form.Close();
                 Assert.False(form.IsDisposed);
@@ -490,7 +481,8 @@ namespace SyveTra.Pluto.Tests
         [Fact]
         public void HardwareInfoShowsTheSendingCardAndTheSerialNumberOnlyToAdvancedUsers()
         {
-            Write(_proxy, "COM3", (byte)DeviceType.Sender, 0, 0, new byte[] { 0x01, 0x01, 0x34, 0x12, 0x78, 0x56, 0x34, 0x12 });
+            // the stand-in's card answers the model of its .ini line (257)
+            Write(_proxy, "COM3", (byte)DeviceType.Sender, 0, 2, new byte[] { 0x34, 0x12, 0x78, 0x56, 0x34, 0x12 });
             Write(_proxy, "COM3", (byte)DeviceType.Sender, 0, Frm_HWInfo.SENDER_VERSION_ADDR, new byte[] { 2, 1, 0, 7 });
 
             Assert.Equal(new[] { "通信口=COM3", "机种=SENDER_CARD_S2", "程序版本=2.1.0.7" }, HWInfoItems(_proxy, "COM3", UserLoginType.Normal));

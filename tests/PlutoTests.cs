@@ -8,6 +8,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Nova.GigabitController;
+using Nova.Message.Common;
 using Nova.Net.Udp;
 using Nova.Play.Authorization;
 using Nova.Pluto.Files;
@@ -175,6 +176,32 @@ namespace SyveTra.Pluto.Tests
                 Assert.Equal("发送网络参数成功!", AnswerMessageBox(() => { }, DialogResult.OK, 5000));
 
                 Assert.StartsWith("1→Hall#0→0→10.77.0.2→", _player.GetSetting(2, 4));
+            }
+        }
+
+        [Fact]
+        public void ParameterSettingIsRefusedWhileAnotherProgramSavesOnThePlayer()
+        {
+            LCTServerNetProxy other = new LCTServerNetProxy("127.0.0.1", FreePort(), 10);
+            other.Initalize();
+            try
+            {
+                LCTServerNetProxy proxy = ConnectedProxy();
+                _player.Connect("127.0.0.1", other.ServerPort);
+                Assert.True(other.Register("127.0.0.1", other.ServerPort));
+                int id;
+                Assert.True(other.SendStartRequestSpecialPacke(new SpecialPackageRequest(SpecialPackID.SAVE_PARAMS_ID, 30), out id));
+                using (Frm_ParameterSetting form = new Frm_ParameterSetting(proxy, "COM1"))
+                {
+                    form.Show();
+                    Assert.Equal("服务正在处理其他请求，请稍后再试...",
+                                 AnswerMessageBox(() => Field<Button>(form, "crystalButton_Set").PerformClick(), DialogResult.OK, 5000));
+                    Assert.True(form.Enabled);
+                }
+            }
+            finally
+            {
+                other.Terminate();
             }
         }
 

@@ -1,8 +1,12 @@
 // Stand-in for the cards behind the local server (and behind a Pluto player): a memory per COM port,
 // device type and address (sender, port, receiving card). Writes are stored; reads return what is
 // stored, 0xFF where nothing is. A read from one card falls back to what was broadcast to all cards.
+// Each card answers the model ID of its equipment line where the program reads it.
+using System;
 using System.Collections.Generic;
+using Nova.Equipment.Protocol.TGProtocol;
 using Nova.Message.Common;
+using SyveTra.Message.Client;
 
 namespace MarsServerProvider
 {
@@ -42,6 +46,18 @@ namespace MarsServerProvider
                     }
                     read.DataLength = read.ReplyDataLength;
                 }
+            }
+        }
+
+        /// <summary>Stores each port's model ID (2 bytes) in the register of every sending card on it.</summary>
+        public void StoreModelIds(Dictionary<string, EquipmentInfo> table)
+        {
+            foreach (KeyValuePair<string, EquipmentInfo> equipment in table)
+            {
+                byte[] modelId = BitConverter.GetBytes((ushort)equipment.Value.ModuleID);
+                Process(new PackageRequestWriteData(equipment.Key, 0xFE, (byte)DeviceType.Sender, 0xFF, 0xFF, 0xFFFF,
+                    (ushort)(TGProtocolParser.SENDER_MODEL_ID_ADDR >> 16), (ushort)TGProtocolParser.SENDER_MODEL_ID_ADDR, 0, 0,
+                    "ModelId", true, modelId, modelId.Length, null, null));
             }
         }
 

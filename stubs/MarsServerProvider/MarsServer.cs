@@ -2,10 +2,10 @@
 // cards. The real one is reached by Windows messages; this one listens on 127.0.0.1 and speaks the
 // frames of SyveTra.Message.Client.LCTMessageFrame. It accepts a registration only under its window
 // name, answers handshakes, keeps the equipment table of its .ini file (read again on
-// CONNECT_CONTROLLER), one special-package session at a time, and the cards' memory (DeviceMemory).
+// CONNECT_CONTROLLER), one special-package session at a time (SpecialSession), and the cards' memory
+// (DeviceMemory), where each card answers the model ID of its .ini line.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -18,6 +18,7 @@ namespace MarsServerProvider
     {
         private readonly string _configFile;
         private readonly DeviceMemory _memory = new DeviceMemory();
+        private readonly SpecialSession _session = new SpecialSession();
         private TcpListener _listener;
         private bool _stopped;
         private readonly List<TcpClient> _clients = new List<TcpClient>();
@@ -25,8 +26,6 @@ namespace MarsServerProvider
         private string _version = "";
         private Dictionary<string, EquipmentInfo> _table = new Dictionary<string, EquipmentInfo>();
         private int _configPort;
-        private Stream _sessionOwner;
-        private DateTime _sessionEnd;
 
         public MarsServer(string configFile)
         {
@@ -96,6 +95,7 @@ namespace MarsServerProvider
                     StubConfig.AddEquipment(table, line.Key, line.Value);
                 }
             }
+            _memory.StoreModelIds(table);
             _table = table;
         }
 
@@ -167,13 +167,7 @@ namespace MarsServerProvider
                         Answer(stream, type, id, body);
                     }
                 }
-                lock (this)
-                {
-                    if (_sessionOwner == stream)
-                    {
-                        _sessionOwner = null;
-                    }
-                }
+                _session.Release(stream);
             }
         }
 
@@ -194,20 +188,7 @@ namespace MarsServerProvider
                     break;
                 case LCTMessageFrame.SPECIAL_START:
                 case LCTMessageFrame.SPECIAL_END:
-                    BinaryReader reader = LCTMessageFrame.Open(body);
-                    reader.ReadByte();
-                    ushort seconds = reader.ReadUInt16();
-                    bool ok;
-                    lock (this)
-                    {
-                        bool busy = _sessionOwner != null && _sessionOwner != stream && DateTime.Now < _sessionEnd;
-                        ok = type == LCTMessageFrame.SPECIAL_END ? _sessionOwner == stream : !busy;
-                        if (ok)
-                        {
-                            _sessionOwner = type == LCTMessageFrame.SPECIAL_START ? stream : null;
-                            _sessionEnd = DateTime.Now.AddSeconds(seconds);
-                        }
-                    }
+                    bool ok = _session.Answer(type, stream, body);
                     LCTMessageFrame.Write(stream, LCTMessageFrame.SPECIAL_REPLY, id, new byte[] { (byte)(ok ? 1 : 0) });
                     break;
                 case LCTMessageFrame.PACKAGE_REQUEST:

@@ -1,8 +1,9 @@
 // Stand-in for a networked Pluto player. It connects as a TCP client to the program's
 // LCTServerNetProxy listener and speaks the frames of SyveTra.Message.Client.LCTMessageFrame:
 // it registers with its version and equipment table, answers handshakes, keeps its cards' memory
-// (MarsServerProvider.DeviceMemory) and answers custom commands (group, cmd, opcode) from the
-// settings of PlutoTerminal.ini, storing what the program writes. State is in memory only.
+// (MarsServerProvider.DeviceMemory) and one special-package session at a time (SpecialSession), and
+// answers custom commands (group, cmd, opcode) from the settings of PlutoTerminal.ini, storing what the
+// program writes. State is in memory only.
 // Its UDP side (search, IP settings, connect request with its key) is in PlutoPlayer.Udp.cs.
 using System;
 using System.Collections.Generic;
@@ -29,6 +30,7 @@ namespace PlutoTerminal
 
         private readonly string _folder;
         private readonly DeviceMemory _memory = new DeviceMemory();
+        private readonly SpecialSession _session = new SpecialSession();
         private readonly Dictionary<string, Setting> _settings = new Dictionary<string, Setting>();
         private readonly Dictionary<string, EquipmentInfo> _table = new Dictionary<string, EquipmentInfo>();
         private string _version = "";
@@ -58,6 +60,7 @@ namespace PlutoTerminal
                     _settings[line.Key] = setting;
                 }
             }
+            _memory.StoreModelIds(_table);
         }
 
         /// <summary>The text that a custom command's setting now holds (what was last written to it).</summary>
@@ -131,7 +134,8 @@ namespace PlutoTerminal
                         break;
                     case LCTMessageFrame.SPECIAL_START:
                     case LCTMessageFrame.SPECIAL_END:
-                        LCTMessageFrame.Write(stream, LCTMessageFrame.SPECIAL_REPLY, id, new byte[] { 1 });
+                        bool ok = _session.Answer(type, stream, body);
+                        LCTMessageFrame.Write(stream, LCTMessageFrame.SPECIAL_REPLY, id, new byte[] { (byte)(ok ? 1 : 0) });
                         break;
                     case LCTMessageFrame.PACKAGE_REQUEST:
                         PackageBase pack = LCTMessageFrame.DeserializeRequest(body);
@@ -147,6 +151,7 @@ namespace PlutoTerminal
                         break;
                 }
             }
+            _session.Release(stream);
             if (_client == client)
             {
                 _connected = false;

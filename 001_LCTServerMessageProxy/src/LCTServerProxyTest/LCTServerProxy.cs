@@ -13,7 +13,7 @@ namespace SyveTra.GigabitSystem.Test
     public class LCTServerProxyTest : LCTServerMessageProxy
     {
         event CompletePackageRequestEventHandler mEvent;
-        public event CompletePackageRequestEventHandler BroadcastRecvedReplyEvent1
+        public override event CompletePackageRequestEventHandler BroadcastRecvedReplyEvent
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add

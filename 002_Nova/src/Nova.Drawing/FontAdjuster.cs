@@ -10,9 +10,13 @@ namespace Nova.Drawing
     public class FontAdjuster
     {
         private readonly List<System.Windows.Forms.Control> _attachedControls = new List<System.Windows.Forms.Control>();
+        /// <summary>
+        /// 最近一次UpdateFont的字体
+        /// </summary>
+        private Font _font = null;
 
         /// <summary>
-        /// 附加一个窗口，之后的UpdateFont对其生效
+        /// 附加一个窗口：取最近一次UpdateFont的字体，之后的UpdateFont也对其生效
         /// </summary>
         public void Attach(System.Windows.Forms.Control ctrl)
         {
@@ -20,6 +24,10 @@ namespace Nova.Drawing
             {
                 _attachedControls.Add(ctrl);
                 ctrl.Disposed += (s, e) => _attachedControls.Remove((System.Windows.Forms.Control)s);
+                if (_font != null)
+                {
+                    ctrl.Font = _font;
+                }
             }
         }
 
@@ -32,6 +40,7 @@ namespace Nova.Drawing
             {
                 return;
             }
+            _font = font;
             foreach (System.Windows.Forms.Control ctrl in _attachedControls.ToArray())
             {
                 ctrl.Font = font;

@@ -36,6 +36,8 @@ namespace Nova.FuncCard.UI
         public Frm_FuncCardManagement(ILCTServerBaseProxy proxy)
         {
             InitializeComponent();
+            // 未显示过也有句柄：切换到其他模块时关闭窗口只是隐藏，定时控制继续
+            CreateHandle();
             _proxy = proxy;
             _cards = new BindingList<FuncCardInfo>(FuncCardInfo.Load());
             dataGridView_funcCard.AutoGenerateColumns = false;

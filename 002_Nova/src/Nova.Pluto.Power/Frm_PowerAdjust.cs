@@ -65,6 +65,10 @@ namespace Nova.Pluto.Power
 
         public bool UpdateFont(Font windowFont)
         {
+            if (windowFont != null)
+            {
+                Font = windowFont;
+            }
             return true;
         }
         #endregion

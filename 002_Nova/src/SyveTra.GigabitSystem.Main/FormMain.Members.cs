@@ -78,12 +78,19 @@ namespace Nova.GigabitController
         #region 属性
 
         /// <summary>
-        /// 服务代理
+        /// 服务代理；通信信息窗口随之记录新代理的命令包
         /// </summary>
         private ILCTServerBaseProxy Proxy
         {
             get { return _proxy; }
-            set { _proxy = value; }
+            set
+            {
+                _proxy = value;
+                if (_commuMessageForm != null)
+                {
+                    _commuMessageForm.Proxy = value;
+                }
+            }
         }
 
         /// <summary>

@@ -16,7 +16,7 @@ namespace SyveTra.GigabitSystem.UI
     public partial class Form_CommunicationMessage : Form, ILCTFunctionForm
     {
         #region 字段
-        private readonly ILCTServerBaseProxy _proxy;
+        private ILCTServerBaseProxy _proxy;
         private Hashtable _hsLangTable = null;
         #endregion
 
@@ -24,8 +24,26 @@ namespace SyveTra.GigabitSystem.UI
         {
             InitializeComponent();
             CreateHandle();
-            _proxy = proxy;
-            _proxy.BroadcastRecvedReplyEvent += OnRecvedReply;
+            Proxy = proxy;
+        }
+
+        /// <summary>
+        /// 记录其命令包的通讯代理：切换系统(新建代理)后改为新的代理
+        /// </summary>
+        public ILCTServerBaseProxy Proxy
+        {
+            set
+            {
+                if (_proxy != null)
+                {
+                    _proxy.BroadcastRecvedReplyEvent -= OnRecvedReply;
+                }
+                _proxy = value;
+                if (_proxy != null)
+                {
+                    _proxy.BroadcastRecvedReplyEvent += OnRecvedReply;
+                }
+            }
         }
 
         #region ILCTFunctionForm
@@ -102,7 +120,7 @@ namespace SyveTra.GigabitSystem.UI
         {
             if (!RecreatingHandle)
             {
-                _proxy.BroadcastRecvedReplyEvent -= OnRecvedReply;
+                Proxy = null;
             }
             base.OnHandleDestroyed(e);
         }

@@ -45,6 +45,10 @@ namespace SyveTra.GigabitSystem.UI
 
         public bool UpdateFont(Font windowFont)
         {
+            if (windowFont != null)
+            {
+                Font = windowFont;
+            }
             return true;
         }
         #endregion

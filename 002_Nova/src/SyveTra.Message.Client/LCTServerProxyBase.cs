@@ -30,7 +30,7 @@ namespace SyveTra.Message.Client
         public event EventHandler CompleteConnectAllController;
         public event ConnectEquipmentEventHandler CompleteConnectEquipment;
         public event EventHandler EquipmentChangeEvent;
-        public event CompletePackageRequestEventHandler BroadcastRecvedReplyEvent;
+        public virtual event CompletePackageRequestEventHandler BroadcastRecvedReplyEvent;
         #endregion
 
         #region 属性

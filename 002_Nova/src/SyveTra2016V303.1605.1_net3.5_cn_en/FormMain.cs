@@ -712,6 +712,7 @@ namespace Nova.GigabitController
             _proxy.CompleteConnectAllController += new EventHandler(OnCompleteConnectAllController);
             _proxy.CompleteConnectEquipment += new SyveTra.Message.Client.ConnectEquipmentEventHandler(OnCompleteConnectEquipment);
             _proxy.EquipmentChangeEvent += new EventHandler(OnEquipmentChangeEvent);
+            StartCustomPowerControl(false);
             StartSerilaPortMatch();
             StartCombineDisplayFileMonitor();
         }
@@ -729,6 +730,7 @@ namespace Nova.GigabitController
             _proxy.CompleteConnectEquipment -= new SyveTra.Message.Client.ConnectEquipmentEventHandler(OnCompleteConnectEquipment);
             _proxy.EquipmentChangeEvent -= new EventHandler(OnEquipmentChangeEvent);
             StopSerilaPortMatch();
+            StopCustomPowerControl();
             StopCombineDisplayFileMonitor();
             _proxy.Terminate();
             _proxy = null;
