@@ -77,8 +77,8 @@ namespace Nova.GigabitController
                 return;
             }
             ScanBoardRegion first = _regionList[0];
-            byte[] data = ModuleHWRequest.Read(_serverProxy, _selectedPortName, DeviceType.Scanner, first.SenderIndex, first.PortIndex,
-                                         first.ScannerIndex, SCANNER_GLOBAL_ADDR, 2);
+            byte[] data = HWRequest.Read(_serverProxy, _selectedPortName, DeviceType.Scanner, first.SenderIndex, first.PortIndex,
+                                         first.ScannerIndex, SCANNER_GLOBAL_ADDR, 2, "ReadGlobalSetting");
             if (data == null)
             {
                 ShowMessage(GetText("ReadGlobalFault", "读取全局参数失败！"), false);
@@ -103,8 +103,8 @@ namespace Nova.GigabitController
             Enabled = false;
             foreach (ScanBoardRegion region in _regionList)
             {
-                isOK &= ModuleHWRequest.Write(_serverProxy, _selectedPortName, DeviceType.Scanner, region.SenderIndex, region.PortIndex,
-                                        region.ScannerIndex, SCANNER_GLOBAL_ADDR, data);
+                isOK &= HWRequest.Write(_serverProxy, _selectedPortName, DeviceType.Scanner, region.SenderIndex, region.PortIndex,
+                                        region.ScannerIndex, SCANNER_GLOBAL_ADDR, data, "SetGlobalSetting");
             }
             Enabled = true;
             ShowMessage(isOK ? GetText("SetGlobalSuccess", "设置全局参数成功！") : GetText("SetGlobalFault", "设置全局参数失败！"), isOK);

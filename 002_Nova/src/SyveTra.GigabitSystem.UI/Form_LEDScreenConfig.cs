@@ -330,9 +330,9 @@ namespace SyveTra.GigabitSystem.UI
             bool isOK = true;
             foreach (string port in ports)
             {
-                isOK &= ModuleHWRequest.Send(_proxy, done => TGProtocolParser.SetSaveSendCardsParameters(port, SystemAddress.SENDER_BROADCAST_ADDRESS,
+                isOK &= HWRequest.Send(_proxy, done => TGProtocolParser.SetSaveSendCardsParameters(port, SystemAddress.SENDER_BROADCAST_ADDRESS,
                     CommandTimeOut.SENDER_SAVEPARAMS_TIMEOUT, "SetSaveSendCardsParameters", false, 0, null, done)) != null;
-                isOK &= ModuleHWRequest.Send(_proxy, done => TGProtocolParser.SetParameterStore2SpiFlash(port, SystemAddress.SENDER_BROADCAST_ADDRESS,
+                isOK &= HWRequest.Send(_proxy, done => TGProtocolParser.SetParameterStore2SpiFlash(port, SystemAddress.SENDER_BROADCAST_ADDRESS,
                     SystemAddress.PORT_BROADCAST_ADDRESS, SystemAddress.SCANBOARD_BROADCAST_ADDRESS, CommandTimeOut.SENDER_SAVEPARAMS_TIMEOUT,
                     "SetParameterStore2SpiFlash", false, 0, null, done)) != null;
             }
@@ -476,8 +476,8 @@ namespace SyveTra.GigabitSystem.UI
                 return;
             }
             Enabled = false;
-            CommonInfoCompeleteArgs screens = ModuleHWRequest.Wait(new ScreenInfoAccessor(_proxy, _cardType, _selectedPortName).LoadDviScreenInfoFromHW);
-            CommonInfoCompeleteArgs redundancy = ModuleHWRequest.Wait(new RedundancyInfoAccessor(_proxy, _cardType, _selectedPortName).LoadReduInfoFromHW);
+            CommonInfoCompeleteArgs screens = HWRequest.Wait(new ScreenInfoAccessor(_proxy, _cardType, _selectedPortName).LoadDviScreenInfoFromHW);
+            CommonInfoCompeleteArgs redundancy = HWRequest.Wait(new RedundancyInfoAccessor(_proxy, _cardType, _selectedPortName).LoadReduInfoFromHW);
             Enabled = true;
             if (screens == null || screens.Result != CommonInfoCompeleteResult.Success
                 || redundancy == null || redundancy.Result != CommonInfoCompeleteResult.Success)
@@ -505,9 +505,9 @@ namespace SyveTra.GigabitSystem.UI
             Raise(BeginSendLEDDisplayInfo);
             List<ILEDDisplayInfo> screens = _screenList.Cast<ILEDDisplayInfo>().ToList();
             List<SenderRedundancyInfo> redundancy = SenderReduInfoList;
-            CommonInfoCompeleteArgs screenRes = ModuleHWRequest.Wait(done => new ScreenInfoAccessor(_proxy, _cardType, _selectedPortName).SaveDviScreenInfoToHW(screens, done));
+            CommonInfoCompeleteArgs screenRes = HWRequest.Wait(done => new ScreenInfoAccessor(_proxy, _cardType, _selectedPortName).SaveDviScreenInfoToHW(screens, done));
             bool isScreenOK = screenRes != null && screenRes.Result == CommonInfoCompeleteResult.Success;
-            CommonInfoCompeleteArgs reduRes = isScreenOK ? ModuleHWRequest.Wait(done => new RedundancyInfoAccessor(_proxy, _cardType, _selectedPortName).SaveReduInfoToHW(redundancy, done)) : null;
+            CommonInfoCompeleteArgs reduRes = isScreenOK ? HWRequest.Wait(done => new RedundancyInfoAccessor(_proxy, _cardType, _selectedPortName).SaveReduInfoToHW(redundancy, done)) : null;
             bool isReduOK = reduRes != null && reduRes.Result == CommonInfoCompeleteResult.Success;
             Raise(CompleteSendLEDDisplayInfo);
             Enabled = true;
@@ -542,8 +542,8 @@ namespace SyveTra.GigabitSystem.UI
             byte[] data = BitConverter.GetBytes((ushort)_scanBoardProp.Width).Concat(BitConverter.GetBytes((ushort)_scanBoardProp.Height)).ToArray();
             Enabled = false;
             Raise(BeginSendScanBoardProp);
-            bool isOK = ModuleHWRequest.Write(_proxy, _selectedPortName, DeviceType.Scanner, SystemAddress.SENDER_BROADCAST_ADDRESS,
-                                        SystemAddress.PORT_BROADCAST_ADDRESS, SystemAddress.SCANBOARD_BROADCAST_ADDRESS, SCANNER_CABINET_ADDR, data);
+            bool isOK = HWRequest.Write(_proxy, _selectedPortName, DeviceType.Scanner, SystemAddress.SENDER_BROADCAST_ADDRESS,
+                                        SystemAddress.PORT_BROADCAST_ADDRESS, SystemAddress.SCANBOARD_BROADCAST_ADDRESS, SCANNER_CABINET_ADDR, data, "SetCabinetSize");
             Raise(CompleteSendScanBoardProp);
             Enabled = true;
             ShowMessage(isOK ? GetText("SendCabinetSuccess", "发送箱体参数成功！") : GetText("SendCabinetFault", "发送箱体参数失败！"), isOK);

@@ -84,7 +84,7 @@ namespace SyveTra.GigabitSystem.UI
             {
                 return;
             }
-            byte[] values = ModuleHWRequest.Read(_proxy, ports[0], DeviceType.Sender, 0, 0, 0, SENDER_BRIGHTNESS_ADDR, 4);
+            byte[] values = HWRequest.Read(_proxy, ports[0], DeviceType.Sender, 0, 0, 0, SENDER_BRIGHTNESS_ADDR, 4, "ReadBrightness");
             if (values == null)
             {
                 ShowMessage(GetText("ReadFault", "读取亮度失败！"), false);
@@ -108,9 +108,9 @@ namespace SyveTra.GigabitSystem.UI
             Enabled = false;
             foreach (string port in ports)
             {
-                foreach (byte senderIndex in ModuleHWRequest.SendersOfPort(port, _redundancyDict))
+                foreach (byte senderIndex in HWRequest.SendersOfPort(port, _redundancyDict))
                 {
-                    isOK &= ModuleHWRequest.Write(_proxy, port, DeviceType.Sender, senderIndex, 0, 0, SENDER_BRIGHTNESS_ADDR, values);
+                    isOK &= HWRequest.Write(_proxy, port, DeviceType.Sender, senderIndex, 0, 0, SENDER_BRIGHTNESS_ADDR, values, "SetBrightness");
                 }
             }
             Enabled = true;

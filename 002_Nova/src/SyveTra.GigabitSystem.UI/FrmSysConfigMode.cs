@@ -148,9 +148,9 @@ namespace SyveTra.GigabitSystem.UI
 
             Enabled = false;
             List<ILEDDisplayInfo> screens = info.Screens.Cast<ILEDDisplayInfo>().ToList();
-            CommonInfoCompeleteArgs screenRes = ModuleHWRequest.Wait(done => new ScreenInfoAccessor(ServerProxy, NSCardType.NS_UNKNOWN, port).SaveDviScreenInfoToHW(screens, done));
+            CommonInfoCompeleteArgs screenRes = HWRequest.Wait(done => new ScreenInfoAccessor(ServerProxy, NSCardType.NS_UNKNOWN, port).SaveDviScreenInfoToHW(screens, done));
             CommonInfoCompeleteArgs reduRes = screenRes != null && screenRes.Result == CommonInfoCompeleteResult.Success
-                ? ModuleHWRequest.Wait(done => new RedundancyInfoAccessor(ServerProxy, NSCardType.NS_UNKNOWN, port).SaveReduInfoToHW(info.Redundancy, done)) : null;
+                ? HWRequest.Wait(done => new RedundancyInfoAccessor(ServerProxy, NSCardType.NS_UNKNOWN, port).SaveReduInfoToHW(info.Redundancy, done)) : null;
             Enabled = true;
             if (reduRes == null || reduRes.Result != CommonInfoCompeleteResult.Success)
             {

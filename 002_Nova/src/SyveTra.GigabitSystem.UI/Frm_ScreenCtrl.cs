@@ -75,7 +75,7 @@ namespace SyveTra.GigabitSystem.UI
             {
                 return;
             }
-            byte[] mode = ModuleHWRequest.Read(_proxy, ports[0], DeviceType.Sender, 0, 0, 0, SENDER_DISPLAY_MODE_ADDR, 1);
+            byte[] mode = HWRequest.Read(_proxy, ports[0], DeviceType.Sender, 0, 0, 0, SENDER_DISPLAY_MODE_ADDR, 1, "ReadDisplayMode");
             if (mode == null)
             {
                 ShowMessage(GetText("ReadFault", "读取显示模式失败！"));
@@ -110,9 +110,9 @@ namespace SyveTra.GigabitSystem.UI
             Enabled = false;
             foreach (string port in ports)
             {
-                foreach (byte senderIndex in ModuleHWRequest.SendersOfPort(port, _redundancyDict))
+                foreach (byte senderIndex in HWRequest.SendersOfPort(port, _redundancyDict))
                 {
-                    isOK &= ModuleHWRequest.Write(_proxy, port, DeviceType.Sender, senderIndex, 0, 0, SENDER_DISPLAY_MODE_ADDR, new[] { (byte)mode });
+                    isOK &= HWRequest.Write(_proxy, port, DeviceType.Sender, senderIndex, 0, 0, SENDER_DISPLAY_MODE_ADDR, new[] { (byte)mode }, "SetDisplayMode");
                 }
             }
             Enabled = true;

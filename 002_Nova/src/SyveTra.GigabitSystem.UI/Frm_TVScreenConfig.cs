@@ -46,7 +46,7 @@ namespace SyveTra.GigabitSystem.UI
             dataGridView_ScanBoard.EndEdit();
             ComplexLEDDisplayInfo screen = new ComplexLEDDisplayInfo { ScanBoardRegionList = new List<ScanBoardRegion>(_regionList) };
             Enabled = false;
-            CommonInfoCompeleteArgs result = ModuleHWRequest.Wait(done => new ScreenInfoAccessor(_proxy, NSCardType.TVCard, _portName)
+            CommonInfoCompeleteArgs result = HWRequest.Wait(done => new ScreenInfoAccessor(_proxy, NSCardType.TVCard, _portName)
                 .SaveDviScreenInfoToHW(new List<ILEDDisplayInfo> { screen }, done));
             Enabled = true;
             bool isOK = result != null && result.Result == CommonInfoCompeleteResult.Success;

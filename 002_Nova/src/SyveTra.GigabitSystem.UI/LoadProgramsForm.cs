@@ -86,7 +86,7 @@ namespace SyveTra.GigabitSystem.UI
             else
             {
                 Enabled = false;
-                isOK = ModuleHWRequest.Send(LCTServerProxy, done => new PackageRequestWriteFile(port, 0xFE, (byte)DeviceType.Sender, 0, 0, 0,
+                isOK = HWRequest.Send(LCTServerProxy, done => new PackageRequestWriteFile(port, 0xFE, (byte)DeviceType.Sender, 0, 0, 0,
                     (ushort)(SENDER_PROGRAM_ADDR >> 16), unchecked((ushort)SENDER_PROGRAM_ADDR), 0, CommandTimeOut.SENDER_SAVEPARAMS_TIMEOUT,
                     "LoadProgram", file, 0, null, done)) != null;
                 Enabled = true;

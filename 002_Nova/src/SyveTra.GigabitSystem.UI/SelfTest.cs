@@ -33,10 +33,10 @@ namespace SyveTra.GigabitSystem.UI
         {
             listBox_Result.Items.Clear();
             Enabled = false;
-            byte[] model = ModuleHWRequest.Read(_proxy, _portName, DeviceType.Sender, 0, 0, 0, TGProtocolParser.SENDER_MODEL_ID_ADDR, 2);
+            byte[] model = HWRequest.Read(_proxy, _portName, DeviceType.Sender, 0, 0, 0, TGProtocolParser.SENDER_MODEL_ID_ADDR, 2, "ReadSenderModel");
             listBox_Result.Items.Add("读发送卡型号：" + (model != null ? "通过 (0x" + (model[0] | (model[1] << 8)).ToString("X4") + ")" : "失败"));
-            byte[] readBack = ModuleHWRequest.Write(_proxy, _portName, DeviceType.Sender, 0, 0, 0, SENDER_SELFTEST_ADDR, TEST_PATTERN)
-                ? ModuleHWRequest.Read(_proxy, _portName, DeviceType.Sender, 0, 0, 0, SENDER_SELFTEST_ADDR, TEST_PATTERN.Length) : null;
+            byte[] readBack = HWRequest.Write(_proxy, _portName, DeviceType.Sender, 0, 0, 0, SENDER_SELFTEST_ADDR, TEST_PATTERN, "WriteSelfTest")
+                ? HWRequest.Read(_proxy, _portName, DeviceType.Sender, 0, 0, 0, SENDER_SELFTEST_ADDR, TEST_PATTERN.Length, "ReadSelfTest") : null;
             bool isRWOK = readBack != null && readBack.SequenceEqual(TEST_PATTERN);
             listBox_Result.Items.Add("寄存器读写：" + (isRWOK ? "通过" : "失败"));
             listBox_Result.Items.Add(model != null && isRWOK ? "自检通过" : "自检失败");
