@@ -75,7 +75,7 @@ namespace Net.MAC
                 return;
             }
             NetRequestPackage request = new NetRequestPackage(GROUP_MCGS_KERNEL, CMD_RW_NETWORK_MAC, operateCode,
-                Encoding.Unicode.GetBytes(data), proxy.WaitReplyTimeOut, OnReply);
+                Encoding.Unicode.GetBytes(data), proxy.WaitReplyTimeOut, ShowReply);
             if (proxy.SendCustomPackage(request))
             {
                 crystalButton_Read.Enabled = crystalButton_Set.Enabled = false;
@@ -83,20 +83,9 @@ namespace Net.MAC
         }
 
         /// <summary>
-        /// 应答在工作线程上到达，转到界面线程处理(Mono在窗口Load期间的InvokeRequired不可靠，故总是转)
+        /// 终端的应答：命令在界面线程上发出，代理经界面线程的消息队列回调
         /// </summary>
-        private void OnReply(object sender, RecvReplyEventArgs args)
-        {
-            try
-            {
-                BeginInvoke(new Action<RecvReplyEventArgs>(ShowReply), args);
-            }
-            catch (InvalidOperationException)
-            {
-            }
-        }
-
-        private void ShowReply(RecvReplyEventArgs args)
+        private void ShowReply(object sender, RecvReplyEventArgs args)
         {
             crystalButton_Read.Enabled = crystalButton_Set.Enabled = true;
             bool succeed = args.Reply.ReplyResult == ReplyState.SUCCEED;

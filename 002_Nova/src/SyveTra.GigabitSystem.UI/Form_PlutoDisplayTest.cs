@@ -70,7 +70,7 @@ namespace SyveTra.GigabitSystem.UI
                 return;
             }
             NetRequestPackage request = new NetRequestPackage(GROUP_MCGS_KERNEL, CMD_DISPLAY_TEST, (byte)PlutoOperationCode.PLUTO_NET_WRITE,
-                Encoding.Unicode.GetBytes(mode.ToString()), NetProxy.WaitReplyTimeOut, OnReply);
+                Encoding.Unicode.GetBytes(mode.ToString()), NetProxy.WaitReplyTimeOut, ShowReply);
             if (NetProxy.SendCustomPackage(request))
             {
                 crystalButton_Start.Enabled = crystalButton_Stop.Enabled = false;
@@ -78,20 +78,9 @@ namespace SyveTra.GigabitSystem.UI
         }
 
         /// <summary>
-        /// 应答在工作线程上到达，转到界面线程处理(Mono在窗口Load期间的InvokeRequired不可靠，故总是转)
+        /// 终端的应答：命令在界面线程上发出，代理经界面线程的消息队列回调
         /// </summary>
-        private void OnReply(object sender, RecvReplyEventArgs args)
-        {
-            try
-            {
-                BeginInvoke(new Action<RecvReplyEventArgs>(ShowReply), args);
-            }
-            catch (InvalidOperationException)
-            {
-            }
-        }
-
-        private void ShowReply(RecvReplyEventArgs args)
+        private void ShowReply(object sender, RecvReplyEventArgs args)
         {
             crystalButton_Start.Enabled = crystalButton_Stop.Enabled = true;
             if (args.Reply.ReplyResult != (byte)PlutoOperationResult.PLUTO_NET_SUCCEED)
