@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Nova.Windows.Forms;
 using SyveTra.GigabitSystem.Common;
 using SyveTra.GigabitSystem.DataBase;
 using SyveTra.GigabitSystem.UI;
@@ -60,7 +59,7 @@ namespace Nova.Control.ModuleCabinetControl
             string name = textBox_Name.Text.Trim();
             if (name == "")
             {
-                ShowMessage(GetText("NoName", "请输入箱体名称！"));
+                ShowMessage(GetText("NoName", "请输入箱体名称！"), false);
                 return;
             }
             ScanBoardProperty cabinet = _moduleCabinetDB.GetCabinet(name) ?? new ScanBoardProperty();
@@ -68,7 +67,7 @@ namespace Nova.Control.ModuleCabinetControl
             cabinet.Height = (int)numericUpDown_Height.Value;
             if (!_moduleCabinetDB.AddCabinet(name, cabinet))
             {
-                ShowMessage(GetText("SaveFault", "保存箱体库失败！"));
+                ShowMessage(GetText("SaveFault", "保存箱体库失败！"), false);
                 return;
             }
             ShowCabinets();
@@ -79,14 +78,9 @@ namespace Nova.Control.ModuleCabinetControl
         {
             if (listBox_Cabinet.SelectedItem != null && !_moduleCabinetDB.DeleteCabinet((string)listBox_Cabinet.SelectedItem))
             {
-                ShowMessage(GetText("SaveFault", "保存箱体库失败！"));
+                ShowMessage(GetText("SaveFault", "保存箱体库失败！"), false);
             }
             ShowCabinets();
-        }
-
-        private void ShowMessage(string text)
-        {
-            CustomMessageBox.ShowCustomMessageBox(this, text, "", MessageBoxButtons.OK, MessageBoxIconType.Error);
         }
     }
 }

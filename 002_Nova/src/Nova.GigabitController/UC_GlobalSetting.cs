@@ -51,29 +51,20 @@ namespace Nova.GigabitController
         public void UpdateLaguage(Hashtable langTable, Hashtable protocolTable)
         {
             _hsLangTable = langTable;
-            label_Screen.Text = string.Format(GetText("GlobalScreenInfo", "位置({0},{1}) 尺寸{2}×{3} 接收卡{4}张"),
+            label_Screen.Text = string.Format(CustomTransform.GetLanguageString("GlobalScreenInfo", _hsLangTable,
+                                                                                "位置({0},{1}) 尺寸{2}×{3} 接收卡{4}张"),
                                               _screen.X, _screen.Y, _screen.Width, _screen.Height, _screen.ScannerCount);
-            label_Brightness.Text = GetText("GlobalBrightness", "亮度：");
-            label_Gamma.Text = GetText("GlobalGamma", "Gamma：");
-            crystalButton_Read.Text = GetText("GlobalRead", "读取");
-            crystalButton_Set.Text = GetText("GlobalSet", "设置");
-        }
-
-        private string GetText(string key, string defaultText)
-        {
-            string text;
-            if (!CustomTransform.GetLanguageString(key, _hsLangTable, out text))
-            {
-                text = defaultText;
-            }
-            return text;
+            label_Brightness.Text = CustomTransform.GetLanguageString("GlobalBrightness", _hsLangTable, "亮度：");
+            label_Gamma.Text = CustomTransform.GetLanguageString("GlobalGamma", _hsLangTable, "Gamma：");
+            crystalButton_Read.Text = CustomTransform.GetLanguageString("GlobalRead", _hsLangTable, "读取");
+            crystalButton_Set.Text = CustomTransform.GetLanguageString("GlobalSet", _hsLangTable, "设置");
         }
 
         private void crystalButton_Read_Click(object sender, EventArgs e)
         {
             if (_regionList.Count == 0)
             {
-                ShowMessage(GetText("NoScanBoard", "该显示屏没有接收卡！"), false);
+                CustomMessageBox.ShowCustomMessageBox(FindForm(), CustomTransform.GetLanguageString("NoScanBoard", _hsLangTable, "该显示屏没有接收卡！"), false);
                 return;
             }
             ScanBoardRegion first = _regionList[0];
@@ -81,7 +72,7 @@ namespace Nova.GigabitController
                                          first.ScannerIndex, SCANNER_GLOBAL_ADDR, 2, "ReadGlobalSetting");
             if (data == null)
             {
-                ShowMessage(GetText("ReadGlobalFault", "读取全局参数失败！"), false);
+                CustomMessageBox.ShowCustomMessageBox(FindForm(), CustomTransform.GetLanguageString("ReadGlobalFault", _hsLangTable, "读取全局参数失败！"), false);
                 return;
             }
             numericUpDown_Brightness.Value = data[0];
@@ -95,7 +86,7 @@ namespace Nova.GigabitController
         {
             if (_regionList.Count == 0)
             {
-                ShowMessage(GetText("NoScanBoard", "该显示屏没有接收卡！"), false);
+                CustomMessageBox.ShowCustomMessageBox(FindForm(), CustomTransform.GetLanguageString("NoScanBoard", _hsLangTable, "该显示屏没有接收卡！"), false);
                 return;
             }
             byte[] data = { (byte)numericUpDown_Brightness.Value, (byte)(numericUpDown_Gamma.Value * 10) };
@@ -107,12 +98,8 @@ namespace Nova.GigabitController
                                         region.ScannerIndex, SCANNER_GLOBAL_ADDR, data, "SetGlobalSetting");
             }
             Enabled = true;
-            ShowMessage(isOK ? GetText("SetGlobalSuccess", "设置全局参数成功！") : GetText("SetGlobalFault", "设置全局参数失败！"), isOK);
-        }
-
-        private void ShowMessage(string text, bool isOK)
-        {
-            CustomMessageBox.ShowCustomMessageBox(FindForm(), text, "", MessageBoxButtons.OK, isOK ? MessageBoxIconType.Info : MessageBoxIconType.Error);
+            CustomMessageBox.ShowCustomMessageBox(FindForm(), isOK ? CustomTransform.GetLanguageString("SetGlobalSuccess", _hsLangTable, "设置全局参数成功！")
+                                                                   : CustomTransform.GetLanguageString("SetGlobalFault", _hsLangTable, "设置全局参数失败！"), isOK);
         }
     }
 }

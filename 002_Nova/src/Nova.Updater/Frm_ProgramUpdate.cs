@@ -87,7 +87,7 @@ namespace Nova.Updater
         #region 检查更新
         private void Frm_ProgramUpdate_Shown(object sender, EventArgs e)
         {
-            label_Info.Text = GetString("Checking", "正在检查更新……");
+            label_Info.Text = CustomTransform.GetLanguageString("Checking", _hsLangTable, "正在检查更新……");
             _webClient.DownloadStringAsync(new Uri(_serverAddr + _productCode + ".txt"));
         }
 
@@ -102,7 +102,7 @@ namespace Nova.Updater
             }
             if (e.Error != null)
             {
-                label_Info.Text = GetString("ServerFailed", "无法连接更新服务器：") + e.Error.Message;
+                label_Info.Text = CustomTransform.GetLanguageString("ServerFailed", _hsLangTable, "无法连接更新服务器：") + e.Error.Message;
                 return;
             }
             string versionText = null;
@@ -121,16 +121,17 @@ namespace Nova.Updater
             Version newVersion;
             if (!Version.TryParse(versionText, out newVersion) || string.IsNullOrEmpty(_updateFileName))
             {
-                label_Info.Text = GetString("InvalidUpdateInfo", "更新信息无效！");
+                label_Info.Text = CustomTransform.GetLanguageString("InvalidUpdateInfo", _hsLangTable, "更新信息无效！");
             }
             else if (FullVersion(newVersion) > _currentVersion)
             {
-                label_Info.Text = string.Format(GetString("NewVersion", "发现新版本V{0}(当前版本V{1})，是否下载？"), newVersion, _currentVersion);
+                label_Info.Text = string.Format(CustomTransform.GetLanguageString("NewVersion", _hsLangTable, "发现新版本V{0}(当前版本V{1})，是否下载？"),
+                                                newVersion, _currentVersion);
                 button_DownLoad.Enabled = true;
             }
             else if (_isShowLatestVersion)
             {
-                label_Info.Text = string.Format(GetString("LatestVersion", "当前已是最新版本V{0}！"), _currentVersion);
+                label_Info.Text = string.Format(CustomTransform.GetLanguageString("LatestVersion", _hsLangTable, "当前已是最新版本V{0}！"), _currentVersion);
             }
             else
             {
@@ -145,7 +146,7 @@ namespace Nova.Updater
             button_DownLoad.Enabled = false;
             Directory.CreateDirectory(DownLoadSaveFolder);
             string filePath = Path.Combine(DownLoadSaveFolder, _updateFileName);
-            label_Info.Text = GetString("DownLoading", "正在下载……");
+            label_Info.Text = CustomTransform.GetLanguageString("DownLoading", _hsLangTable, "正在下载……");
             _webClient.DownloadFileAsync(new Uri(_serverAddr + _updateFileName), filePath, filePath);
         }
 
@@ -157,12 +158,12 @@ namespace Nova.Updater
             }
             if (e.Error != null)
             {
-                label_Info.Text = GetString("DownLoadFailed", "下载失败：") + e.Error.Message;
+                label_Info.Text = CustomTransform.GetLanguageString("DownLoadFailed", _hsLangTable, "下载失败：") + e.Error.Message;
                 button_DownLoad.Enabled = true;
                 return;
             }
             progressBar_DownLoad.Value = progressBar_DownLoad.Maximum;
-            label_Info.Text = GetString("DownLoadSucceed", "下载完成：") + e.UserState;
+            label_Info.Text = CustomTransform.GetLanguageString("DownLoadSucceed", _hsLangTable, "下载完成：") + e.UserState;
         }
 
         private void Frm_ProgramUpdate_FormClosed(object sender, FormClosedEventArgs e)
@@ -178,19 +179,6 @@ namespace Nova.Updater
         private static Version FullVersion(Version ver)
         {
             return new Version(ver.Major, ver.Minor, Math.Max(ver.Build, 0), Math.Max(ver.Revision, 0));
-        }
-
-        /// <summary>
-        /// 取语言字符串，没有时用中文缺省值
-        /// </summary>
-        private string GetString(string key, string defaultText)
-        {
-            string text;
-            if (!CustomTransform.GetLanguageString(key, _hsLangTable, out text))
-            {
-                text = defaultText;
-            }
-            return text;
         }
     }
 }

@@ -138,6 +138,14 @@ namespace Nova.Windows.Forms
         }
 
         /// <summary>
+        /// 显示操作结果：成功时为提示，失败时为错误
+        /// </summary>
+        public static DialogResult ShowCustomMessageBox(IWin32Window owner, string message, bool isOK)
+        {
+            return ShowCustomMessageBox(owner, message, "", MessageBoxButtons.OK, isOK ? MessageBoxIconType.Info : MessageBoxIconType.Error);
+        }
+
+        /// <summary>
         /// 显示消息框
         /// </summary>
         public static DialogResult ShowCustomMessageBox(IWin32Window owner, string message, string caption,

@@ -29,6 +29,15 @@ namespace SyveTra.GigabitSystem.Common
         }
 
         /// <summary>
+        /// 从语言资源表中取字符串，表中没有该键时为缺省值(中文)
+        /// </summary>
+        public static string GetLanguageString(string key, Hashtable table, string defaultText)
+        {
+            string value;
+            return GetLanguageString(key, table, out value) ? value : defaultText;
+        }
+
+        /// <summary>
         /// 设备型号ID转换为机种，未知型号为NS_UNKNOWN
         /// </summary>
         public static NSCardType ModelIdToNSCarType(int modelId)

@@ -27,9 +27,9 @@ namespace SyveTra.GigabitSystem.Common
         /// <param name="isReplyBroadcast">是否要求终端以广播应答(终端IP不在本网段时)</param>
         public static string SerializeUDPSearchParameter(ServerParameter serverParameter, bool isBroadcast, bool isReplyBroadcast)
         {
-            return Join(UDPCommunicatorCMD.SearchMark.ToString(), serverParameter.ServerIP, serverParameter.ServerUDPPort.ToString(),
-                        serverParameter.ServerTCPCmdPort.ToString(), serverParameter.ServerTCPFilePort.ToString(),
-                        serverParameter.ServerMAC, Flag(isBroadcast), Flag(isReplyBroadcast));
+            return Join(PlutoConstValue.UDP_SEPERATE, UDPCommunicatorCMD.SearchMark.ToString(), serverParameter.ServerIP,
+                        serverParameter.ServerUDPPort.ToString(), serverParameter.ServerTCPCmdPort.ToString(),
+                        serverParameter.ServerTCPFilePort.ToString(), serverParameter.ServerMAC, Flag(isBroadcast), Flag(isReplyBroadcast));
         }
 
         /// <summary>
@@ -37,7 +37,7 @@ namespace SyveTra.GigabitSystem.Common
         /// </summary>
         public static string SerializeUDPModifyIP(string serverMAC, PlutoSystemIPInfo info)
         {
-            return Join(UDPCommunicatorCMD.UDPConfigIP.ToString(), serverMAC, info.ClientMAC, Flag(info.EnableDHCP),
+            return Join(PlutoConstValue.UDP_SEPERATE, UDPCommunicatorCMD.UDPConfigIP.ToString(), serverMAC, info.ClientMAC, Flag(info.EnableDHCP),
                         info.IPAddress, info.SubnetMask, info.Gateway, info.DNS);
         }
 
@@ -46,7 +46,7 @@ namespace SyveTra.GigabitSystem.Common
         /// </summary>
         public static string SerializeUDPBaseOperateParameter(UDPCommunicatorCMD cmd, string serverMAC, string clientMAC)
         {
-            return Join(cmd.ToString(), serverMAC, clientMAC);
+            return Join(PlutoConstValue.UDP_SEPERATE, cmd.ToString(), serverMAC, clientMAC);
         }
 
         /// <summary>
@@ -54,7 +54,7 @@ namespace SyveTra.GigabitSystem.Common
         /// </summary>
         public static string SerializeUDPConnectParameter(string localIP, int localPort, string clientKey)
         {
-            return Join(UDPCommunicatorCMD.GetConnetKey.ToString(), localIP, localPort.ToString(), clientKey);
+            return Join(PlutoConstValue.UDP_SEPERATE, UDPCommunicatorCMD.GetConnetKey.ToString(), localIP, localPort.ToString(), clientKey);
         }
         #endregion
 
@@ -132,14 +132,20 @@ namespace SyveTra.GigabitSystem.Common
         }
         #endregion
 
-        private static string Flag(bool value)
+        /// <summary>
+        /// 真假的文本：1、0(UDP协议及网络参数共用)
+        /// </summary>
+        internal static string Flag(bool value)
         {
             return value ? "1" : "0";
         }
 
-        private static string Join(params string[] fields)
+        /// <summary>
+        /// 以分隔符连接各项(UDP协议及网络参数共用)
+        /// </summary>
+        internal static string Join(char separator, params string[] fields)
         {
-            return string.Join(PlutoConstValue.UDP_SEPERATE.ToString(), fields);
+            return string.Join(separator.ToString(), fields);
         }
     }
 }

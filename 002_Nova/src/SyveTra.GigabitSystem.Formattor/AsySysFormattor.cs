@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Xml;
+using SyveTra.GigabitSystem.Common;
 
 namespace SyveTra.GigabitSystem.Formattor
 {
@@ -27,13 +28,15 @@ namespace SyveTra.GigabitSystem.Formattor
         /// </summary>
         public static string SerialzeNetWorkParameter(AsySysNetWorkParameter parameter)
         {
-            string sysInfo = Join(Flag(parameter.IsConfigName), parameter.Name);
-            string lan = Join(Flag(parameter.IsConfigSysIP), Flag(parameter.EnableDHCP), parameter.SysIP,
-                              parameter.SubnetMask, parameter.DefaultGateway, parameter.DNSAddr);
-            string server = Join(Flag(parameter.IsConfigServerIP), ((int)parameter.ManagerPlatFrm).ToString(),
-                                 Flag(parameter.IsDNS), Flag(parameter.IsStaticIP), parameter.DNSName, parameter.StaticIP,
-                                 parameter.CmdPort.ToString(), parameter.FilePort.ToString(), parameter.NBServerIp,
-                                 parameter.NBUserName, parameter.NBPassword, Flag(parameter.EnableVPN));
+            string sysInfo = UDPParameterSerialize.Join(DATA_SEPARATOR, UDPParameterSerialize.Flag(parameter.IsConfigName), parameter.Name);
+            string lan = UDPParameterSerialize.Join(DATA_SEPARATOR, UDPParameterSerialize.Flag(parameter.IsConfigSysIP),
+                                                    UDPParameterSerialize.Flag(parameter.EnableDHCP), parameter.SysIP,
+                                                    parameter.SubnetMask, parameter.DefaultGateway, parameter.DNSAddr);
+            string server = UDPParameterSerialize.Join(DATA_SEPARATOR, UDPParameterSerialize.Flag(parameter.IsConfigServerIP),
+                                                       ((int)parameter.ManagerPlatFrm).ToString(), UDPParameterSerialize.Flag(parameter.IsDNS),
+                                                       UDPParameterSerialize.Flag(parameter.IsStaticIP), parameter.DNSName, parameter.StaticIP,
+                                                       parameter.CmdPort.ToString(), parameter.FilePort.ToString(), parameter.NBServerIp,
+                                                       parameter.NBUserName, parameter.NBPassword, UDPParameterSerialize.Flag(parameter.EnableVPN));
             return sysInfo + PACKAGE_SEPARATOR + lan + PACKAGE_SEPARATOR + server;
         }
 
@@ -84,16 +87,6 @@ namespace SyveTra.GigabitSystem.Formattor
             result.EnableVPN = server[11] == "1";
             parameter = result;
             return true;
-        }
-
-        private static string Flag(bool value)
-        {
-            return value ? "1" : "0";
-        }
-
-        private static string Join(params string[] items)
-        {
-            return string.Join(DATA_SEPARATOR.ToString(), items);
         }
         #endregion
 

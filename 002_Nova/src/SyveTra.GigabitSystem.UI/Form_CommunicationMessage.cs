@@ -60,10 +60,12 @@ namespace SyveTra.GigabitSystem.UI
 
         private void AddMessage(PackageBase pack)
         {
-            string type = pack.PackageType == PackTypes.Read ? GetString("Read", "读") : GetString("Write", "写");
-            string device = pack.DeviceType == (byte)DeviceType.Sender ? GetString("Sender", "发送卡") : GetString("Scanner", "接收卡");
+            string type = pack.PackageType == PackTypes.Read ? CustomTransform.GetLanguageString("Read", _hsLangTable, "读")
+                          : CustomTransform.GetLanguageString("Write", _hsLangTable, "写");
+            string device = pack.DeviceType == (byte)DeviceType.Sender ? CustomTransform.GetLanguageString("Sender", _hsLangTable, "发送卡")
+                            : CustomTransform.GetLanguageString("Scanner", _hsLangTable, "接收卡");
             string address = string.Format("{0}-{1}-{2} 0x{3:X4}{4:X4}", pack.SenderAddr, pack.PortAddr, pack.ScanBoardAddr, pack.HighAddr, pack.LowAddr);
-            string result = pack.IsSucceed ? GetString("Succeed", "成功")
+            string result = pack.IsSucceed ? CustomTransform.GetLanguageString("Succeed", _hsLangTable, "成功")
                             : string.Format("{0}/{1}/0x{2:X2}", pack.PackResult, pack.CommResult, pack.AckCode);
             string data = "";
             if (pack is PackageRequestReadData)
@@ -105,19 +107,6 @@ namespace SyveTra.GigabitSystem.UI
                 _proxy.BroadcastRecvedReplyEvent -= OnRecvedReply;
             }
             base.OnHandleDestroyed(e);
-        }
-
-        /// <summary>
-        /// 取语言字符串，没有时用中文缺省值
-        /// </summary>
-        private string GetString(string key, string defaultText)
-        {
-            string text;
-            if (!CustomTransform.GetLanguageString(key, _hsLangTable, out text))
-            {
-                text = defaultText;
-            }
-            return text;
         }
         #endregion
     }

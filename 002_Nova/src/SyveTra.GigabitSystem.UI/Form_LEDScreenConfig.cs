@@ -289,12 +289,7 @@ namespace SyveTra.GigabitSystem.UI
 
         internal static string GetText(string key, string defaultText)
         {
-            string text;
-            if (!CustomTransform.GetLanguageString(key, _hsLangTable, out text))
-            {
-                text = defaultText;
-            }
-            return text;
+            return CustomTransform.GetLanguageString(key, _hsLangTable, defaultText);
         }
         #endregion
 
@@ -574,7 +569,7 @@ namespace SyveTra.GigabitSystem.UI
         private void ShowMessage(string text, bool isOK)
         {
             ShowStatus(text, isOK ? Color.Black : Color.Red);
-            CustomMessageBox.ShowCustomMessageBox(this, text, "", MessageBoxButtons.OK, isOK ? MessageBoxIconType.Info : MessageBoxIconType.Error);
+            CustomMessageBox.ShowCustomMessageBox(this, text, isOK);
         }
         #endregion
 

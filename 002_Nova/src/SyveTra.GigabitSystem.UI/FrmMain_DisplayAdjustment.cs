@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Nova.Message.Common;
-using Nova.Windows.Forms;
 using SyveTra.GigabitSystem.Common;
 using SyveTra.Message.Client;
 
@@ -122,11 +121,6 @@ namespace SyveTra.GigabitSystem.UI
                 _scanBoardProp.BlueBright = values[3];
             }
             ShowMessage(isOK ? GetText("SetSuccess", "设置亮度成功！") : GetText("SetFault", "设置亮度失败！"), isOK);
-        }
-
-        private void ShowMessage(string text, bool isOK)
-        {
-            CustomMessageBox.ShowCustomMessageBox(this, text, "", MessageBoxButtons.OK, isOK ? MessageBoxIconType.Info : MessageBoxIconType.Error);
         }
     }
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using Nova.Windows.Forms;
 using SyveTra.GigabitSystem.Common;
 using SyveTra.GigabitSystem.CommonInfoAccessor;
 using SyveTra.GigabitSystem.Formattor;
@@ -188,11 +187,6 @@ namespace SyveTra.GigabitSystem.UI
                 SenderProp = senderProp;
             }
             DialogResult = DialogResult.Yes;
-        }
-
-        private void ShowMessage(string text, bool isOK)
-        {
-            CustomMessageBox.ShowCustomMessageBox(this, text, "", MessageBoxButtons.OK, isOK ? MessageBoxIconType.Info : MessageBoxIconType.Error);
         }
     }
 }

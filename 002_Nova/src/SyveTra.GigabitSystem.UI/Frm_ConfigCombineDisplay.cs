@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Nova.Windows.Forms;
 using SyveTra.GigabitSystem.Common;
 using SyveTra.Message.Client;
 
@@ -103,11 +102,6 @@ namespace SyveTra.GigabitSystem.UI
             dataGridView_Sub.EndEdit();
             bool isOK = SupperDisplayConfigFile.SaveAllSupperDisplayInfo(_configFileName, _superDisplayList);
             ShowMessage(isOK ? GetText("SaveSuccess", "保存组合屏成功！") : GetText("SaveFault", "保存组合屏失败！"), isOK);
-        }
-
-        private void ShowMessage(string text, bool isOK)
-        {
-            CustomMessageBox.ShowCustomMessageBox(this, text, "", MessageBoxButtons.OK, isOK ? MessageBoxIconType.Info : MessageBoxIconType.Error);
         }
     }
 }

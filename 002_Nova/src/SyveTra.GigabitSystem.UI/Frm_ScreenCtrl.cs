@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Nova.Message.Common;
-using Nova.Windows.Forms;
 using SyveTra.GigabitSystem.Common;
 using SyveTra.Message.Client;
 
@@ -56,7 +55,7 @@ namespace SyveTra.GigabitSystem.UI
         {
             if (comboBox_Display.SelectedIndex < 0)
             {
-                ShowMessage(GetText("NoDisplay", "没有显示屏，请先配置显示屏！"));
+                ShowMessage(GetText("NoDisplay", "没有显示屏，请先配置显示屏！"), false);
                 return null;
             }
             return _phyDisplayList[comboBox_Display.SelectedIndex].SubDisplayList.Select(s => s.CommPort).Distinct().ToList();
@@ -78,7 +77,7 @@ namespace SyveTra.GigabitSystem.UI
             byte[] mode = HWRequest.Read(_proxy, ports[0], DeviceType.Sender, 0, 0, 0, SENDER_DISPLAY_MODE_ADDR, 1, "ReadDisplayMode");
             if (mode == null)
             {
-                ShowMessage(GetText("ReadFault", "读取显示模式失败！"));
+                ShowMessage(GetText("ReadFault", "读取显示模式失败！"), false);
                 return;
             }
             ShowMode((DisplayMode)mode[0]);
@@ -118,15 +117,10 @@ namespace SyveTra.GigabitSystem.UI
             Enabled = true;
             if (!isOK)
             {
-                ShowMessage(GetText("SetFault", "设置显示模式失败！"));
+                ShowMessage(GetText("SetFault", "设置显示模式失败！"), false);
                 return;
             }
             ShowMode(mode);
-        }
-
-        private void ShowMessage(string text)
-        {
-            CustomMessageBox.ShowCustomMessageBox(this, text, "", MessageBoxButtons.OK, MessageBoxIconType.Error);
         }
     }
 }

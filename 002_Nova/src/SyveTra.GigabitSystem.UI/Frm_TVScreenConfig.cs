@@ -55,7 +55,7 @@ namespace SyveTra.GigabitSystem.UI
                 _screen.ScanBoardRegionList = screen.ScanBoardRegionList;
             }
             string text = isOK ? Form_LEDScreenConfig.GetText("SendSuccess", "发送屏体信息成功！") : Form_LEDScreenConfig.GetText("SendFault", "发送屏体信息失败！");
-            CustomMessageBox.ShowCustomMessageBox(this, text, "", MessageBoxButtons.OK, isOK ? MessageBoxIconType.Info : MessageBoxIconType.Error);
+            CustomMessageBox.ShowCustomMessageBox(this, text, isOK);
         }
     }
 }

@@ -72,12 +72,7 @@ namespace SyveTra.GigabitSystem.UI
         /// </summary>
         protected string GetText(string key, string defaultText)
         {
-            string text;
-            if (!CustomTransform.GetLanguageString(key, _hsLangTable, out text))
-            {
-                text = defaultText;
-            }
-            return text;
+            return CustomTransform.GetLanguageString(key, _hsLangTable, defaultText);
         }
 
         /// <summary>
@@ -86,6 +81,14 @@ namespace SyveTra.GigabitSystem.UI
         protected void ShowMessage(string key, string defaultText)
         {
             CustomMessageBox.ShowCustomMessageBox(this, GetText(key, defaultText));
+        }
+
+        /// <summary>
+        /// 显示操作结果：成功时为提示，失败时为错误
+        /// </summary>
+        protected void ShowMessage(string text, bool isOK)
+        {
+            CustomMessageBox.ShowCustomMessageBox(this, text, isOK);
         }
 
         private void ShowCaption()

@@ -39,9 +39,9 @@ namespace SyveTra.GigabitSystem.UI
         public void UpdateLanguge(Hashtable errorInfo)
         {
             _hsErrorInfo = errorInfo;
-            Column_display.HeaderText = GetText("Display", "显示屏");
-            Column_fault.HeaderText = GetText("Fault", "故障");
-            Column_alarm.HeaderText = GetText("Alarm", "告警");
+            Column_display.HeaderText = CustomTransform.GetLanguageString("Display", _hsErrorInfo, "显示屏");
+            Column_fault.HeaderText = CustomTransform.GetLanguageString("Fault", _hsErrorInfo, "故障");
+            Column_alarm.HeaderText = CustomTransform.GetLanguageString("Alarm", _hsErrorInfo, "告警");
         }
 
         /// <summary>
@@ -80,16 +80,6 @@ namespace SyveTra.GigabitSystem.UI
                 }
             }
             return null;
-        }
-
-        private string GetText(string key, string defaultText)
-        {
-            string text;
-            if (!CustomTransform.GetLanguageString(key, _hsErrorInfo, out text))
-            {
-                text = defaultText;
-            }
-            return text;
         }
 
         private void dataGridView_errInfo_CellContentClick(object sender, DataGridViewCellEventArgs e)
