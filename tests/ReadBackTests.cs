@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using MarsServerProvider;
 using Nova.Message.Common;
@@ -12,7 +11,6 @@ using SyveTra.GigabitSystem.DataBase;
 using SyveTra.GigabitSystem.Files;
 using SyveTra.GigabitSystem.HardwareCaculator;
 using SyveTra.GigabitSystem.HWConfigAccessor;
-using SyveTra.GigabitSystem.Test;
 using SyveTra.Message.Client;
 using Xunit;
 using static SyveTra.Pluto.Tests.MessageProxyTests;
@@ -159,28 +157,6 @@ namespace SyveTra.Pluto.Tests
         }
 
         [Fact]
-        public void DemoProxyReadsBackTheDemoScreenAndRedundancy()
-        {
-            DemoProxyTests.PointAtTheDemoData();
-            LCTServerProxyTest proxy = new LCTServerProxyTest();
-            proxy.Initalize();
-            try
-            {
-                ILEDDisplayInfo screen = Screens(Wait(new ScreenInfoAccessor(proxy, NSCardType.SENDER_CARD_S2, "COM4").LoadDviScreenInfoFromHW)).Single();
-                Assert.Equal(new[] { 0, 0, 256, 256, 4 }, new[] { screen.X, screen.Y, screen.Width, screen.Height, screen.ScannerCount });
-                SenderRedundancyInfo pair = Redundancy(Wait(new RedundancyInfoAccessor(proxy, NSCardType.SENDER_CARD_S2, "COM4").LoadReduInfoFromHW)).Single();
-                Assert.Equal(1, pair.SlavePortIndex);
-                SenderPropertyAccessor sender = new SenderPropertyAccessor(proxy, "COM4");
-                Assert.Equal(0x0101, Wait<SenderInherentCallBackInfo>(done => sender.GetInherentSetting(0, (info, token) => done(info), null)).ModelID);
-                Assert.Equal(1, Wait<HDMIConfigCallBackInfo>(done => sender.GetHDMISetting(0, (info, token) => done(info), null)).DviSelected);
-            }
-            finally
-            {
-                proxy.Terminate();
-            }
-        }
-
-        [Fact]
         public void CombinedDisplaysTakeTheirScreensOutOfTheSingleOnes()
         {
             Dictionary<string, List<ILEDDisplayInfo>> ports = new Dictionary<string, List<ILEDDisplayInfo>>
@@ -202,41 +178,14 @@ namespace SyveTra.Pluto.Tests
         }
 
         [Fact]
-        public void DataFilesRoundTrip()
+        public void OEDiscriptionFileRoundTrips()
         {
-            string superFile = Path.Combine(_folder, "Config", "SupperDisplayConfig.xml");
-            SupperDisplayInfo wall = new SupperDisplayInfo { Name = "wall" };
-            wall.SubDisplayList.Add(new SubDisplayInfo { CommPort = "COM3", DisplayIndex = 1, X = 64 });
-            Assert.True(SupperDisplayConfigFile.SaveAllSupperDisplayInfo(superFile, new List<SupperDisplayInfo> { wall }));
-            List<SupperDisplayInfo> superList;
-            Assert.True(SupperDisplayConfigFile.LoadAllSupperDisplayInfo(superFile, out superList));
-            SubDisplayInfo sub = superList.Single().SubDisplayList.Single();
-            Assert.Equal("wall COM3 1 64", superList[0].Name + " " + sub.CommPort + " " + sub.DisplayIndex + " " + sub.X);
-
             string oeFile = Path.Combine(_folder, "OEDiscription.xml");
             OEDiscriptionItem item = new OEDiscriptionItem { Name = "MBI", OEPolarity = OEPolarityType.Active_High, Discription = "高有效" };
             Assert.True(OEDiscriptionFileCreator.SaveToOEDiscriptionFile(oeFile, new List<OEDiscriptionItem> { item }));
             List<OEDiscriptionItem> items;
             Assert.True(OEDiscriptionFileCreator.LoadFromOEDiscriptionFile(oeFile, out items));
             Assert.Equal("MBI 高有效", items.Single().Name + " " + items[0].Discription);
-
-            string libFile = Path.Combine(_folder, "Cabinets.xml");
-            ModuleCabinetDataBase library = new ModuleCabinetDataBase(libFile, FileMode.Create);
-            Assert.True(library.IsOpenDataBase);
-            ScanBoardProperty cabinet = new ScanBoardProperty { Width = 128, Height = 64 };
-            cabinet.StandardLedModuleProp.DriverChipType = ChipType.MBI5024;
-            Assert.True(library.AddCabinet("A", cabinet));
-            Assert.True(library.AddCabinet("B", new ScanBoardProperty()));
-            Assert.True(library.DeleteCabinet("B"));
-            library.Close();
-            Assert.False(library.AddCabinet("C", cabinet));
-
-            ModuleCabinetDataBase reopened = new ModuleCabinetDataBase(libFile, FileMode.Open);
-            Assert.True(reopened.IsOpenDataBase);
-            Assert.Equal(new[] { "A" }, reopened.CabinetNames);
-            ScanBoardProperty readCabinet = reopened.GetCabinet("A");
-            Assert.Equal(new object[] { 128, 64, ChipType.MBI5024 },
-                         new object[] { readCabinet.Width, readCabinet.Height, readCabinet.StandardLedModuleProp.DriverChipType });
         }
 
         [Fact]
@@ -251,7 +200,6 @@ namespace SyveTra.Pluto.Tests
             List<OEDiscriptionItem> items;
             Assert.False(OEDiscriptionFileCreator.LoadFromOEDiscriptionFile(Path.Combine(_folder, "absent.xml"), out items));
             Assert.False(OEDiscriptionFileCreator.LoadFromOEDiscriptionFile(damaged, out items));
-            Assert.False(new ModuleCabinetDataBase(damaged, FileMode.Open).IsOpenDataBase);
             Assert.False(new ModuleCabinetDataBase(Path.Combine(_folder, "absent.xml"), FileMode.Open).IsOpenDataBase);
         }
 

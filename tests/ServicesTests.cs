@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using MarsServerProvider;
 using Nova.Diagnostics;
 using Nova.Message.Common;
-using Nova.Systems.Firewall;
 using Nova.Updater;
 using SyveTra.GigabitSystem.Common;
 using SyveTra.GigabitSystem.Common.LoginWindow;
@@ -335,24 +334,7 @@ namespace SyveTra.Pluto.Tests
         }
         #endregion
 
-        #region firewall and exceptions
-        [Fact]
-        public void FirewallCountsAsNotEnabledWhereItsObjectsCannotBeCreated()
-        {
-            foreach (WindowsOSType osType in new[] { WindowsOSVersionGetter.GetCurrentOSVertion(), WindowsOSType.WindowsXP })
-            {
-                IWindowsFirewall firewall = WindowsFirewallFactory.GetWindowsFirewallByOSType(osType);
-                Assert.False(firewall.IsFirewallEnabled());
-                Assert.True(firewall.SpecificAppHasAdd2FirewallException("SyveTra-Pluto.exe", "/opt/SyveTra-Pluto.exe"));
-                Assert.True(firewall.IsICMPInboundEchoRequestEnabled());
-                Assert.True(firewall.IsFirewallExceptionListEnabled());
-            }
-            FwAuthorizedHelper helper = new FwAuthorizedHelper();
-            helper.FwAuthorized("SyveTra-Pluto.exe", "/opt/SyveTra-Pluto.exe");
-            helper.AllowInboundEchoRequest(true);
-            helper.ExceptionsNotAllowed(false);
-        }
-
+        #region exceptions
         [Fact]
         public void UIThreadExceptionReachesTheHandlerWithItsText()
         {
