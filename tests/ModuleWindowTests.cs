@@ -8,6 +8,7 @@ using MarsServerProvider;
 using Nova.Control.ModuleCabinetControl;
 using Nova.GigabitController;
 using Nova.Message.Common;
+using Nova.Windows.Forms;
 using SyveTra.GigabitSystem.Common;
 using SyveTra.GigabitSystem.CommonInfoAccessor;
 using SyveTra.GigabitSystem.DataBase;
@@ -344,14 +345,24 @@ namespace SyveTra.Pluto.Tests
         [Fact]
         public void SelfTestPassesOnAWorkingPortAndFailsOnAnAbsentOne()
         {
-            foreach (string port in new[] { "COM3", "COM9" })
+            // its texts come from the program's language file
+            string programLangFile = CustomMessageBox.LangFileName;
+            try
             {
-                using (SelfTest form = new SelfTest(_proxy, port))
+                foreach (string[] run in new[] { new[] { "COM3", "zh-CN", "自检通过" }, new[] { "COM9", "zh-CN", "自检失败" }, new[] { "COM3", "en", "Self-test passed" } })
                 {
-                    form.Show();
-                    Field<Button>(form, "crystalButton_Start").PerformClick();
-                    Assert.Equal(port == "COM3" ? "自检通过" : "自检失败", Field<ListBox>(form, "listBox_Result").Items[2]);
+                    CustomMessageBox.LangFileName = LangFile(run[1]);
+                    using (SelfTest form = new SelfTest(_proxy, run[0]))
+                    {
+                        form.Show();
+                        Field<Button>(form, "crystalButton_Start").PerformClick();
+                        Assert.Equal(run[2], Field<ListBox>(form, "listBox_Result").Items[2]);
+                    }
                 }
+            }
+            finally
+            {
+                CustomMessageBox.LangFileName = programLangFile;
             }
         }
 

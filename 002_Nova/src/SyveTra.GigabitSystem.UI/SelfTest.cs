@@ -1,16 +1,17 @@
 using System;
 using System.Linq;
-using System.Windows.Forms;
 using Nova.Equipment.Protocol.TGProtocol;
 using Nova.Message.Common;
+using Nova.Windows.Forms;
 using SyveTra.Message.Client;
 
 namespace SyveTra.GigabitSystem.UI
 {
     /// <summary>
-    /// 硬件自检：读发送卡型号，并对发送卡的自检寄存器做写入-读回比较
+    /// 硬件自检：读发送卡型号，并对发送卡的自检寄存器做写入-读回比较；
+    /// 调用者不给语言文件，窗口用消息框的语言文件(程序当前语言)
     /// </summary>
-    public partial class SelfTest : Form
+    public partial class SelfTest : LCTFunctionForm
     {
         /// <summary>
         /// 发送卡自检寄存器(4字节)
@@ -24,6 +25,7 @@ namespace SyveTra.GigabitSystem.UI
         public SelfTest(ILCTServerBaseProxy proxy, string portName)
         {
             InitializeComponent();
+            UpdateLanguage(CustomMessageBox.LangFileName, null);
             _proxy = proxy;
             _portName = portName;
             label_Port.Text += portName;
@@ -33,13 +35,16 @@ namespace SyveTra.GigabitSystem.UI
         {
             listBox_Result.Items.Clear();
             Enabled = false;
+            string pass = GetText("Pass", "通过");
+            string fail = GetText("Fail", "失败");
             byte[] model = HWRequest.Read(_proxy, _portName, DeviceType.Sender, 0, 0, 0, TGProtocolParser.SENDER_MODEL_ID_ADDR, 2, "ReadSenderModel");
-            listBox_Result.Items.Add("读发送卡型号：" + (model != null ? "通过 (0x" + (model[0] | (model[1] << 8)).ToString("X4") + ")" : "失败"));
+            listBox_Result.Items.Add(GetText("ReadModel", "读发送卡型号：")
+                                     + (model != null ? pass + " (0x" + (model[0] | (model[1] << 8)).ToString("X4") + ")" : fail));
             byte[] readBack = HWRequest.Write(_proxy, _portName, DeviceType.Sender, 0, 0, 0, SENDER_SELFTEST_ADDR, TEST_PATTERN, "WriteSelfTest")
                 ? HWRequest.Read(_proxy, _portName, DeviceType.Sender, 0, 0, 0, SENDER_SELFTEST_ADDR, TEST_PATTERN.Length, "ReadSelfTest") : null;
             bool isRWOK = readBack != null && readBack.SequenceEqual(TEST_PATTERN);
-            listBox_Result.Items.Add("寄存器读写：" + (isRWOK ? "通过" : "失败"));
-            listBox_Result.Items.Add(model != null && isRWOK ? "自检通过" : "自检失败");
+            listBox_Result.Items.Add(GetText("RegisterReadWrite", "寄存器读写：") + (isRWOK ? pass : fail));
+            listBox_Result.Items.Add(model != null && isRWOK ? GetText("SelfTestPass", "自检通过") : GetText("SelfTestFail", "自检失败"));
             Enabled = true;
         }
     }
