@@ -19,7 +19,7 @@ namespace SyveTra.Pluto.Tests
 {
     /// <summary>
     /// Reading the screens, the redundancy and the sending card's settings back from the hardware
-    /// (MarsServerProvider stand-in, demo proxy), and the program's own data files.
+    /// (MarsServerProvider stand-in), and the program's own data files.
     /// </summary>
     public class ReadBackTests : IDisposable
     {
