@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Nova.Message.Common;
-using Nova.Windows.Forms;
 using SyveTra.GigabitSystem.Common;
 using SyveTra.Message.Client;
 
@@ -84,7 +83,7 @@ namespace SyveTra.GigabitSystem.UI
             {
                 return;
             }
-            byte[] values = ModuleHWRequest.Read(_proxy, ports[0], DeviceType.Sender, 0, 0, 0, SENDER_BRIGHTNESS_ADDR, 4);
+            byte[] values = HWRequest.Read(_proxy, ports[0], DeviceType.Sender, 0, 0, 0, SENDER_BRIGHTNESS_ADDR, 4, "ReadBrightness");
             if (values == null)
             {
                 ShowMessage(GetText("ReadFault", "读取亮度失败！"), false);
@@ -108,9 +107,9 @@ namespace SyveTra.GigabitSystem.UI
             Enabled = false;
             foreach (string port in ports)
             {
-                foreach (byte senderIndex in ModuleHWRequest.SendersOfPort(port, _redundancyDict))
+                foreach (byte senderIndex in HWRequest.SendersOfPort(port, _redundancyDict))
                 {
-                    isOK &= ModuleHWRequest.Write(_proxy, port, DeviceType.Sender, senderIndex, 0, 0, SENDER_BRIGHTNESS_ADDR, values);
+                    isOK &= HWRequest.Write(_proxy, port, DeviceType.Sender, senderIndex, 0, 0, SENDER_BRIGHTNESS_ADDR, values, "SetBrightness");
                 }
             }
             Enabled = true;
@@ -122,11 +121,6 @@ namespace SyveTra.GigabitSystem.UI
                 _scanBoardProp.BlueBright = values[3];
             }
             ShowMessage(isOK ? GetText("SetSuccess", "设置亮度成功！") : GetText("SetFault", "设置亮度失败！"), isOK);
-        }
-
-        private void ShowMessage(string text, bool isOK)
-        {
-            CustomMessageBox.ShowCustomMessageBox(this, text, "", MessageBoxButtons.OK, isOK ? MessageBoxIconType.Info : MessageBoxIconType.Error);
         }
     }
 }

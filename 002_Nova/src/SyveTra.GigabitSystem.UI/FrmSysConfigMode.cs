@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using Nova.Windows.Forms;
 using SyveTra.GigabitSystem.Common;
 using SyveTra.GigabitSystem.CommonInfoAccessor;
 using SyveTra.GigabitSystem.Formattor;
@@ -148,9 +147,9 @@ namespace SyveTra.GigabitSystem.UI
 
             Enabled = false;
             List<ILEDDisplayInfo> screens = info.Screens.Cast<ILEDDisplayInfo>().ToList();
-            CommonInfoCompeleteArgs screenRes = ModuleHWRequest.Wait(done => new ScreenInfoAccessor(ServerProxy, NSCardType.NS_UNKNOWN, port).SaveDviScreenInfoToHW(screens, done));
+            CommonInfoCompeleteArgs screenRes = HWRequest.Wait(done => new ScreenInfoAccessor(ServerProxy, NSCardType.NS_UNKNOWN, port).SaveDviScreenInfoToHW(screens, done));
             CommonInfoCompeleteArgs reduRes = screenRes != null && screenRes.Result == CommonInfoCompeleteResult.Success
-                ? ModuleHWRequest.Wait(done => new RedundancyInfoAccessor(ServerProxy, NSCardType.NS_UNKNOWN, port).SaveReduInfoToHW(info.Redundancy, done)) : null;
+                ? HWRequest.Wait(done => new RedundancyInfoAccessor(ServerProxy, NSCardType.NS_UNKNOWN, port).SaveReduInfoToHW(info.Redundancy, done)) : null;
             Enabled = true;
             if (reduRes == null || reduRes.Result != CommonInfoCompeleteResult.Success)
             {
@@ -188,11 +187,6 @@ namespace SyveTra.GigabitSystem.UI
                 SenderProp = senderProp;
             }
             DialogResult = DialogResult.Yes;
-        }
-
-        private void ShowMessage(string text, bool isOK)
-        {
-            CustomMessageBox.ShowCustomMessageBox(this, text, "", MessageBoxButtons.OK, isOK ? MessageBoxIconType.Info : MessageBoxIconType.Error);
         }
     }
 }

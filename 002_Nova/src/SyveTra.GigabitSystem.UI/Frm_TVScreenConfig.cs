@@ -46,7 +46,7 @@ namespace SyveTra.GigabitSystem.UI
             dataGridView_ScanBoard.EndEdit();
             ComplexLEDDisplayInfo screen = new ComplexLEDDisplayInfo { ScanBoardRegionList = new List<ScanBoardRegion>(_regionList) };
             Enabled = false;
-            CommonInfoCompeleteArgs result = ModuleHWRequest.Wait(done => new ScreenInfoAccessor(_proxy, NSCardType.TVCard, _portName)
+            CommonInfoCompeleteArgs result = HWRequest.Wait(done => new ScreenInfoAccessor(_proxy, NSCardType.TVCard, _portName)
                 .SaveDviScreenInfoToHW(new List<ILEDDisplayInfo> { screen }, done));
             Enabled = true;
             bool isOK = result != null && result.Result == CommonInfoCompeleteResult.Success;
@@ -55,7 +55,7 @@ namespace SyveTra.GigabitSystem.UI
                 _screen.ScanBoardRegionList = screen.ScanBoardRegionList;
             }
             string text = isOK ? Form_LEDScreenConfig.GetText("SendSuccess", "发送屏体信息成功！") : Form_LEDScreenConfig.GetText("SendFault", "发送屏体信息失败！");
-            CustomMessageBox.ShowCustomMessageBox(this, text, "", MessageBoxButtons.OK, isOK ? MessageBoxIconType.Info : MessageBoxIconType.Error);
+            CustomMessageBox.ShowCustomMessageBox(this, text, isOK);
         }
     }
 }
