@@ -82,7 +82,7 @@ namespace SyveTra.Pluto.Tests
             if (equipment.Length > 0)
             {
                 string[] lines = File.ReadAllLines(ini).Where(line => !line.StartsWith("COM")).Concat(equipment).ToArray();
-                ini = Path.Combine(Path.GetTempPath(), "MarsServerProvider-" + Guid.NewGuid().ToString("N") + ".ini");
+                ini = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MarsServerProvider-test.ini");
                 File.WriteAllLines(ini, lines);
             }
             MarsServer server = new MarsServer(ini);
