@@ -1,5 +1,5 @@
 // Stand-in for the third-party IPAddressControlLib (an IPv4 address box; no package registry serves it).
-// Only the members that SyveTra-Pluto calls: four number fields joined by dots, Text as a dotted quad
+// Only the members that SyveTra-Pluto calls: four number fields (0-255) joined by dots, Text as a dotted quad
 // ("..." when empty), ReadOnly, BorderStyle, AutoHeight, AllowInternalTab.
 using System;
 using System.Drawing;
@@ -24,7 +24,7 @@ namespace IPAddressControlLib
                 field.MaxLength = 3;
                 field.TextAlign = HorizontalAlignment.Center;
                 field.KeyPress += Field_KeyPress;
-                field.TextChanged += (s, e) => OnTextChanged(EventArgs.Empty);
+                field.TextChanged += Field_TextChanged;
                 _fields[i] = field;
                 Controls.Add(field);
             }
@@ -108,6 +108,25 @@ namespace IPAddressControlLib
             {
                 _fields[i].SetBounds(i * width + 1, 1, width - 6, ClientSize.Height - 2);
             }
+        }
+
+        /// <summary>Keeps a field to its digits, and a number above 255 at 255, whether typed or set through Text.</summary>
+        private void Field_TextChanged(object sender, EventArgs e)
+        {
+            TextBox field = (TextBox)sender;
+            string digits = new string(field.Text.Where(char.IsDigit).ToArray());
+            int value;
+            if (digits.Length > 0 && (!int.TryParse(digits, out value) || value > 255))
+            {
+                digits = "255";
+            }
+            if (digits != field.Text)
+            {
+                field.Text = digits;
+                field.SelectionStart = digits.Length;
+                return;
+            }
+            OnTextChanged(EventArgs.Empty);
         }
 
         private void Field_KeyPress(object sender, KeyPressEventArgs e)
