@@ -87,6 +87,7 @@ namespace SyveTra.Pluto.Tests
                 form.Proxy = _proxy;
                 form.GraphicsDVIInfo = new GraphicsDVIPortInfo();
                 form.Show();
+                WaitUntil(() => Field<Label>(form, "label_CurResolution").Text != "????");
                 _player.Disconnect();
                 WaitUntil(() => !form.Visible);
             }
