@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 using MarsServerProvider;
 using Nova.Equipment.Protocol.TGProtocol;
 using Nova.Message.Common;
@@ -43,6 +45,45 @@ namespace SyveTra.Pluto.Tests
             Assert.Equal(0x0101, modelId);
             Assert.Equal(new byte[] { 0xFF, 0xFF }, Read(proxy, "COM4", (byte)DeviceType.Sender, 0, 0x0A000000, 2).Data);
             proxy.Terminate();
+        }
+
+        [Fact]
+        public void DemoProxyLosesNoRequestSentFromSeveralThreadsAtOnce()
+        {
+            LCTServerProxyTest proxy = new LCTServerProxyTest();
+            proxy.Initalize();
+            int completed = 0;
+            Exception failure = null;
+            Barrier start = new Barrier(4);
+            Thread[] senders = new Thread[4];
+            for (int t = 0; t < senders.Length; t++)
+            {
+                senders[t] = new Thread(() =>
+                {
+                    start.SignalAndWait();
+                    try
+                    {
+                        for (int i = 0; i < 20000; i++)
+                        {
+                            proxy.SendRequestWriteData(new PackageRequestWriteData("COM4", 0xFE, (byte)DeviceType.Scanner, 0, 0, 0,
+                                0, 0, 0, 1000, "write", false, new byte[1], 1, null, (s, e) => Interlocked.Increment(ref completed)));
+                        }
+                    }
+                    catch (Exception e)
+                    {
+                        failure = e;
+                    }
+                });
+                senders[t].Start();
+            }
+            foreach (Thread sender in senders)
+            {
+                sender.Join();
+            }
+            proxy.Terminate();
+
+            Assert.Null(failure);
+            Assert.Equal(senders.Length * 20000, completed + TestSupport.Field<List<PackageBase>>(proxy, "_packageList").Count);
         }
 
         [Fact]

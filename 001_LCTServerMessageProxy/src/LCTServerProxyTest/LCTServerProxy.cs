@@ -82,6 +82,8 @@ namespace SyveTra.GigabitSystem.Test
                 {
                     _replyThread.Abort();
                 }
+                _replyThread = null;
+                _exitThread.Reset();
             }    
         }
 
@@ -100,37 +102,55 @@ namespace SyveTra.GigabitSystem.Test
 
         public override bool SendRequestReadData(PackageRequestReadData pack)
         {  
-            _packageList.Add(pack);
+            lock (_packageList)
+            {
+                _packageList.Add(pack);
+            }
             return true;
         }
         public override bool SendRequestReadFile(PackageRequestReadFile pack)
         {
-            _packageList.Add(pack);
+            lock (_packageList)
+            {
+                _packageList.Add(pack);
+            }
             return true;
         }
 
         public override bool SendRequestReadMemData(PackageRequestReadMemData pack)
         {
            
-            _packageList.Add(pack);
+            lock (_packageList)
+            {
+                _packageList.Add(pack);
+            }
             return true;
         }
 
         public override bool SendRequestWriteData(PackageRequestWriteData pack)
         {
-            _packageList.Add(pack);
+            lock (_packageList)
+            {
+                _packageList.Add(pack);
+            }
             return true;
         }
 
         public override bool SendRequestWriteFile(PackageRequestWriteFile pack)
         {
-            _packageList.Add(pack);
+            lock (_packageList)
+            {
+                _packageList.Add(pack);
+            }
             return true;
         }
 
         public override bool SendRequestWriteMemData(PackageRequestWriteMemData pack)
         {
-            _packageList.Add(pack);
+            lock (_packageList)
+            {
+                _packageList.Add(pack);
+            }
             return true;
         }
 
@@ -165,55 +185,60 @@ namespace SyveTra.GigabitSystem.Test
         {
             while (!_exitThread.WaitOne(50, false))
             {
-                if (_packageList.Count > 0)
+                PackageBase pb = null;
+                lock (_packageList)
                 {
-                    PackageBase pb = _packageList[0];
-                    _packageList.RemoveAt(0);
-                    if (pb != null)
+                    if (_packageList.Count > 0)
                     {
-                        pb.OnBeginRequest(this, new BeginPackageRequestEventArgs(pb));
-                        Thread.Sleep(20);
-                        pb.AckCode = 0;
-                        if (pb.PackageType == PackTypes.Read)
+                        pb = _packageList[0];
+                        _packageList.RemoveAt(0);
+                    }
+                }
+                if (pb != null)
+                {
+                    pb.OnBeginRequest(this, new BeginPackageRequestEventArgs(pb));
+                    Thread.Sleep(20);
+                    pb.AckCode = 0;
+                    if (pb.PackageType == PackTypes.Read)
+                    {
+                        PackageRequestRead read = (PackageRequestRead)pb;
+                        if (read.ReadType == ReadTypes.ReadData)
                         {
-                            PackageRequestRead read = (PackageRequestRead)pb;
-                            if (read.ReadType == ReadTypes.ReadData)
-                            {
                                 
-                                PackageRequestReadData data = (PackageRequestReadData)read;
-                                data.DataLength = data.ReplyDataLength;
-                                if (read.DeviceType == (byte)DeviceType.Scanner)
-                                {
-                                    byte[] tmpData = new byte[data.ReplyDataLength];
-                                    GetScanBdData(data.HighAddr, data.LowAddr, ref tmpData, 0, data.ReplyDataLength);
-                                    Array.Copy(tmpData, data.Data, tmpData.Length);
-                                }
-                                else if (read.DeviceType == (byte)DeviceType.Sender)
-                                {
-                                    byte[] tmpData = new byte[data.ReplyDataLength];
-                                    GetSenderData(data.HighAddr, data.LowAddr, ref tmpData, 0, data.ReplyDataLength);
-                                    Array.Copy(tmpData, data.Data, tmpData.Length);
-                                }
-                            }
-                            else if (read.ReadType == ReadTypes.ReadFile)
+                            PackageRequestReadData data = (PackageRequestReadData)read;
+                            data.DataLength = data.ReplyDataLength;
+                            if (read.DeviceType == (byte)DeviceType.Scanner)
                             {
-                                PackageRequestReadFile file = (PackageRequestReadFile)read;
-                                if (read.DeviceType == (byte)DeviceType.Scanner)
-                                {
-                                    
-                                    GetScanBdFile(file.HighAddr, file.LowAddr, file.ReplyDataLength, file.FileNameWithPath);
-                                }
-                                else if (read.DeviceType == (byte)DeviceType.Sender)
-                                {
-                                    GetSenderFile(file.HighAddr, file.LowAddr, file.ReplyDataLength, file.FileNameWithPath);
-                                }
+                                byte[] tmpData = new byte[data.ReplyDataLength];
+                                GetScanBdData(data.HighAddr, data.LowAddr, ref tmpData, 0, data.ReplyDataLength);
+                                Array.Copy(tmpData, data.Data, tmpData.Length);
+                            }
+                            else if (read.DeviceType == (byte)DeviceType.Sender)
+                            {
+                                byte[] tmpData = new byte[data.ReplyDataLength];
+                                GetSenderData(data.HighAddr, data.LowAddr, ref tmpData, 0, data.ReplyDataLength);
+                                Array.Copy(tmpData, data.Data, tmpData.Length);
                             }
                         }
-                        pb.OnCompletePackageRequest(this, new CompletePackageRequestEventArgs(pb));
-                        if (mEvent != null)
+                        else if (read.ReadType == ReadTypes.ReadFile)
                         {
-                            mEvent(this, new CompletePackageRequestEventArgs(pb));
+                            PackageRequestReadFile file = (PackageRequestReadFile)read;
+                            if (read.DeviceType == (byte)DeviceType.Scanner)
+                            {
+                                    
+                                GetScanBdFile(file.HighAddr, file.LowAddr, file.ReplyDataLength, file.FileNameWithPath);
+                            }
+                            else if (read.DeviceType == (byte)DeviceType.Sender)
+                            {
+                                GetSenderFile(file.HighAddr, file.LowAddr, file.ReplyDataLength, file.FileNameWithPath);
+                            }
                         }
+                    }
+                    pb.OnCompletePackageRequest(this, new CompletePackageRequestEventArgs(pb));
+                    CompletePackageRequestEventHandler handler = mEvent;
+                    if (handler != null)
+                    {
+                        handler(this, new CompletePackageRequestEventArgs(pb));
                     }
                 }
             }
@@ -313,7 +338,6 @@ namespace SyveTra.GigabitSystem.Test
 
             using (FileStream fs = new FileStream(fileName, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite))
             {
-                fs.Seek(regLow, SeekOrigin.Begin);
                 fs.Write(data, 0, data.Length);
             }
         }
@@ -349,7 +373,7 @@ namespace SyveTra.GigabitSystem.Test
             {
                 fileNo = "500";
             }
-            else if (regHigh >= 0x320 && regHigh < 0x900)
+            else if (regHigh >= 0x800 && regHigh < 0x900)
             {
                 fileNo = "800";
             }
