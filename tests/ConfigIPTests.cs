@@ -79,8 +79,12 @@ namespace SyveTra.Pluto.Tests
                 ToolStripStatusLabel status = Field<ToolStripStatusLabel>(form, "toolStripStatusLabel_Info");
                 Assert.Equal("正在发送IP参数......( 10 S )", status.Text);
                 Assert.True(Field<Timer>(form, "timer_Percent").Enabled);
+                // the player's answer, or the timer's 0xFF when none came, tells success from failure
+                form.EndUDPOperate(0xFF);
+                Assert.Equal("发送IP参数完成:失败!", status.Text);
+                Assert.Equal(Color.Red, status.ForeColor);
                 form.EndUDPOperate(0);
-                Assert.Equal("发送IP参数完成:", status.Text);
+                Assert.Equal("发送IP参数完成:成功!", status.Text);
                 Assert.False(Field<Timer>(form, "timer_Percent").Enabled);
             }
         }

@@ -105,7 +105,7 @@ namespace SyveTra.Pluto.Tests
         }
 
         [Fact]
-        public void LocalSystemConnectsCountsTheControllersAndReadsTheScreensBack()
+        public void LocalSystemConnectsCountsTheControllersReadsTheScreensBackAndWarnsWhenTheServerExits()
         {
             FormMain form = Open();
             MarsServer server = null;
@@ -126,6 +126,14 @@ namespace SyveTra.Pluto.Tests
                 Assert.Equal("已连接控制卡", Status(form).Text);
                 // the communication window lists the packages of the proxy that System > Local system made
                 Assert.NotEmpty(CommunicationMessages(form));
+
+                // the server exits: the countdown warning is shown, and visibly (not at opacity 0)
+                string warning = null;
+                double opacity = 0;
+                AnswerDialog<CustomMessageBox>(() => { server.Stop(); server = null; },
+                                               box => { warning = box.Message; opacity = box.Opacity; box.DialogResult = DialogResult.OK; });
+                Assert.StartsWith("底层服务已经退出，需要关闭所有操作窗口！", warning);
+                Assert.Equal(1, opacity);
             }
             finally
             {

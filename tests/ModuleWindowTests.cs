@@ -129,6 +129,12 @@ namespace SyveTra.Pluto.Tests
             Assert.Equal(1, ((RedundancyInfoObject)WaitFor(new RedundancyInfoAccessor(_proxy, NSCardType.SENDER_CARD_S2, "COM3").LoadReduInfoFromHW).SoftwareSpaceObj).SenderReduInfoList.Single().SlaveSenderIndex);
             Assert.True(form.SaveToHardware());
 
+            // after the first screen is deleted, a new one numbers its card after those the other screen still uses (1-4)
+            Field<ListBox>(form, "listBox_Screen").SelectedIndex = 0;
+            Field<Button>(form, "crystalButton_DeleteScreen").PerformClick();
+            Field<Button>(form, "crystalButton_AddScreen").PerformClick();
+            Assert.Equal((ushort)5, Field<List<ComplexLEDDisplayInfo>>(form, "_screenList")[1].ScanBoardRegionList[0].ScannerIndex);
+
             // closing only hides the window, until FormMain allows it to close
             form.Close();
             Assert.False(form.IsDisposed || form.Visible);
@@ -240,6 +246,8 @@ namespace SyveTra.Pluto.Tests
                 form.Show();
                 Field<DataGridView>(form, "dataGridView_ScanBoard").Rows[1].Cells["Width"].Value = 100;
                 Assert.Equal("发送屏体信息成功！", ClickAnswer(form, "crystalButton_Send"));
+                // an edit that is not sent leaves the screen as sent
+                Field<DataGridView>(form, "dataGridView_ScanBoard").Rows[1].Cells["Width"].Value = 50;
             }
             Assert.Equal(164, screen.Width);
             Assert.Equal(164, ReadScreens("COM3")[0].Width);

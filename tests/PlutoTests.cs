@@ -105,6 +105,39 @@ namespace SyveTra.Pluto.Tests
         }
 
         [Fact]
+        public void SearchByIPFindsThePlayerAndStopsSearchingWhenTheWindowCloses()
+        {
+            // the player's UDP port is an ephemeral one, above 32767
+            int port = NewPlayer("").StartUdp("127.0.0.1", 0);
+            ServerParameter before = FormMain.SelectLocalIPPara;
+            FormMain.SelectLocalIPPara = new ServerParameter { ServerIP = "127.0.0.1", ServerUDPPort = 0, ServerMAC = "AA" };
+            try
+            {
+                using (Frm_SearchSystemByIP form = new Frm_SearchSystemByIP { RemotePort = port })
+                {
+                    form.UpdateLanguage(LangFile("zh-CN"), "");
+                    form.Show();
+                    Field<Control>(form, "TextBox_searchIP").Text = "127.0.0.1";
+                    Button search = Field<Button>(form, "button_Terminate");
+                    search.PerformClick();
+                    WaitUntil(() => Field<Label>(form, "label_ResInfo").Text == "成功，终端名称:Pluto-01");
+
+                    // a search that nothing answers is ended by closing the window: no UDP peer or timer is left
+                    form.RemotePort = FreePort();
+                    search.PerformClick();
+                    Assert.NotNull(Field<UdpPeer>(form, "_udpPeer"));
+                    form.Close();
+                    Assert.Null(Field<UdpPeer>(form, "_udpPeer"));
+                    Assert.False(Field<System.Windows.Forms.Timer>(form, "timer_CacuTime").Enabled);
+                }
+            }
+            finally
+            {
+                FormMain.SelectLocalIPPara = before;
+            }
+        }
+
+        [Fact]
         public void IPSettingsAreConfiguredAndReadBackByMac()
         {
             int port = NewPlayer("").StartUdp("127.0.0.1", 0);
@@ -363,6 +396,18 @@ namespace SyveTra.Pluto.Tests
             Assert.True(AsySysFormattor.DeserializeSysResolutionByProductType(file, out read));
             Assert.Equal(new[] { 0, 2 }, read.AllResolutionInfo.Keys);
             Assert.Equal("512x1024", read.AllResolutionInfo[0].ResolutionInfo[1]);
+            // a bare file name is saved in the current folder
+            string current = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = _folder;
+            try
+            {
+                Assert.True(AsySysFormattor.SerializeSysResolutionByProductType("AsyResolution.xml", all));
+            }
+            finally
+            {
+                Environment.CurrentDirectory = current;
+            }
+            Assert.True(File.Exists(Path.Combine(_folder, "AsyResolution.xml")));
 
             File.WriteAllText(file, "<AllSystemResolutionInfo><Product Type=\"x\" /></AllSystemResolutionInfo>");
             Assert.False(AsySysFormattor.DeserializeSysResolutionByProductType(file, out read));

@@ -77,6 +77,13 @@ namespace SyveTra.Pluto.Tests
                              AnswerMessageBox(() => Field<Button>(form, "crystalButton_Set").PerformClick(), DialogResult.OK, 3000));
                 Assert.NotEqual("tlh", _player.GetSetting(2, 11));
             }
+            // without a connected player (no Pluto proxy) there is nothing to read or set
+            using (Frm_ClientLangUpdate form = new Frm_ClientLangUpdate())
+            {
+                form.Show();
+                Assert.False(Field<Button>(form, "crystalButton_Read").Enabled);
+                Assert.False(Field<Button>(form, "crystalButton_Set").Enabled);
+            }
         }
 
         [Fact]

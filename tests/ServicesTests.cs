@@ -167,6 +167,18 @@ namespace SyveTra.Pluto.Tests
                     string file = Path.Combine(Frm_ProgramUpdate.DownLoadSaveFolder, "SyveTra-Pluto_Setup_V9.0.0.0.txt");
                     Assert.Equal(files["/SyveTra-Pluto_Setup_V9.0.0.0.txt"], File.ReadAllBytes(file));
                 }
+
+                // a file name with a folder part is still saved in the download folder
+                files["/P.txt"] = Encoding.UTF8.GetBytes("version=9.0\nfile=../P_Setup.txt\n");
+                files["/P_Setup.txt"] = Encoding.UTF8.GetBytes("setup");
+                using (Frm_ProgramUpdate form = new Frm_ProgramUpdate("http://127.0.0.1:" + port, "P", " Ver1.0", null, true))
+                {
+                    form.Show();
+                    WaitUntil(() => Field<Button>(form, "button_DownLoad").Enabled);
+                    Field<Button>(form, "button_DownLoad").PerformClick();
+                    WaitUntil(() => Field<Label>(form, "label_Info").Text.StartsWith("下载完成"));
+                    Assert.True(File.Exists(Path.Combine(Frm_ProgramUpdate.DownLoadSaveFolder, "P_Setup.txt")));
+                }
             }
             finally
             {

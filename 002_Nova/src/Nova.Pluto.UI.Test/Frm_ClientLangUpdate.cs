@@ -127,7 +127,7 @@ namespace Nova.GigabitController
                       , msgTemp
                       , ""
                       , MessageBoxButtons.OK
-                      , MessageBoxIconType.Error
+                      , MessageBoxIconType.Information
                       );
                     EnableButten(true);
                 }
@@ -212,6 +212,7 @@ namespace Nova.GigabitController
 
         private void Frm_ClientLangUpdate_Load(object sender, EventArgs e)
         {
+            EnableButten(this._proxy is LCTServerNetProxy && ((LCTServerNetProxy)_proxy).IsConnected);
             if (!(this._proxy is LCTServerNetProxy))
                 return;
 
@@ -312,7 +313,11 @@ namespace Nova.GigabitController
                       System.Threading.Thread.Sleep(50);
                       bLangExist = true;
                   }
-                  catch (Exception) { bLangExist = false; }
+                  catch (Exception ex)
+                  {
+                      CustomMessageBox.ShowCustomMessageBox(this, ex.Message, "", MessageBoxButtons.OK, MessageBoxIconType.Error);
+                      return;
+                  }
               }
               else
               {

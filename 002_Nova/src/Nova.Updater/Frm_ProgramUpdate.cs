@@ -145,7 +145,8 @@ namespace Nova.Updater
         {
             button_DownLoad.Enabled = false;
             Directory.CreateDirectory(DownLoadSaveFolder);
-            string filePath = Path.Combine(DownLoadSaveFolder, _updateFileName);
+            // 只取服务器所给文件名中的文件名部分，安装包只存入下载文件夹
+            string filePath = Path.Combine(DownLoadSaveFolder, Path.GetFileName(_updateFileName.Replace('\\', '/')));
             label_Info.Text = CustomTransform.GetLanguageString("DownLoading", _hsLangTable, "正在下载……");
             _webClient.DownloadFileAsync(new Uri(_serverAddr + _updateFileName), filePath, filePath);
         }

@@ -140,7 +140,7 @@ namespace SyveTra.GigabitSystem.Formattor
             }
             try
             {
-                Directory.CreateDirectory(Path.GetDirectoryName(fileName));
+                Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(fileName)));
                 doc.Save(fileName);
                 return true;
             }

@@ -411,7 +411,7 @@ namespace SyveTra.GigabitSystem.UI
         private void crystalButton_AddScreen_Click(object sender, EventArgs e)
         {
             ComplexLEDDisplayInfo screen = new ComplexLEDDisplayInfo();
-            int scannerIndex = _screenList.Sum(s => s.ScannerCount);
+            int scannerIndex = _screenList.SelectMany(s => s.ScanBoardRegionList).Select(r => r.ScannerIndex + 1).DefaultIfEmpty(0).Max();
             for (int row = 0; row < numericUpDown_Rows.Value; row++)
             {
                 for (int col = 0; col < numericUpDown_Cols.Value; col++)

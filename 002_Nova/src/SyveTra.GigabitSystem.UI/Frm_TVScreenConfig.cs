@@ -33,8 +33,7 @@ namespace SyveTra.GigabitSystem.UI
             _screen = screen;
             foreach (ScanBoardRegion region in screen.ScanBoardRegionList)
             {
-                _regionList.Add(new ScanBoardRegion { SenderIndex = region.SenderIndex, PortIndex = region.PortIndex, ScannerIndex = region.ScannerIndex,
-                                                      X = region.X, Y = region.Y, Width = region.Width, Height = region.Height });
+                _regionList.Add(CopyOf(region));
             }
             label_Port.Text += portName;
             label_FieldRate.Text += fieldRate + "Hz";
@@ -44,7 +43,8 @@ namespace SyveTra.GigabitSystem.UI
         private void crystalButton_Send_Click(object sender, EventArgs e)
         {
             dataGridView_ScanBoard.EndEdit();
-            ComplexLEDDisplayInfo screen = new ComplexLEDDisplayInfo { ScanBoardRegionList = new List<ScanBoardRegion>(_regionList) };
+            // 发送(成功后写回显示屏)的是编辑中区域的副本，之后的编辑不改动显示屏
+            ComplexLEDDisplayInfo screen = new ComplexLEDDisplayInfo { ScanBoardRegionList = _regionList.ConvertAll(CopyOf) };
             Enabled = false;
             CommonInfoCompeleteArgs result = HWRequest.Wait(done => new ScreenInfoAccessor(_proxy, NSCardType.TVCard, _portName)
                 .SaveDviScreenInfoToHW(new List<ILEDDisplayInfo> { screen }, done));
@@ -56,6 +56,15 @@ namespace SyveTra.GigabitSystem.UI
             }
             string text = isOK ? Form_LEDScreenConfig.GetText("SendSuccess", "发送屏体信息成功！") : Form_LEDScreenConfig.GetText("SendFault", "发送屏体信息失败！");
             CustomMessageBox.ShowCustomMessageBox(this, text, isOK);
+        }
+
+        /// <summary>
+        /// 接收卡区域的副本
+        /// </summary>
+        private static ScanBoardRegion CopyOf(ScanBoardRegion region)
+        {
+            return new ScanBoardRegion { SenderIndex = region.SenderIndex, PortIndex = region.PortIndex, ScannerIndex = region.ScannerIndex,
+                                         X = region.X, Y = region.Y, Width = region.Width, Height = region.Height };
         }
     }
 }

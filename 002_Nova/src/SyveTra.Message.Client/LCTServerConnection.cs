@@ -139,14 +139,13 @@ namespace SyveTra.Message.Client
         public byte[] Request(byte type, byte[] body, int timeOut)
         {
             byte[] reply = null;
-            using (ManualResetEvent done = new ManualResetEvent(false))
+            // 不释放：等待到时后，迟到的应答或超时回调仍会置位它
+            ManualResetEvent done = new ManualResetEvent(false);
+            if (!SendRequest(type, body, timeOut, (t, b) => { reply = b; done.Set(); }, r => done.Set(), true))
             {
-                if (!SendRequest(type, body, timeOut, (t, b) => { reply = b; done.Set(); }, r => done.Set(), true))
-                {
-                    return null;
-                }
-                done.WaitOne(timeOut + 1000);
+                return null;
             }
+            done.WaitOne(timeOut + 1000);
             return reply;
         }
 

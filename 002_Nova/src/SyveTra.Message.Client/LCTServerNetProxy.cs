@@ -119,17 +119,27 @@ namespace SyveTra.Message.Client
         private void OnAccept(IAsyncResult result)
         {
             TcpListener listener = (TcpListener)result.AsyncState;
-            TcpClient client;
+            TcpClient client = null;
             try
             {
-                client = listener.EndAcceptTcpClient(result);
+                try
+                {
+                    client = listener.EndAcceptTcpClient(result);
+                }
+                catch (SocketException)
+                {
+                    // 这一个连接未能接受(如对方已断开)，仍继续侦听
+                }
                 listener.BeginAcceptTcpClient(OnAccept, listener);
             }
             catch (Exception)
             {
                 return;
             }
-            new LCTServerConnection(client, OnClientFrame, OnClientClosed);
+            if (client != null)
+            {
+                new LCTServerConnection(client, OnClientFrame, OnClientClosed);
+            }
         }
 
         /// <summary>

@@ -96,13 +96,12 @@ namespace SyveTra.Message.Client
         protected void CloseConnection()
         {
             _isRegisted = false;
-            if (_handshakeTimer != null)
+            Timer handshakeTimer = Interlocked.Exchange(ref _handshakeTimer, null);
+            if (handshakeTimer != null)
             {
-                _handshakeTimer.Dispose();
-                _handshakeTimer = null;
+                handshakeTimer.Dispose();
             }
-            LCTServerConnection connection = _connection;
-            _connection = null;
+            LCTServerConnection connection = Interlocked.Exchange(ref _connection, null);
             if (connection != null)
             {
                 connection.Send(LCTMessageFrame.UNREGISTER, 0, null);

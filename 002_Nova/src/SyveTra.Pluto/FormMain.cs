@@ -221,6 +221,7 @@ namespace Nova.GigabitController
 					toolStripMenuItem2.Checked = true;
 				}
 			}
+			form_SearchPlutoSystem.Dispose();
 			if (dialogResult == DialogResult.OK && toolStripMenuItem1 != null)
 			{
 				this.ToolStripMenuItem_LocalSystem.Checked = false;
@@ -257,6 +258,7 @@ namespace Nova.GigabitController
 			frm_SearchSystemByIP.SelectIP = this._localIP;
 			DialogResult dialogResult = frm_SearchSystemByIP.ShowDialog(base.ParentForm);
 			PlutoSystemIPInfo curSearchInfo = frm_SearchSystemByIP.CurrentSearchInfo;
+			frm_SearchSystemByIP.Dispose();
 
 			if (curSearchInfo == null)
 			{
@@ -380,15 +382,17 @@ namespace Nova.GigabitController
 			string ipaddress = ((PlutoSystemIPInfo)((ToolStripMenuItem)sender).Tag).IPAddress;
 			string clientKey = ((PlutoSystemIPInfo)((ToolStripMenuItem)sender).Tag).ClientKey;
 			int port = ((PlutoSystemIPInfo)((ToolStripMenuItem)sender).Tag).Port;
-			Frm_ConnectLogin frm_ConnectLogin = new Frm_ConnectLogin(this._localIP, this._localPort);
-			frm_ConnectLogin.RemoteIp = ipaddress;
-			frm_ConnectLogin.RemotePort = port;
-			frm_ConnectLogin.OldPassword = clientKey;
-			frm_ConnectLogin.UpdateLanguage(this._frmMainLangFile, this._protocalLangFile);
-			this._fontAdjust.Attach(frm_ConnectLogin);
-			if (frm_ConnectLogin.ShowDialog(this) != DialogResult.OK)
+			using (Frm_ConnectLogin frm_ConnectLogin = new Frm_ConnectLogin(this._localIP, this._localPort))
 			{
-				return;
+				frm_ConnectLogin.RemoteIp = ipaddress;
+				frm_ConnectLogin.RemotePort = port;
+				frm_ConnectLogin.OldPassword = clientKey;
+				frm_ConnectLogin.UpdateLanguage(this._frmMainLangFile, this._protocalLangFile);
+				this._fontAdjust.Attach(frm_ConnectLogin);
+				if (frm_ConnectLogin.ShowDialog(this) != DialogResult.OK)
+				{
+					return;
+				}
 			}
 			this.ToolStripMenuItem_LocalSystem.Checked = false;
 			((ToolStripMenuItem)sender).Checked = true;
@@ -567,39 +571,47 @@ namespace Nova.GigabitController
 
 		private void ToolStripMenuItem_NetConfig_Click(object sender, EventArgs e)
 		{
-			Frm_NetSetting frm_NetSetting = new Frm_NetSetting();
-			frm_NetSetting.Proxy = this._proxy;
-			frm_NetSetting.UpdateLanguage(this._frmMainLangFile, this._protocalLangFile);
-			this._fontAdjust.Attach(frm_NetSetting);
-			frm_NetSetting.ShowDialog(this);
+			using (Frm_NetSetting frm_NetSetting = new Frm_NetSetting())
+			{
+				frm_NetSetting.Proxy = this._proxy;
+				frm_NetSetting.UpdateLanguage(this._frmMainLangFile, this._protocalLangFile);
+				this._fontAdjust.Attach(frm_NetSetting);
+				frm_NetSetting.ShowDialog(this);
+			}
 		}
 
 		private void ToolStripMenuItem_RefreshConfig_Click(object sender, EventArgs e)
 		{
-			Frm_ResolutionSetting frm_ResolutionSetting = new Frm_ResolutionSetting();
-			frm_ResolutionSetting.Proxy = this._proxy;
-			frm_ResolutionSetting.GraphicsDVIInfo = this._graphicsDVIPortInfo;
-			frm_ResolutionSetting.UpdateLanguage(this._frmMainLangFile, this._protocalLangFile);
-			this._fontAdjust.Attach(frm_ResolutionSetting);
-			frm_ResolutionSetting.ShowDialog(this);
+			using (Frm_ResolutionSetting frm_ResolutionSetting = new Frm_ResolutionSetting())
+			{
+				frm_ResolutionSetting.Proxy = this._proxy;
+				frm_ResolutionSetting.GraphicsDVIInfo = this._graphicsDVIPortInfo;
+				frm_ResolutionSetting.UpdateLanguage(this._frmMainLangFile, this._protocalLangFile);
+				this._fontAdjust.Attach(frm_ResolutionSetting);
+				frm_ResolutionSetting.ShowDialog(this);
+			}
 		}
 
 		private void ToolStripMenuItem_PlayLang_Click(object sender, EventArgs e)
 		{
-			Frm_ClientLangUpdate frm_ClientLangUpdate = new Frm_ClientLangUpdate();
-			frm_ClientLangUpdate.Proxy = this._proxy;
-			frm_ClientLangUpdate.UpdateLanguage(this._frmMainLangFile, this._protocalLangFile);
-			this._fontAdjust.Attach(frm_ClientLangUpdate);
-			frm_ClientLangUpdate.ShowDialog(this);
+			using (Frm_ClientLangUpdate frm_ClientLangUpdate = new Frm_ClientLangUpdate())
+			{
+				frm_ClientLangUpdate.Proxy = this._proxy;
+				frm_ClientLangUpdate.UpdateLanguage(this._frmMainLangFile, this._protocalLangFile);
+				this._fontAdjust.Attach(frm_ClientLangUpdate);
+				frm_ClientLangUpdate.ShowDialog(this);
+			}
 		}
 
 		private void ToolStripMenuItem_MAC_Click(object sender, EventArgs e)
 		{
 			ToolStripMenuItem_MAC.Visible = false;
 
-			Frm_MACConfig frm_MACConfig = new Frm_MACConfig();
-			frm_MACConfig.Proxy = this._proxy;
-			frm_MACConfig.ShowDialog(this);
+			using (Frm_MACConfig frm_MACConfig = new Frm_MACConfig())
+			{
+				frm_MACConfig.Proxy = this._proxy;
+				frm_MACConfig.ShowDialog(this);
+			}
 		}
 
 		private void ToolStripMenuItem_PlayKey_Click(object sender, EventArgs e)
@@ -652,19 +664,23 @@ namespace Nova.GigabitController
 
 		private void toolStripButton_MainBoardPower_Click(object sender, EventArgs e)
 		{
-			Frm_PowerAdjust frm_PowerAdjust = new Frm_PowerAdjust();
-			frm_PowerAdjust.Proxy = this._proxy;
-			frm_PowerAdjust.CommPort = _selectedPortName;
-			frm_PowerAdjust.UpdateLanguage(_frmMainLangFile, _protocalLangFile);
-			frm_PowerAdjust.UpdateFont(_softwareFont);
-			_fontAdjust.Attach(frm_PowerAdjust);
-			frm_PowerAdjust.ShowDialog(this);
+			using (Frm_PowerAdjust frm_PowerAdjust = new Frm_PowerAdjust())
+			{
+				frm_PowerAdjust.Proxy = this._proxy;
+				frm_PowerAdjust.CommPort = _selectedPortName;
+				frm_PowerAdjust.UpdateLanguage(_frmMainLangFile, _protocalLangFile);
+				frm_PowerAdjust.UpdateFont(_softwareFont);
+				_fontAdjust.Attach(frm_PowerAdjust);
+				frm_PowerAdjust.ShowDialog(this);
+			}
 		}
 
 		private void ToolStripMenuItem_SetParamer_Click(object sender, EventArgs e)
 		{
-			Frm_ParameterSetting frm_ParameterSetting = new Frm_ParameterSetting(this._proxy, this._selectedPortName);
-			frm_ParameterSetting.ShowDialog(this);
+			using (Frm_ParameterSetting frm_ParameterSetting = new Frm_ParameterSetting(this._proxy, this._selectedPortName))
+			{
+				frm_ParameterSetting.ShowDialog(this);
+			}
 		}
 
 		private void ToolStripMenuItem_CheckUpdate_Click(object sender, EventArgs e)

@@ -640,6 +640,7 @@ namespace Nova.GigabitController
                     }
                 }
             }
+            SearchPlutoForm.Dispose();
 
             if (displayResult == DialogResult.OK)
             {

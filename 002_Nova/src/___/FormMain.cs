@@ -218,15 +218,16 @@ namespace Nova.GigabitController
                 {
                     if ((equipmentTable != null) && (equipmentTable.Count != 0))
                     {
+                        label_AsynTypeCountInfo.Text = _controlSystemCount.ToString();
                         foreach (string portName in equipmentTable.Keys)
                         {
                             EquipmentInfo equipInfo = equipmentTable[portName];
-                            HWCardType = CustomTransform.ModelIdToNSCarType(equipInfo.ModuleID);
 
                             if (!CustomTransform.IsSystemController(equipInfo.ModuleID))
                             {
                                 continue;
                             }
+                            HWCardType = CustomTransform.ModelIdToNSCarType(equipInfo.ModuleID);
                             _controlSystemCount++;
                             SelectedPortName = portName;
 
@@ -237,7 +238,6 @@ namespace Nova.GigabitController
                             label_OtherDeviceCount.Text = str;
                             break;
                         }
-                        label_AsynTypeCountInfo.Text = _controlSystemCount.ToString();
                     }
 
                 }

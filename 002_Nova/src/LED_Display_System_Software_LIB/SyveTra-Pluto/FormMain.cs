@@ -162,10 +162,12 @@ namespace Nova.GigabitController
             {
                 if (_hwCardType == NSCardType.CaiJiKa)
                 {
-                    SyveTra.GigabitSystem.UI.FrmMain_DisplayAdjustment temp = new SyveTra.GigabitSystem.UI.FrmMain_DisplayAdjustment(_proxy, _scanBoardProp, _senderProp, _hwCardType,
+                    using (SyveTra.GigabitSystem.UI.FrmMain_DisplayAdjustment temp = new SyveTra.GigabitSystem.UI.FrmMain_DisplayAdjustment(_proxy, _scanBoardProp, _senderProp, _hwCardType,
                                                                         _phyDisplayInfoList, _chipInherentPropertyDict, _senderRedundancyDic,
-                                                                        _sysCOMSenderDict);
-                    temp.ShowDialog();
+                                                                        _sysCOMSenderDict))
+                    {
+                        temp.ShowDialog();
+                    }
                 }
             }
         }
@@ -200,11 +202,11 @@ namespace Nova.GigabitController
                 _countdownForm.Left = this.Left + (this.Width - _countdownForm.Width) / 2;
                 _countdownForm.Top = this.Top + (this.Height - _countdownForm.Height) / 2;
                 _countdownForm.FormBorderStyle = FormBorderStyle.None;
+                _countdownForm.Opacity = 1;
                 if (_countdownForm.Visible == false)
                 {
                     _countdownForm.ShowDialog(this);
                 }
-                _countdownForm.Opacity = 1;
             }
             if (_currentCount == 0)
             {
@@ -796,7 +798,7 @@ namespace Nova.GigabitController
                     ChangeToolStripStatus(_userLoginInfo.UserLoginType);
                     if (_displayAdjustment != null && !_displayAdjustment.IsDisposed)
                     {
-                        _displayAdjustment.CurUserLogonType = UserLoginType.AdvanceUser;
+                        _displayAdjustment.CurUserLogonType = _userLoginInfo.UserLoginType;
                     }
                     if (_ledScreenConfig != null && !_ledScreenConfig.IsDisposed)
                     {

@@ -496,7 +496,10 @@ namespace Nova.GigabitController
                             return;//解析数据报文出错
                         }
 
-                        this.UpdatePlutoInfoToFrm(this._configIPFrm.SystemInfo);
+                        if (result == 0)
+                        {
+                            this.UpdatePlutoInfoToFrm(this._configIPFrm.SystemInfo);
+                        }
                         this._configIPFrm.EndUDPOperate(result);
                     }
                     else if (UDPCommunicatorReplyType.ReplyLCTUDPReadIP == replyType)
@@ -742,9 +745,11 @@ namespace Nova.GigabitController
         /// </summary>
         private void button_SearchSetting_Click(object sender, EventArgs e)
         {
-            Form_SearchSetting searchSettingForm = new Form_SearchSetting();
-            searchSettingForm.UpdateLanguage(_langFileName, "");
-            searchSettingForm.ShowDialog(this.ParentForm);
+            using (Form_SearchSetting searchSettingForm = new Form_SearchSetting())
+            {
+                searchSettingForm.UpdateLanguage(_langFileName, "");
+                searchSettingForm.ShowDialog(this.ParentForm);
+            }
         }
 
         /// <summary>
@@ -782,15 +787,17 @@ namespace Nova.GigabitController
 
                 if (oldPassword != "")
                 {
-                    Frm_ConnectLogin connectFrm = new Frm_ConnectLogin(_localParameter.ServerIP,
-                        _localParameter.ServerTCPCmdPort);
-                    connectFrm.RemoteIp = remoteIP;
-                    connectFrm.RemotePort = remotePort;
-                    connectFrm.OldPassword = oldPassword;
-                    connectFrm.UpdateLanguage(_langFileName, "");
-                    if (connectFrm.ShowDialog(this) != DialogResult.OK)
+                    using (Frm_ConnectLogin connectFrm = new Frm_ConnectLogin(_localParameter.ServerIP,
+                        _localParameter.ServerTCPCmdPort))
                     {
-                        return;
+                        connectFrm.RemoteIp = remoteIP;
+                        connectFrm.RemotePort = remotePort;
+                        connectFrm.OldPassword = oldPassword;
+                        connectFrm.UpdateLanguage(_langFileName, "");
+                        if (connectFrm.ShowDialog(this) != DialogResult.OK)
+                        {
+                            return;
+                        }
                     }
                 }
                 _selectPlutoInfo = new PlutoSystemIPInfo();
@@ -853,14 +860,16 @@ namespace Nova.GigabitController
         private void ToolStripMenuItem_FindClient_Click(object sender, EventArgs e)
         {
             this.findIndex = 0;
-            Frm_SearchClient frmSearch = new Frm_SearchClient();
-            frmSearch.SearchInfo = new SearchClientInfo(SysConfig.sysData.IsByIP,
-                SysConfig.sysData.IsByName, SysConfig.sysData.IsUpper,
-                SysConfig.sysData.IP, SysConfig.sysData.Name);
+            using (Frm_SearchClient frmSearch = new Frm_SearchClient())
+            {
+                frmSearch.SearchInfo = new SearchClientInfo(SysConfig.sysData.IsByIP,
+                    SysConfig.sysData.IsByName, SysConfig.sysData.IsUpper,
+                    SysConfig.sysData.IP, SysConfig.sysData.Name);
 
-            frmSearch.UpdateLanguage(_langFileName);
-            frmSearch.SearchClientInfoEvent += new SearchClientInfoEventHandler(SearchFrm_SearchClientInfoEvent);
-            frmSearch.ShowDialog(this);
+                frmSearch.UpdateLanguage(_langFileName);
+                frmSearch.SearchClientInfoEvent += new SearchClientInfoEventHandler(SearchFrm_SearchClientInfoEvent);
+                frmSearch.ShowDialog(this);
+            }
         }
 
         private void dataGridView_ClientList_CellContentDoubleClick(
@@ -886,6 +895,7 @@ namespace Nova.GigabitController
 
                 _configIPFrm.ShowDialog();
                 this.UnInitialize();
+                _configIPFrm.Dispose();
 
                 return;
             }

@@ -104,11 +104,12 @@ namespace Nova.GigabitController
             {
                 if (process.Id != current.Id)
                 {
-                    if (System.Reflection.Assembly.GetExecutingAssembly().Location.Replace("/", "\\") == current.MainModule.FileName)
+                    if (System.Reflection.Assembly.GetExecutingAssembly().Location.Replace("/", "\\") == process.MainModule.FileName)
                     {
                         return process;
                     }
                 }
+                process.Dispose();
             }
             return null;
         }

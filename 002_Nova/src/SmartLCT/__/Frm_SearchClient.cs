@@ -315,7 +315,7 @@ namespace Nova.GigabitController
                 bResult = checkBox_ByIP.Checked;
                 if (bResult)
                 {
-                    bResult = TextBox_IP.Text.Trim() == "";
+                    bResult = TextBox_IP.Text.Replace(".", "").Trim() == "";
                     if (bResult)
                     {
                         bResult = CustomTransform.GetLanguageString("IPIsNull", _hsLangTable, out strText);

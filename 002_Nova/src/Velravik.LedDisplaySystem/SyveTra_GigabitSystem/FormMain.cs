@@ -504,12 +504,12 @@ namespace Nova.GigabitController
             if (curDisplayModule != CurDisplayModule.PointDetect && _frmPointDetect != null && !_frmPointDetect.IsDisposed)
             {
                 _frmPointDetect.Close();
-                bIsAllowClickMenu = _frmPointDetect.IsAllowCloseWin;
+                bIsAllowClickMenu = bIsAllowClickMenu && _frmPointDetect.IsAllowCloseWin;
             }
             if (curDisplayModule != CurDisplayModule.PicturePrestore && _frmStroeSetting != null && !_frmStroeSetting.IsDisposed)
             {
                 _frmStroeSetting.Close();
-                bIsAllowClickMenu = _frmStroeSetting.IsAllowCloseWin;
+                bIsAllowClickMenu = bIsAllowClickMenu && _frmStroeSetting.IsAllowCloseWin;
             }
             if (curDisplayModule != CurDisplayModule.ColorRestroe && _frmColorRestore != null && !_frmColorRestore.IsDisposed)
             {

@@ -130,6 +130,7 @@ namespace Nova.GigabitController
                 if (!_serverProxy.SendRequestWriteData(re))
                 {
                     EnableButton(true);
+                    return;
                 }
                 //保存接受卡参数
                 re = Nova.Equipment.Protocol.TGProtocol.TGProtocolParser.SetParameterStore2SpiFlash(
@@ -212,8 +213,8 @@ namespace Nova.GigabitController
                             label_SignalA.Text = "不运转";
                         }
                         label_SignalB.Text = readReq.Data[1].ToString();
+                        DisplayTip("信号读取成功", Color.Green);
                     }
-                    DisplayTip("信号读取成功", Color.Green);
                     EnableButton(true);
                 }
                 else if (strTag == "ReadAdjustParameter")

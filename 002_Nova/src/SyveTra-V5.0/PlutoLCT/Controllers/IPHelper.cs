@@ -139,6 +139,7 @@ namespace Nova.GigabitController
                     serverMAC = physicalAddress.ToString();
                 }
 
+                serverDNS = "";
                 if (properties.DnsAddresses.Count > 0)
                 {
                     for (int dnsIndex = 0; dnsIndex < properties.DnsAddresses.Count; dnsIndex++)
@@ -160,6 +161,7 @@ namespace Nova.GigabitController
                     {
                         if(ipAddressPool.Contains(Invalid_IPAddress)==true)
                         {
+                            tempSrvParaList.RemoveAt(paraIndex--);
                             continue;
                         }
                         tempSrvParaList[paraIndex].ServerIP = Invalid_IPAddress;

@@ -364,6 +364,7 @@ namespace Nova.GigabitController
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "搜索指定IP的终端";
             this.Load += new System.EventHandler(this.Frm_SearchSystemByIP_Load);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Frm_SearchSystemByIP_FormClosed);
             this.groupBox_SearchInfo.ResumeLayout(false);
             this.groupBox_SearchInfo.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox_SearchImg)).EndInit();
@@ -509,7 +510,7 @@ namespace Nova.GigabitController
         private void SendBroadcastForSearching(string remoteIp, int remotePort)
         {
             // 发送端请求
-            IPEndPoint remoteEP = new IPEndPoint(IPAddress.Parse(remoteIp), Convert.ToInt16(remotePort));
+            IPEndPoint remoteEP = new IPEndPoint(IPAddress.Parse(remoteIp), remotePort);
             // 详细的Pluto通信参数
             string strReqParameter = UDPParameterSerialize.SerializeUDPSearchParameter(_localParameter, false, false);
             _udpPeer.Send(Encoding.Unicode.GetBytes(strReqParameter), remoteEP);
@@ -825,6 +826,19 @@ namespace Nova.GigabitController
         }
 
         /// <summary>
+        /// 窗口关闭事件：终止正在进行的搜索(停止UDP网络及计时)
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void Frm_SearchSystemByIP_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            if (_bSearching)
+            {
+                EndSearch();
+            }
+        }
+
+        /// <summary>
         /// 计时类型事件
         /// </summary>
         /// <param name="sender"></param>
@@ -862,10 +876,11 @@ namespace Nova.GigabitController
         /// <param name="e"></param>
         private void button_SearchSetting_Click(object sender, EventArgs e)
         {
-            Form_SearchSetting frmSetting = new Form_SearchSetting();
-
-            frmSetting.UpdateLanguage(_langFileName, "");
-            frmSetting.ShowDialog(ParentForm);
+            using (Form_SearchSetting frmSetting = new Form_SearchSetting())
+            {
+                frmSetting.UpdateLanguage(_langFileName, "");
+                frmSetting.ShowDialog(ParentForm);
+            }
         }
 
         /// <summary>
@@ -924,15 +939,17 @@ namespace Nova.GigabitController
 
             if (szOldPassword != "")
             {
-                Frm_ConnectLogin frmLogin = new Frm_ConnectLogin(_localParameter.ServerIP, _localParameter.ServerTCPCmdPort);
-                frmLogin.RemoteIp = szIPAddress;
-                frmLogin.RemotePort = nPort;
-                frmLogin.OldPassword = szOldPassword;
-                frmLogin.UpdateLanguage(_langFileName, "");
-                // 判断是否属于重用的系统
-                if (frmLogin.ShowDialog(this) != DialogResult.OK)
+                using (Frm_ConnectLogin frmLogin = new Frm_ConnectLogin(_localParameter.ServerIP, _localParameter.ServerTCPCmdPort))
                 {
-                    return;
+                    frmLogin.RemoteIp = szIPAddress;
+                    frmLogin.RemotePort = nPort;
+                    frmLogin.OldPassword = szOldPassword;
+                    frmLogin.UpdateLanguage(_langFileName, "");
+                    // 判断是否属于重用的系统
+                    if (frmLogin.ShowDialog(this) != DialogResult.OK)
+                    {
+                        return;
+                    }
                 }
             }
             _selectPlutoInfo = new PlutoSystemIPInfo();

@@ -116,7 +116,6 @@ namespace Nova.GigabitController
                 {
                     operateInfo = "发送IP参数完成:";
                 }
-                toolStripStatusLabel_Info.Text = operateInfo;//发送IP参数完成:XXXX
             }
             else if (_curOperateType == UDPCommunicatorCMD.UDPReadIP)
             {
@@ -125,31 +124,32 @@ namespace Nova.GigabitController
                 {
                     operateInfo = "发送IP参数完成,结果:";
                 }
-                string resultInfo = "";
-
-                if (result == 0)
-                {
-                    if (!CustomTransform.GetLanguageString("Succeed", _hsLangTable, out resultInfo))
-                    {
-                        resultInfo = "成功!";
-                    }
-                    toolStripStatusLabel_Info.ForeColor = Color.Green;
-                }
-                else
-                {
-                    if (!CustomTransform.GetLanguageString("Fauled", _hsLangTable, out resultInfo))
-                    {
-                        resultInfo = "失败!";
-                    }
-                    toolStripStatusLabel_Info.ForeColor = Color.Red;
-                }
-
-                toolStripStatusLabel_Info.Text = operateInfo + resultInfo;//发送IP参数完成,结果:XXXX
             }
             else
             {
                 return;
             }
+
+            string resultInfo = "";
+
+            if (result == 0)
+            {
+                if (!CustomTransform.GetLanguageString("Succeed", _hsLangTable, out resultInfo))
+                {
+                    resultInfo = "成功!";
+                }
+                toolStripStatusLabel_Info.ForeColor = Color.Green;
+            }
+            else
+            {
+                if (!CustomTransform.GetLanguageString("Fauled", _hsLangTable, out resultInfo))
+                {
+                    resultInfo = "失败!";
+                }
+                toolStripStatusLabel_Info.ForeColor = Color.Red;
+            }
+
+            toolStripStatusLabel_Info.Text = operateInfo + resultInfo;//发送(回读)IP参数完成,结果:XXXX
 
             timer_Percent.Enabled = false;
         }

@@ -552,7 +552,7 @@ namespace Nova.GigabitController
 
                 StreamWriter sw = new StreamWriter(curDebugInfoPath, true);
                 sw.Flush();
-                sw.WriteLine(info);
+                sw.WriteLine(saveInfo);
                 sw.Flush();
                 sw.Close();
             }

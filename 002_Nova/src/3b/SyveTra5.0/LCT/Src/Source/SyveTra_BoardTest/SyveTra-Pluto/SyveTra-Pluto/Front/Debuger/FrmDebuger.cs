@@ -37,10 +37,10 @@ namespace Nova.GigabitController
                 _allCommPortLedDisplayDic = value;
                 if (null != _serverProxy)
                 {
-                    string[] keys = new string[_serverProxy.EquipmentTable.Keys.Count];
                     comboBox_SerilPort.Items.Clear();
                     lock (_serverProxy.EquimentObject)
                     {
+                        string[] keys = new string[_serverProxy.EquipmentTable.Keys.Count];
                         _serverProxy.EquipmentTable.Keys.CopyTo(keys, 0);
                         for (int i = 0; i < keys.Length; i++)
                         {
