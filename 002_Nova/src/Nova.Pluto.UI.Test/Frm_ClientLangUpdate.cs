@@ -212,12 +212,12 @@ namespace Nova.GigabitController
 
         private void Frm_ClientLangUpdate_Load(object sender, EventArgs e)
         {
-            EnableButten(this._proxy is LCTServerNetProxy && ((LCTServerNetProxy)_proxy).IsConnected);
-            if (!(this._proxy is LCTServerNetProxy))
+            if (!(this._proxy is LCTServerNetProxy) || !((LCTServerNetProxy)_proxy).IsConnected)
+            {
+                // 没有已连接的Pluto终端：不能回读或设置
+                EnableButten(false);
                 return;
-
-            if (!((LCTServerNetProxy)_proxy).IsConnected)
-                return;
+            }
             _proxy.NotifyRegisterErrEvent += new NotifyRegisterErrEventHandler(OnNotifyRegisterErrEvent);
 
             this._bFrmClose = false;
