@@ -1,5 +1,5 @@
 #!/bin/sh
-# Two test hosts for a full run of the Pluto jobs (DESIGN.md "Network here"): network namespaces `lct`
+# Two test hosts for a full run of the Pluto jobs (see README): network namespaces `lct`
 # (10.77.0.1/24, the program) and `pluto` (10.77.0.2/24, stubs/PlutoTerminal) joined by a veth pair.
 # `ip netns exec <ns>` reads /etc/netns/<ns>/hosts, which maps this machine's name to the namespace's own
 # address, so that IPHelper (the host name's addresses) offers it as the listening IP.

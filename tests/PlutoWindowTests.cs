@@ -11,7 +11,7 @@ using static SyveTra.Pluto.Tests.TestSupport;
 namespace SyveTra.Pluto.Tests
 {
     /// <summary>
-    /// The first commit's Pluto player windows against the PlutoTerminal stand-in, as FormMain opens them.
+    /// The Pluto player windows against the PlutoTerminal stand-in, as FormMain opens them.
     /// </summary>
     public class PlutoWindowTests : IDisposable
     {
