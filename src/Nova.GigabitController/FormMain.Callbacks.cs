@@ -40,12 +40,11 @@ namespace Nova.GigabitController
         private void RecvReplyCallBack(Object sender,Nova.Net.RecvReplyEventArgs args)
         {
 
-            bool invke = this.InvokeRequired;
-            if (!invke)
+            if (!this.InvokeRequired)
             {
-                if (args.Request.Group == 2)
+                if (args.Request.Group == (byte)GigabitCmdGroup.PLUTO_SET_GROUP)
                 {
-                    if (args.Request.Cmd == 6)
+                    if (args.Request.Cmd == (byte)PlutoCmd.PLUTO_READ_CLIENT_VERSION)
                     {
                         string showVersion = string.Empty;
                         string showOsVersion = string.Empty;
@@ -102,7 +101,7 @@ namespace Nova.GigabitController
                             aboutMessge.ShowDialog(this);
                         }
                     }
-                    else if (args.Request.Cmd == 10 && args.Request.OperateCode == 1)
+                    else if (args.Request.Cmd == (byte)PlutoCmd.PLUTO_SET_RESOLUTION && args.Request.OperateCode == (byte)PlutoOperationCode.PLUTO_NET_READ)
                     {      // 获得异步画面文件的分辨率for x86
                         int asyWidth = 800;
                         int asyHeight = 600;
@@ -146,7 +145,7 @@ namespace Nova.GigabitController
                     else if (args.Request.Cmd == 13)
                     {     // 读取监控文件
 
-                        if (args.Reply.ReplyResult == ReplyState.SUCCEED && args.Request.OperateCode == 1)
+                        if (args.Reply.ReplyResult == ReplyState.SUCCEED && args.Request.OperateCode == (byte)PlutoOperationCode.PLUTO_NET_READ)
                         {
                             try
                             {
@@ -214,7 +213,7 @@ namespace Nova.GigabitController
                     else if (args.Request.Cmd == 15)
                     {     // 读取点检测配置文件
 
-                        if (args.Reply.ReplyResult == ReplyState.SUCCEED && args.Request.OperateCode == 1)
+                        if (args.Reply.ReplyResult == ReplyState.SUCCEED && args.Request.OperateCode == (byte)PlutoOperationCode.PLUTO_NET_READ)
                         {
                             try
                             {
@@ -270,7 +269,7 @@ namespace Nova.GigabitController
             }
             NetRequestPackage netRequest = null;
             byte[] fileInfo = System.Text.Encoding.Unicode.GetBytes(" ");
-            netRequest = new NetRequestPackage((byte)2, (byte)6, (byte)0,
+            netRequest = new NetRequestPackage((byte)GigabitCmdGroup.PLUTO_SET_GROUP, (byte)PlutoCmd.PLUTO_READ_CLIENT_VERSION, (byte)PlutoOperationCode.PLUTO_NET_WRITE,
                 fileInfo, ((LCTServerNetProxy)_proxy).WaitReplyTimeOut, RecvReplyCallBack); 
 
             return ((LCTServerNetProxy)_proxy).SendCustomPackage(netRequest);
@@ -291,7 +290,7 @@ namespace Nova.GigabitController
 
             NetRequestPackage netRequest = null;
             byte[] fileInfo = System.Text.Encoding.Unicode.GetBytes(" ");
-            netRequest = new NetRequestPackage((byte)2, (byte)13, (byte)1,
+            netRequest = new NetRequestPackage((byte)GigabitCmdGroup.PLUTO_SET_GROUP, 13, (byte)PlutoOperationCode.PLUTO_NET_READ,
                 fileInfo, ((LCTServerNetProxy)_proxy).WaitReplyTimeOut, RecvReplyCallBack);
                 
             return ((LCTServerNetProxy)_proxy).SendCustomPackage(netRequest);
@@ -311,7 +310,7 @@ namespace Nova.GigabitController
 
             NetRequestPackage netRequest = null;
             byte[] fileInfo = System.Text.Encoding.Unicode.GetBytes(" ");
-            netRequest = new NetRequestPackage((byte)2, (byte)15, (byte)1,
+            netRequest = new NetRequestPackage((byte)GigabitCmdGroup.PLUTO_SET_GROUP, 15, (byte)PlutoOperationCode.PLUTO_NET_READ,
                 fileInfo, ((LCTServerNetProxy)_proxy).WaitReplyTimeOut, RecvReplyCallBack);
 
             return ((LCTServerNetProxy)_proxy).SendCustomPackage(netRequest);
@@ -329,7 +328,7 @@ namespace Nova.GigabitController
             }
 
             byte[] fileInfo = System.Text.Encoding.Unicode.GetBytes(" ");
-            NetRequestPackage netRequest = new NetRequestPackage((byte)2, (byte)14, (byte)1,
+            NetRequestPackage netRequest = new NetRequestPackage((byte)GigabitCmdGroup.PLUTO_SET_GROUP, 14, (byte)PlutoOperationCode.PLUTO_NET_READ,
                 fileInfo, ((LCTServerNetProxy)_proxy).WaitReplyTimeOut, RecvReplyCallBack);
             if (((LCTServerNetProxy)_proxy).SendCustomPackage(netRequest))
             {
@@ -358,8 +357,7 @@ namespace Nova.GigabitController
         {
             string strTag;
 
-            bool invke = this.InvokeRequired;
-            if (!invke)
+            if (!this.InvokeRequired)
             {
                 if (((RecvedPackageRequestEventArgs)e).Request != null)
                 {
@@ -565,7 +563,7 @@ namespace Nova.GigabitController
         /// </summary>
         private void SendCheckScreenScanBoardCmd(byte scanBoardAddr)
         {
-            Nova.Message.Common.PackageRequestReadData askState = TGProtocolParser.ReadGamma(_selectedPortName, 0, 0, (ushort)scanBoardAddr, CommandTimeOut.SENDER_SIMPLYCOMMAND_TIMEOUT, "CheckFirstScanBoard",
+            Nova.Message.Common.PackageRequestReadData askState = TGProtocolParser.ReadGamma(_selectedPortName, 0, 0, scanBoardAddr, CommandTimeOut.SENDER_SIMPLYCOMMAND_TIMEOUT, "CheckFirstScanBoard",
                 null, new CompletePackageRequestEventHandler(this.CompleteRequestDealing));
             _proxy.SendRequestReadData(askState);
         }
@@ -578,21 +576,19 @@ namespace Nova.GigabitController
                 Form_LEDScreenConfig.ShowDemoModeMsg();
                 return false;
             }
-            Nova.Message.Common.CompletePackageRequestEventHandler handle = null;
-            handle = new Nova.Message.Common.CompletePackageRequestEventHandler(CompleteRequestDealing);
             int tempValue = 0x0200001F;
             ushort MSValue = (ushort)(tempValue >> 16);
             ushort LSValue = (ushort)tempValue;
             Nova.Message.Common.PackageRequestReadData pkg = new Nova.Message.Common.PackageRequestReadData(
                 comName,
-                (byte)(0xFE),
+                TGProtocolParser.PC_ADDRESS,
                 0x00,
                 0x00,
                 0x00,
-                (ushort)(0x0000),
-                (ushort)MSValue,
-                (ushort)LSValue,
-                (byte)(0x00), 
+                0x0000,
+                MSValue,
+                LSValue,
+                0x00,
                 CommandTimeOut.SENDER_SIMPLYCOMMAND_TIMEOUT,
                 "ReadPsdTXonlye",
                 1,
@@ -613,14 +609,14 @@ namespace Nova.GigabitController
             ushort LSValue = (ushort)tempValue;
             Nova.Message.Common.PackageRequestReadData pkg = new Nova.Message.Common.PackageRequestReadData(
                  _selectedPortName,
-                 (byte)(0xFE),
+                 TGProtocolParser.PC_ADDRESS,
                  0x00,
                  0x00,
                  0x00,
-                 (ushort)(0x0000),
-                 (ushort)MSValue,
-                 (ushort)LSValue,
-                 (byte)(0x00),
+                 0x0000,
+                 MSValue,
+                 LSValue,
+                 0x00,
                  CommandTimeOut.SENDER_SIMPLYCOMMAND_TIMEOUT,
                  "ReadDeputyChannelStartMode",
                  1,
@@ -640,14 +636,14 @@ namespace Nova.GigabitController
             ushort LSValue = (ushort)tempValue;
             Nova.Message.Common.PackageRequestReadData pkg = new Nova.Message.Common.PackageRequestReadData(
                  _selectedPortName,
-                 (byte)(0xFE),
+                 TGProtocolParser.PC_ADDRESS,
                  0x00,
                  0x00,
                  0x00,
-                 (ushort)(0x0000),
-                 (ushort)MSValue,
-                 (ushort)LSValue,
-                 (byte)(0x00),
+                 0x0000,
+                 MSValue,
+                 LSValue,
+                 0x00,
                  CommandTimeOut.SENDER_SIMPLYCOMMAND_TIMEOUT,
                  "SetDeputyChannelMasterSlavePort0",
                  1,
@@ -736,14 +732,12 @@ namespace Nova.GigabitController
         {
             List<SupperDisplayInfo> supperDisplayInfoList;
             SupperDisplayConfigFile.LoadAllSupperDisplayInfo(ConfigFile.SUPPERDISPLAY_CONFIGFILE, out supperDisplayInfoList);
-            List<PhysicalDisplayInfo> physicalDisplayInfoList = ConstructPhysicalDisplaynInfo.ConstructPhysicalDisplay(_allCommPortLedDisplayDic, supperDisplayInfoList);
-            PhyDisplayInfoList = physicalDisplayInfoList;
+            PhyDisplayInfoList = ConstructPhysicalDisplaynInfo.ConstructPhysicalDisplay(_allCommPortLedDisplayDic, supperDisplayInfoList);
         }
 
         private void SerialPortMatch_CommPortMatchInfoIsChangedEvent(object sender, EventArgs e)
         {
-            bool invke = this.InvokeRequired;
-            if (!invke)
+            if (!this.InvokeRequired)
             {
                 if (_frmFuncCard == null || _frmFuncCard.IsDisposed)
                 {

@@ -234,8 +234,7 @@ namespace Nova.GigabitController
                             label_ControlSystemCount.Text = portName;
                             label_AsynTypeCountInfo.Text = equipInfo.EquipTypeCount.ToString();
 
-                            string str = NSCardTypeToString(_hwCardType);
-                            label_OtherDeviceCount.Text = str;
+                            label_OtherDeviceCount.Text = NSCardTypeToString(_hwCardType);
                             break;
                         }
                     }
@@ -416,7 +415,6 @@ namespace Nova.GigabitController
                 EquipmentInfo equipInfo = _proxy.EquipmentTable[menuInfo.SelectPortName];
 
                 NSCardType cardType = CustomTransform.ModelIdToNSCarType(equipInfo.ModuleID);
-                string str = NSCardTypeToString(cardType);
                 HWCardType = cardType;
 
                 SelectedPortName = menuInfo.SelectPortName;

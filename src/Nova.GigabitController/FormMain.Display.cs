@@ -582,7 +582,7 @@ namespace Nova.GigabitController
             else
             {
                 UpdateAsynControlDele delInvoke = new UpdateAsynControlDele(UpdateAsynControl);
-                object objTemp = this.Invoke(delInvoke, new object[] { enable });
+                this.Invoke(delInvoke, new object[] { enable });
             }
         }
         /// <summary>
@@ -703,7 +703,7 @@ namespace Nova.GigabitController
             else
             {
                 ChangeSystemDisplayDele delInvoke = new ChangeSystemDisplayDele(ChangeSystemDisplay);
-                object objTemp = this.Invoke(delInvoke, new object[] { });
+                this.Invoke(delInvoke, new object[] { });
             }
 
         }

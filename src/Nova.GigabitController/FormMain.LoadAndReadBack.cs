@@ -59,16 +59,15 @@ namespace Nova.GigabitController
 
                     //获取本地所有物理屏信息
                     List<SupperDisplayInfo> supperDispList = new List<SupperDisplayInfo>();
-                    List<PhysicalDisplayInfo> localPhyDisplayList = ConstructPhysicalDisplaynInfo.ConstructPhysicalDisplay(_tempCommPortLedDisplayDict, supperDispList);
-                    PhyDisplayInfoList = localPhyDisplayList;
+                    PhyDisplayInfoList = ConstructPhysicalDisplaynInfo.ConstructPhysicalDisplay(_tempCommPortLedDisplayDict, supperDispList);
 
                     //获取当前物理屏listView中选中的上层端口信息
                     if (_tempCommPortLedDisplayDict.Count > 0)
                     {
-                        string[] numPortNamed = new string[_tempCommPortLedDisplayDict.Keys.Count];
-                        _tempCommPortLedDisplayDict.Keys.CopyTo(numPortNamed, 0);
-                        SelectedPortName = numPortNamed[0];
-                        LEDDisplayInfoList = _tempCommPortLedDisplayDict[numPortNamed[0]];
+                        string[] portNames = new string[_tempCommPortLedDisplayDict.Keys.Count];
+                        _tempCommPortLedDisplayDict.Keys.CopyTo(portNames, 0);
+                        SelectedPortName = portNames[0];
+                        LEDDisplayInfoList = _tempCommPortLedDisplayDict[portNames[0]];
                     }
 
                     AllCommPortLedDisplayDic = _tempCommPortLedDisplayDict;
@@ -163,16 +162,15 @@ namespace Nova.GigabitController
                 {
                     //获取本地所有物理屏信息
                     List<SupperDisplayInfo> supperDispList = new List<SupperDisplayInfo>();
-                    List<PhysicalDisplayInfo> localPhyDisplayList = ConstructPhysicalDisplaynInfo.ConstructPhysicalDisplay(_tempCommPortLedDisplayDict, supperDispList);
-                    PhyDisplayInfoList = localPhyDisplayList;
+                    PhyDisplayInfoList = ConstructPhysicalDisplaynInfo.ConstructPhysicalDisplay(_tempCommPortLedDisplayDict, supperDispList);
 
                     //获取当前物理屏listView中选中的上层端口信息
                     if (_tempCommPortLedDisplayDict.Count > 0)
                     {
-                        string[] numPortNamed = new string[_tempCommPortLedDisplayDict.Keys.Count];
-                        _tempCommPortLedDisplayDict.Keys.CopyTo(numPortNamed, 0);
-                        SelectedPortName = numPortNamed[0];
-                        LEDDisplayInfoList = _tempCommPortLedDisplayDict[numPortNamed[0]];
+                        string[] portNames = new string[_tempCommPortLedDisplayDict.Keys.Count];
+                        _tempCommPortLedDisplayDict.Keys.CopyTo(portNames, 0);
+                        SelectedPortName = portNames[0];
+                        LEDDisplayInfoList = _tempCommPortLedDisplayDict[portNames[0]];
                     }
 
                     AllCommPortLedDisplayDic = _tempCommPortLedDisplayDict;
@@ -400,7 +398,7 @@ namespace Nova.GigabitController
 
             ChipInherentProperty internalInfo = new ChipInherentProperty();
             _chipInherentPropertyDict = internalInfo.ChipInherentPropertyDict;
-            foreach (ChipType tybuildInAtt in _chipInherentPropertyDict.Keys)
+            foreach (ChipType chipType in _chipInherentPropertyDict.Keys)
             {
                 string tableFolder = Path.GetDirectoryName(ConstValue.CHIP_RAMTABLE_FILENAME);
                 if (!Directory.Exists(tableFolder))
@@ -425,8 +423,7 @@ namespace Nova.GigabitController
             ChangeSoftwareMode(true);
             ChangeSystemDisplay();			
 
-            bool intGetValue = CustomTransform.GetLanguageString("LoadingParameters", _hsLangTable, out strInitHint);
-            if (!intGetValue)
+            if (!CustomTransform.GetLanguageString("LoadingParameters", _hsLangTable, out strInitHint))
             {
                 strInitHint = "正在初始化...";
             }
@@ -571,8 +568,7 @@ namespace Nova.GigabitController
 
                 if (Interlocked.Exchange(ref _stripBtLockState, 1) == 0)
                 {
-                    bool hide = HideOtherModules(CurDisplayModule.ScreenConfig);
-                    if (!hide)
+                    if (!HideOtherModules(CurDisplayModule.ScreenConfig))
                     {
                         //单击一次，不管三七二十一，先设置解锁，这样只要用户连击，第二次就不会调用此方法
                         Interlocked.Exchange(ref _stripBtLockState, 0);

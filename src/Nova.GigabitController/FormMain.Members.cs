@@ -21,11 +21,6 @@ namespace Nova.GigabitController
         private const int REGISTER_TO_SERVER_INTERVAL = 3000;
 
         /// <summary>
-        /// WM_ACTIVATEAPP消息
-        /// </summary>
-        private const int WM_ACTIVATEAPP = 0x001C;
-
-        /// <summary>
         /// 服务程序、测试工具、计算器的路径
         /// </summary>
         private string SERVER_PATH = string.Empty;

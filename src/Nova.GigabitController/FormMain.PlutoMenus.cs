@@ -170,8 +170,7 @@ namespace Nova.GigabitController
 				AddNoDeviceItem();
 				ChangeSoftwareMode(true);
 				this.ChangeSystemDisplay();
-				bool flag = this.RegisterToServer(SystemType.Synchronized);
-				if (flag)
+				if (this.RegisterToServer(SystemType.Synchronized))
 				{
 					this.OnEquipmentChangeEvent(null, null);
 				}
@@ -195,7 +194,7 @@ namespace Nova.GigabitController
 			{
 				this.toolStripMenuItem_system.DropDownItems.Remove(list[i]);
 			}
-			ToolStripMenuItem toolStripMenuItem1 = null;
+			ToolStripMenuItem selectedItem = null;
 			Form_SearchPlutoSystem form_SearchPlutoSystem = new Form_SearchPlutoSystem();
 			form_SearchPlutoSystem.UpdateLanguage(this._frmMainLangFile, this._protocalLangFile);
 			this._fontAdjust.Attach(form_SearchPlutoSystem);
@@ -204,30 +203,30 @@ namespace Nova.GigabitController
 
 			for (int i = 0; i < PlutoSystemList.Count; i++)
 			{
-				ToolStripMenuItem toolStripMenuItem2 = new ToolStripMenuItem(PlutoSystemList[i].IPAddress);
-				toolStripMenuItem2.Tag = PlutoSystemList[i];
-				toolStripMenuItem2.Text = PlutoSystemList[i].Name + " (" + PlutoSystemList[i].IPAddress + ")";
-				this.toolStripMenuItem_system.DropDownItems.Insert(this.toolStripMenuItem_system.DropDownItems.Count - 1, toolStripMenuItem2);
-				toolStripMenuItem2.Click += this.PlutoSystemSys_Click;
+				ToolStripMenuItem newItem = new ToolStripMenuItem(PlutoSystemList[i].IPAddress);
+				newItem.Tag = PlutoSystemList[i];
+				newItem.Text = PlutoSystemList[i].Name + " (" + PlutoSystemList[i].IPAddress + ")";
+				this.toolStripMenuItem_system.DropDownItems.Insert(this.toolStripMenuItem_system.DropDownItems.Count - 1, newItem);
+				newItem.Click += this.PlutoSystemSys_Click;
 				if (dialogResult == DialogResult.OK)
 				{
 					if (form_SearchPlutoSystem.SelectPlutoInfo.IPAddress == PlutoSystemList[i].IPAddress && form_SearchPlutoSystem.SelectPlutoInfo.Port == PlutoSystemList[i].Port)
 					{
-						toolStripMenuItem1 = toolStripMenuItem2;
+						selectedItem = newItem;
 					}
 				}
 				else if (this._curSystemType == SystemType.Asynchronous && PlutoSystemList[i].IPAddress == this._plutoSystemIP)
 				{
-					toolStripMenuItem2.Checked = true;
+					newItem.Checked = true;
 				}
 			}
 			form_SearchPlutoSystem.Dispose();
-			if (dialogResult == DialogResult.OK && toolStripMenuItem1 != null)
+			if (dialogResult == DialogResult.OK && selectedItem != null)
 			{
 				this.ToolStripMenuItem_LocalSystem.Checked = false;
-				toolStripMenuItem1.Checked = true;
-				this._plutoSystemInfo = toolStripMenuItem1.Text;
-				this._plutoSystemIP = ((PlutoSystemIPInfo)toolStripMenuItem1.Tag).IPAddress;
+				selectedItem.Checked = true;
+				this._plutoSystemInfo = selectedItem.Text;
+				this._plutoSystemIP = ((PlutoSystemIPInfo)selectedItem.Tag).IPAddress;
 				if (this._curSystemType == SystemType.Synchronized)
 				{
 					((LCTServerMessageProxy)_proxy).UnRegister();
@@ -242,8 +241,7 @@ namespace Nova.GigabitController
 				{
 					ChangeSystemType(SystemType.Asynchronous);
 				}
-				bool flag = this.RegisterToServer(SystemType.Asynchronous);
-				if (flag)
+				if (this.RegisterToServer(SystemType.Asynchronous))
 				{
 					this.OnEquipmentChangeEvent(null, null);
 				}
@@ -279,55 +277,55 @@ namespace Nova.GigabitController
 			}
 
 			PlutoSystemIPInfo plutoSystemIPInfo = null;
-			bool flag = false;
-			ToolStripMenuItem toolStripMenuItem1 = null;
-			ToolStripMenuItem toolStripMenuItem2 = null;
-			ToolStripMenuItem toolStripMenuItem3 = null;
+			bool isFound = false;
+			ToolStripMenuItem existingItem = null;
+			ToolStripMenuItem newItem = null;
+			ToolStripMenuItem searchedItem = null;
 			for (int i = 0; i < list.Count; i++)
 			{
 				plutoSystemIPInfo = (PlutoSystemIPInfo)list[i].Tag;
 				if (plutoSystemIPInfo.IPAddress == curSearchInfo.IPAddress && plutoSystemIPInfo.Port == curSearchInfo.Port)
 				{
-					flag = true;
-					toolStripMenuItem1 = (ToolStripMenuItem)list[i];
+					isFound = true;
+					existingItem = (ToolStripMenuItem)list[i];
 					break;
 				}
 			}
 
-			if (!flag)
+			if (!isFound)
 			{
-				toolStripMenuItem2 = new ToolStripMenuItem(curSearchInfo.IPAddress);
-				toolStripMenuItem2.Tag = curSearchInfo;
-				toolStripMenuItem2.Text = curSearchInfo.Name + " (" + curSearchInfo.IPAddress + ")";
-				this.toolStripMenuItem_system.DropDownItems.Insert(this.toolStripMenuItem_system.DropDownItems.Count - 1, toolStripMenuItem2);
-				toolStripMenuItem2.Click += this.PlutoSystemSys_Click;
+				newItem = new ToolStripMenuItem(curSearchInfo.IPAddress);
+				newItem.Tag = curSearchInfo;
+				newItem.Text = curSearchInfo.Name + " (" + curSearchInfo.IPAddress + ")";
+				this.toolStripMenuItem_system.DropDownItems.Insert(this.toolStripMenuItem_system.DropDownItems.Count - 1, newItem);
+				newItem.Click += this.PlutoSystemSys_Click;
 
-				toolStripMenuItem3 = toolStripMenuItem2;
+				searchedItem = newItem;
 			}
 			else
 			{
-				toolStripMenuItem1.Tag = curSearchInfo;
-				toolStripMenuItem1.Text = curSearchInfo.Name + " (" + curSearchInfo.IPAddress + ")";
+				existingItem.Tag = curSearchInfo;
+				existingItem.Text = curSearchInfo.Name + " (" + curSearchInfo.IPAddress + ")";
 
-				toolStripMenuItem3 = toolStripMenuItem1;
+				searchedItem = existingItem;
 			}
 
 			if (dialogResult != DialogResult.OK)
 			{
 				if (this._curSystemType == SystemType.Asynchronous && curSearchInfo.IPAddress == this._plutoSystemIP)
 				{
-					toolStripMenuItem3.Checked = true;
+					searchedItem.Checked = true;
 				}
 			}
 
 			if (dialogResult == DialogResult.OK)
 			{
-				if (toolStripMenuItem3 != null)
+				if (searchedItem != null)
 				{
 					this.ToolStripMenuItem_LocalSystem.Checked = false;
-					toolStripMenuItem3.Checked = true;
-					this._plutoSystemInfo = toolStripMenuItem3.Text;
-					this._plutoSystemIP = ((PlutoSystemIPInfo)toolStripMenuItem3.Tag).IPAddress;
+					searchedItem.Checked = true;
+					this._plutoSystemInfo = searchedItem.Text;
+					this._plutoSystemIP = ((PlutoSystemIPInfo)searchedItem.Tag).IPAddress;
 					if (this._curSystemType == SystemType.Synchronized)
 					{
 						((LCTServerMessageProxy)_proxy).UnRegister();
@@ -342,8 +340,7 @@ namespace Nova.GigabitController
 					{
 						ChangeSystemType(SystemType.Asynchronous);
 					}
-					bool regFlag = this.RegisterToServer(SystemType.Asynchronous);
-					if (regFlag)
+					if (this.RegisterToServer(SystemType.Asynchronous))
 					{
 						this.OnEquipmentChangeEvent(null, null);
 					}
@@ -378,7 +375,7 @@ namespace Nova.GigabitController
 			this.toolStripStatusLabel_ServerStatus.Text = text;
 			Application.DoEvents();
 			
-			string text2 = ((ToolStripMenuItem)sender).Text;
+			string systemInfo = ((ToolStripMenuItem)sender).Text;
 			string ipaddress = ((PlutoSystemIPInfo)((ToolStripMenuItem)sender).Tag).IPAddress;
 			string clientKey = ((PlutoSystemIPInfo)((ToolStripMenuItem)sender).Tag).ClientKey;
 			int port = ((PlutoSystemIPInfo)((ToolStripMenuItem)sender).Tag).Port;
@@ -410,10 +407,9 @@ namespace Nova.GigabitController
 			{
 				ChangeSystemType(SystemType.Asynchronous);
 			}
-			this._plutoSystemInfo = text2;
+			this._plutoSystemInfo = systemInfo;
 			this._plutoSystemIP = ipaddress;
-			bool flag = this.RegisterToServer(SystemType.Asynchronous);
-			if (flag)
+			if (this.RegisterToServer(SystemType.Asynchronous))
 			{
 				this.OnEquipmentChangeEvent(null, null);
 			}
@@ -482,8 +478,7 @@ namespace Nova.GigabitController
 			_frmStroeSetting.IsDemoMode = _isDemoMode;
 			_frmStroeSetting.UpdateLanguage(_frmStroeSettingFile, _protocalLangFile);
 			_frmStroeSetting.UpdateFont(_softwareFont);
-			var result = HideOtherModules(FormMain.CurDisplayModule.PicturePrestore);
-			if (result)
+			if (HideOtherModules(FormMain.CurDisplayModule.PicturePrestore))
 			{
 				SetChildFrmShowCenter(this, this._frmStroeSetting);
 			}
@@ -494,13 +489,12 @@ namespace Nova.GigabitController
 		{
 			CloseAllModule();
 			TerminateServerProxy();
-			bool flag = false;
 			string text = "";
 			if (this._curSystemType != SystemType.TestSystem)
 			{
 				this._lastSystemType=this._curSystemType;
 				InitalizeServerProxy(SystemType.TestSystem);
-				flag = this.RegisterToServer(SystemType.TestSystem);
+				this.RegisterToServer(SystemType.TestSystem);
 				if (!CustomTransform.GetLanguageString("ExitDemoMode", _hsLangTable, out text))
 				{
 					text = "退出演示模式";
@@ -509,7 +503,7 @@ namespace Nova.GigabitController
 			else
 			{
 				InitalizeServerProxy(_lastSystemType);
-				flag = this.RegisterToServer(this._lastSystemType);
+				this.RegisterToServer(this._lastSystemType);
 				if (!CustomTransform.GetLanguageString("EnterDemoMode", _hsLangTable, out text))
 				{
 					text = "进入演示模式";
@@ -545,8 +539,7 @@ namespace Nova.GigabitController
 			_frmColorRestore.IsDemoMode = _isDemoMode;
 			_frmColorRestore.UpdateLanguage(_frmColorRestoreFile, _protocalLangFile);
 			_frmColorRestore.UpdateFont(_softwareFont);
-			var result = HideOtherModules(CurDisplayModule.ColorRestroe);
-			if (result)
+			if (HideOtherModules(CurDisplayModule.ColorRestroe))
 			{
 				SetChildFrmShowCenter(this, this._frmColorRestore);
 			}
@@ -686,9 +679,9 @@ namespace Nova.GigabitController
 		private void ToolStripMenuItem_CheckUpdate_Click(object sender, EventArgs e)
 		{
 			string configProductCode = ConfigurationManager.AppSettings["productCode"].ToString();
-			string text = ConfigurationManager.AppSettings["serverAddr"].ToString();
+			string serverAddr = ConfigurationManager.AppSettings["serverAddr"].ToString();
 			string softwareVersion = this._windowsName.Replace("SyveTra-Pluto", "");
-			this._frmDownLoad = new Frm_ProgramUpdate(text, configProductCode, softwareVersion, null, true);
+			this._frmDownLoad = new Frm_ProgramUpdate(serverAddr, configProductCode, softwareVersion, null, true);
 			Frm_ProgramUpdate.DownLoadSaveFolder = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\NovaDownload\\SyveTra-Pluto";
 			this._frmDownLoad.StartPosition = FormStartPosition.CenterScreen;
 			this._frmDownLoad.UpdateLanguage(this._frmMainLangFile);

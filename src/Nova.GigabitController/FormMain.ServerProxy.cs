@@ -464,10 +464,10 @@ namespace Nova.GigabitController
         {
             try
             {
-                Process[] existNum = Process.GetProcessesByName(procName);
-                for (int i = 0; i < existNum.Length; i++)
+                Process[] processes = Process.GetProcessesByName(procName);
+                for (int i = 0; i < processes.Length; i++)
                 {
-                    TerminateProcess(int.Parse(existNum[i].Handle.ToString()), 0);
+                    TerminateProcess(int.Parse(processes[i].Handle.ToString()), 0);
                 }
             }
             catch (Exception excep)
@@ -485,7 +485,7 @@ namespace Nova.GigabitController
         {
             byte[] sendBuf = Encoding.Unicode.GetBytes(" ");
             NetRequestPackage request = new NetRequestPackage(
-                (byte)2, (byte)10, (byte)1, sendBuf, ((SyveTra.Message.Client.LCTServerNetProxy)_proxy).WaitReplyTimeOut,
+                (byte)GigabitCmdGroup.PLUTO_SET_GROUP, (byte)PlutoCmd.PLUTO_SET_RESOLUTION, (byte)PlutoOperationCode.PLUTO_NET_READ, sendBuf, ((SyveTra.Message.Client.LCTServerNetProxy)_proxy).WaitReplyTimeOut,
                 new RecvReplyEventHandler(RecvReplyCallBack));
             ((SyveTra.Message.Client.LCTServerNetProxy)_proxy).SendCustomPackage(request);
         }
@@ -519,26 +519,26 @@ namespace Nova.GigabitController
                 WindowsOSType osType = WindowsOSVersionGetter.GetCurrentOSVertion();
                 IWindowsFirewall wFirewall = WindowsFirewallFactory.GetWindowsFirewallByOSType(osType);
 
-                bool netRestricted = wFirewall.SpecificAppHasAdd2FirewallException(appName, appPath);
-                if (false == netRestricted)
+                bool isSet = wFirewall.SpecificAppHasAdd2FirewallException(appName, appPath);
+                if (false == isSet)
                 {
                     wFirewall.AddApp2FirewallException(appName, appPath);
                 }
 
-                netRestricted = wFirewall.IsICMPInboundEchoRequestEnabled();
-                if (false == netRestricted)
+                isSet = wFirewall.IsICMPInboundEchoRequestEnabled();
+                if (false == isSet)
                 {
                     wFirewall.EnableICMPInboundEchoRequest();
                 }
 
-                netRestricted = wFirewall.IsFirewallExceptionListEnabled();
-                if (false == netRestricted)
+                isSet = wFirewall.IsFirewallExceptionListEnabled();
+                if (false == isSet)
                 {
                     wFirewall.EnableFirewallExceptionList();
                 }
 
-                netRestricted = wFirewall.IsFirewallNotificationEnabled();
-                if (false == netRestricted)
+                isSet = wFirewall.IsFirewallNotificationEnabled();
+                if (false == isSet)
                 {
                     wFirewall.EnableFirewallNotification();
                 }
@@ -667,8 +667,7 @@ namespace Nova.GigabitController
                         {
                             ChangeSystemType(SystemType.Asynchronous);
                         }
-                        bool regResult = RegisterToServer(SystemType.Asynchronous);
-                        if (regResult)
+                        if (RegisterToServer(SystemType.Asynchronous))
                         {
                             OnEquipmentChangeEvent(null, null);
                         }
@@ -854,7 +853,7 @@ namespace Nova.GigabitController
         {
             if (Interlocked.Exchange(ref _interlocked, 0) == 1)
             {
-                bool regResult = RegisterToServer(_curSystemType);
+                RegisterToServer(_curSystemType);
                 OnEquipmentChangeEvent(null, null);
                 Interlocked.Exchange(ref _interlocked, 1);
             }

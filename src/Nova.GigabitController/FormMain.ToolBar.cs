@@ -327,8 +327,7 @@ namespace Nova.GigabitController
         {
             if (_selfTestFrm == null || _selfTestFrm.IsDisposed)
             {
-                SelfTest frmSelfTest = new SelfTest(_proxy, _selectedPortName);
-                _selfTestFrm = frmSelfTest;
+                _selfTestFrm = new SelfTest(_proxy, _selectedPortName);
                 _selfTestFrm.StartPosition = FormStartPosition.CenterParent;
                 _selfTestFrm.Show(this);
             }

@@ -509,7 +509,7 @@ namespace Nova.GigabitController{
         
         private void InitScanBDProp(ScanBoardProperty scanBDProp)
         {
-            scanBDProp.GammaValue = WM_ACTIVATEAPP;
+            scanBDProp.GammaValue = 28;
             //默认配置属性
             scanBDProp.Brightness = 120;
             scanBDProp.RedBright = 120;
