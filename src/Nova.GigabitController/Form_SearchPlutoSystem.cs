@@ -107,7 +107,7 @@ namespace Nova.GigabitController
         public void SendBroadcastForSearching()
         {
             IPEndPoint broadCastPoint = new IPEndPoint(IPAddress.Parse(PlutoConstValue.UDP_BROADCAST_IP),
-                Convert.ToInt16(PlutoConstValue.UDP_PORT));
+                PlutoConstValue.UDP_PORT);
 
             string sendStr = UDPParameterSerialize.SerializeUDPSearchParameter(_localParameter,true,false);
 
@@ -158,11 +158,11 @@ namespace Nova.GigabitController
             string tempStr = string.Empty;
             if (CustomTransform.GetLanguageString("ClienName", hsTable, out tempStr))
             {
-                this.dataGridView_ClientList.Columns[0].HeaderText = tempStr;
+                this.dataGridView_ClientList.Columns[(int)MLMTitleIndex.Name].HeaderText = tempStr;
             }
             if (CustomTransform.GetLanguageString("ClienIP", hsTable, out tempStr))
             {
-                this.dataGridView_ClientList.Columns[1].HeaderText = tempStr;
+                this.dataGridView_ClientList.Columns[(int)MLMTitleIndex.IP].HeaderText = tempStr;
             }
         }
 
@@ -462,16 +462,16 @@ namespace Nova.GigabitController
                         return;//转换到UDPPara对象不成功，则不处理此指回碰数据
                     }
 
-                    bool flag = false;
+                    bool bFind = false;
                     for (int i = 0; i < FormMain.PlutoSystemList.Count; i++)
                     {
                         if (info.IPAddress == FormMain.PlutoSystemList[i].IPAddress &&
                             info.Port == FormMain.PlutoSystemList[i].Port)
                         {
-                            flag = true;
+                            bFind = true;
                         }
                     }
-                    if (!flag)
+                    if (!bFind)
                     {
                         FormMain.PlutoSystemList.Add(info);
                         this.AddPlutoInfoToFrm(info);
@@ -528,24 +528,24 @@ namespace Nova.GigabitController
             SysConfig.sysData.Name = e.Name;
             SysConfig.SaveInfo();
 
-            string cool = "";
+            string cellName = "";
             string cmp = e.Name;
             bool bEqual = false;
             for (int i = this.findIndex; i < this.dataGridView_ClientList.RowCount; i++)
             {
                 if (e.IsByIP && e.IsByName)
                 {
-                    if (dataGridView_ClientList.Rows[i].Cells[1].Value.ToString() == e.IP )
+                    if (dataGridView_ClientList.Rows[i].Cells[(int)MLMTitleIndex.IP].Value.ToString() == e.IP )
                     {
-                        cool = dataGridView_ClientList.Rows[i].Cells[0].Value.ToString();
+                        cellName = dataGridView_ClientList.Rows[i].Cells[(int)MLMTitleIndex.Name].Value.ToString();
                         if (!e.IsUpper)
                         {
-                            cool = cool.ToUpper();
+                            cellName = cellName.ToUpper();
                             cmp = cmp.ToUpper();
                         }
-                        if (cool.IndexOf(cmp) == 0)
+                        if (cellName.IndexOf(cmp) == 0)
                         {
-                            dataGridView_ClientList.CurrentCell = dataGridView_ClientList.Rows[i].Cells[0];
+                            dataGridView_ClientList.CurrentCell = dataGridView_ClientList.Rows[i].Cells[(int)MLMTitleIndex.Name];
                             this.findIndex = i + 1;
                             bEqual = true;
                             break;
@@ -554,9 +554,9 @@ namespace Nova.GigabitController
                 }
                 else if (e.IsByIP)
                 {
-                    if (dataGridView_ClientList.Rows[i].Cells[1].Value.ToString() == e.IP)
+                    if (dataGridView_ClientList.Rows[i].Cells[(int)MLMTitleIndex.IP].Value.ToString() == e.IP)
                     {
-                        dataGridView_ClientList.CurrentCell = dataGridView_ClientList.Rows[i].Cells[0];
+                        dataGridView_ClientList.CurrentCell = dataGridView_ClientList.Rows[i].Cells[(int)MLMTitleIndex.Name];
                         this.findIndex = i + 1;
                         bEqual = true;
                         break;
@@ -564,15 +564,15 @@ namespace Nova.GigabitController
                 }
                 else if (e.IsByName)
                 {
-                    cool = dataGridView_ClientList.Rows[i].Cells[0].Value.ToString();
+                    cellName = dataGridView_ClientList.Rows[i].Cells[(int)MLMTitleIndex.Name].Value.ToString();
                     if (!e.IsUpper)
                     {
-                        cool = cool.ToUpper();
+                        cellName = cellName.ToUpper();
                         cmp = cmp.ToUpper();
                     }
-                    if (cool.IndexOf(cmp) == 0)
+                    if (cellName.IndexOf(cmp) == 0)
                     {
-                        dataGridView_ClientList.CurrentCell = dataGridView_ClientList.Rows[i].Cells[0];
+                        dataGridView_ClientList.CurrentCell = dataGridView_ClientList.Rows[i].Cells[(int)MLMTitleIndex.Name];
                         this.findIndex = i + 1;
 
                         bEqual = true;
@@ -683,7 +683,7 @@ namespace Nova.GigabitController
         {
             string serPara = UDPParameterSerialize.SerializeUDPModifyIP(_localParameter.ServerMAC, _configIPFrm.SystemInfo);
             IPEndPoint broadCastPoint = new IPEndPoint(IPAddress.Parse(PlutoConstValue.UDP_BROADCAST_IP),
-            Convert.ToInt16(PlutoConstValue.UDP_PORT));
+            PlutoConstValue.UDP_PORT);
             //将筛选条件发出去...
             this._udpPeer.Send(Encoding.Unicode.GetBytes(serPara), broadCastPoint);
             this._configIPFrm.BeginUDPOperate();
@@ -693,7 +693,7 @@ namespace Nova.GigabitController
         {
             string serPara = UDPParameterSerialize.SerializeUDPBaseOperateParameter(UDPCommunicatorCMD.UDPReadIP, _localParameter.ServerMAC, _configIPFrm.SystemInfo.ClientMAC);
             IPEndPoint broadCastPoint = new IPEndPoint(IPAddress.Parse(PlutoConstValue.UDP_BROADCAST_IP), 
-                Convert.ToInt16(PlutoConstValue.UDP_PORT));
+                PlutoConstValue.UDP_PORT);
             //将筛选条件发出去...
             this._udpPeer.Send(Encoding.Unicode.GetBytes(serPara), broadCastPoint);
             this._configIPFrm.BeginUDPOperate();
@@ -882,7 +882,7 @@ namespace Nova.GigabitController
             }
 
             ///修改IP
-            if(e.ColumnIndex == 1)
+            if(e.ColumnIndex == (int)MLMTitleIndex.IP)
             { 
                 _configIPFrm = new Frm_ConfigIP();
                 _configIPFrm.SystemInfo = (PlutoSystemIPInfo)this.dataGridView_ClientList.SelectedRows[0].Tag;

@@ -112,8 +112,7 @@ namespace Nova.GigabitController
             }
             else
             {
-                string strTag = e.Request.Tag;
-                RequestComplete(e.Request.PackResult, e.Request.CommResult, (AckResults)e.Request.AckCode, strTag, e.Request);
+                RequestComplete(e.Request.PackResult, e.Request.CommResult, (AckResults)e.Request.AckCode, e.Request.Tag, e.Request);
             }
         }
 
@@ -168,9 +167,9 @@ namespace Nova.GigabitController
                 CustomMessageBox.ShowCustomMessageBox(this, msg, "", MessageBoxButtons.OK, MessageBoxIconType.Error);
                 return;
             }
-            byte senderAddr = 0xFF;
-            byte portAddr = 0xFF;
-            ushort scanboardAddr = 0xFFFF;
+            byte senderAddr = SystemAddress.SENDER_BROADCAST_ADDRESS;
+            byte portAddr = SystemAddress.PORT_BROADCAST_ADDRESS;
+            ushort scanboardAddr = SystemAddress.SCANBOARD_BROADCAST_ADDRESS;
 
             if (radioButton_sendToSpecial.Checked)
             {

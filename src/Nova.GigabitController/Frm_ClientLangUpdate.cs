@@ -61,9 +61,9 @@ namespace Nova.GigabitController
         {
             byte[] buffer = Encoding.Unicode.GetBytes(" ");
 
-            NetRequestPackage request = new NetRequestPackage((byte)2,
-                                                              (byte)11,
-                                                              (byte)1,
+            NetRequestPackage request = new NetRequestPackage((byte)GigabitCmdGroup.PLUTO_SET_GROUP,
+                                                              11,
+                                                              (byte)PlutoOperationCode.PLUTO_NET_READ,
                                                               buffer,
                                                               ((LCTServerNetProxy)_proxy).WaitReplyTimeOut,
                                                               new RecvReplyEventHandler(GetClientLangCall));
@@ -76,9 +76,9 @@ namespace Nova.GigabitController
         private void SetClientLang(string langKey, string filePath)
         {
             byte[] buffer = Encoding.Unicode.GetBytes(langKey);
-            NetRequestPackage request = new NetRequestPackage((byte)2,
-                                                              (byte)11,
-                                                              (byte)0,
+            NetRequestPackage request = new NetRequestPackage((byte)GigabitCmdGroup.PLUTO_SET_GROUP,
+                                                              11,
+                                                              (byte)PlutoOperationCode.PLUTO_NET_WRITE,
                                                               buffer,
                                                               filePath,
                                                               ((LCTServerNetProxy)_proxy).WaitReplyTimeOut,
@@ -96,13 +96,13 @@ namespace Nova.GigabitController
 
             if(this.InvokeRequired == false)
             {
-                if ((args.Request.Group == 2) &&
+                if ((args.Request.Group == (byte)GigabitCmdGroup.PLUTO_SET_GROUP) &&
                     (args.Request.Cmd == 11) &&
-                    (args.Request.OperateCode == 0))
+                    (args.Request.OperateCode == (byte)PlutoOperationCode.PLUTO_NET_WRITE))
                 {
                     EnableButten(true);
                     String msgTemp = "";
-                    if (args.Reply.ReplyResult != 0)
+                    if (args.Reply.ReplyResult != (byte)PlutoOperationResult.PLUTO_NET_SUCCEED)
                     {
                         if (!CustomTransform.GetLanguageString("SetLangFailure", _hsLangTable, out msgTemp))
                         {
@@ -151,20 +151,20 @@ namespace Nova.GigabitController
                 return;
             if (this.InvokeRequired == false)
             {
-                if ((args.Request.Group == 2) &&
+                if ((args.Request.Group == (byte)GigabitCmdGroup.PLUTO_SET_GROUP) &&
                     (args.Request.Cmd == 11) &&
-                    (args.Request.OperateCode == 1))
+                    (args.Request.OperateCode == (byte)PlutoOperationCode.PLUTO_NET_READ))
                 {
                     EnableButten(true);
-                    if (args.Reply.ReplyResult == 0)
+                    if (args.Reply.ReplyResult == (byte)PlutoOperationResult.PLUTO_NET_SUCCEED)
                     {
-                        string ccb_value = "";
+                        string clientLang = "";
                         if (args.Reply.Data != null)
                         {
-                            ccb_value = Encoding.Unicode.GetString(args.Reply.Data);
+                            clientLang = Encoding.Unicode.GetString(args.Reply.Data);
                         }
-                        this.label_CurLang.Text = ccb_value;
-                        this.comboBox_SetLang.Text = ccb_value;
+                        this.label_CurLang.Text = clientLang;
+                        this.comboBox_SetLang.Text = clientLang;
                     }
                     else
                     {

@@ -89,8 +89,7 @@ namespace Nova.GigabitController
             linkLabel_SeniorSet.Text = value;
 
             int index = 0;
-            bRes = comboBox_ManagerSelect.SelectedIndex != -1;
-            if (bRes)
+            if (comboBox_ManagerSelect.SelectedIndex != -1)
             {
                 index = comboBox_ManagerSelect.SelectedIndex;
             }
@@ -399,7 +398,6 @@ namespace Nova.GigabitController
 
         private string ParseMac(string mac)
         {
-            string retMac = "";
             string tempMac = mac;
             if (tempMac.Length < 12)
             {
@@ -417,8 +415,7 @@ namespace Nova.GigabitController
             string m4 = tempMac[6].ToString() + tempMac[7].ToString() + "-";
             string m5 = tempMac[8].ToString() + tempMac[9].ToString() + "-";
             string m6 = tempMac[10].ToString() + tempMac[11].ToString();
-            retMac = m1 + m2 + m3 + m4 + m5 + m6;
-            return retMac;
+            return m1 + m2 + m3 + m4 + m5 + m6;
         }
         #endregion
 
@@ -691,8 +688,7 @@ namespace Nova.GigabitController
                                 return;
                             }
 
-                            bool bRet = CheckIPAddress(ipAddressControl_ServerIP.Text);
-                            if (!bRet)
+                            if (!CheckIPAddress(ipAddressControl_ServerIP.Text))
                             {
                                 return;
                             }

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using SyveTra.GigabitSystem.Common;
 using SyveTra.Message.Client;
 using Nova.Message.Common;
+using Nova.Equipment.Protocol.TGProtocol;
 
 namespace Nova.GigabitController
 {
@@ -34,7 +35,7 @@ namespace Nova.GigabitController
             int datalen = 2;
             UInt16 ctrlCodeH = (UInt16)(ctrlCode >> 16);
             UInt16 ctrlCodeL = (UInt16)ctrlCode;
-            PackageRequestReadData re = new PackageRequestReadData(_selectedPortName, 0xfe, 0, 0, 0, 0, ctrlCodeH, ctrlCodeL, 0, CommandTimeOut.SENDER_SIMPLYCOMMAND_TIMEOUT,
+            PackageRequestReadData re = new PackageRequestReadData(_selectedPortName, TGProtocolParser.PC_ADDRESS, 0, 0, 0, 0, ctrlCodeH, ctrlCodeL, 0, CommandTimeOut.SENDER_SIMPLYCOMMAND_TIMEOUT,
                 "ReadSignal", datalen, null, CompleteRequestDealing);
 
             if (_serverProxy.SendRequestReadData(re))
@@ -51,7 +52,7 @@ namespace Nova.GigabitController
             int datalen = 12;
             UInt16 ctrlCodeH = (UInt16)(ctrlCode >> 16);
             UInt16 ctrlCodeL = (UInt16)ctrlCode;
-            PackageRequestReadData re = new PackageRequestReadData(_selectedPortName, 0xfe, 0, 0, 0, 0, ctrlCodeH, ctrlCodeL, 0, CommandTimeOut.SENDER_SIMPLYCOMMAND_TIMEOUT,
+            PackageRequestReadData re = new PackageRequestReadData(_selectedPortName, TGProtocolParser.PC_ADDRESS, 0, 0, 0, 0, ctrlCodeH, ctrlCodeL, 0, CommandTimeOut.SENDER_SIMPLYCOMMAND_TIMEOUT,
                 "ReadAdjustParameter", datalen, null, CompleteRequestDealing);
 
             if (_serverProxy.SendRequestReadData(re))
@@ -82,7 +83,7 @@ namespace Nova.GigabitController
             int datalen = 12;
             UInt16 ctrlCodeH = (UInt16)(ctrlCode >> 16);
             UInt16 ctrlCodeL = (UInt16)ctrlCode;
-            PackageRequestWriteData re = new PackageRequestWriteData(_selectedPortName, 0xfe, 0, 0, 0, 0, ctrlCodeH, ctrlCodeL, 0, CommandTimeOut.SENDER_SIMPLYCOMMAND_TIMEOUT,
+            PackageRequestWriteData re = new PackageRequestWriteData(_selectedPortName, TGProtocolParser.PC_ADDRESS, 0, 0, 0, 0, ctrlCodeH, ctrlCodeL, 0, CommandTimeOut.SENDER_SIMPLYCOMMAND_TIMEOUT,
                 "SetAdjustParameter", false, para, para.Length, null, CompleteRequestDealing);
             
             if (_serverProxy.SendRequestWriteData(re))
@@ -112,8 +113,7 @@ namespace Nova.GigabitController
             int requestId = -1;
             if (!_serverProxy.SendStartRequestSpecialPacke(specialPackageRequest, out requestId))
             {
-                string info = "服务正在处理其他请求，请稍后再试...";
-                MessageBox.Show(info);
+                MessageBox.Show("服务正在处理其他请求，请稍后再试...");
                 EnableButton(true);
 
                 return;
@@ -185,8 +185,7 @@ namespace Nova.GigabitController
                 //下发请求的结果处理
                 if (e.Request != null)
                 {
-                    string strTag = e.Request.Tag;
-                    RequestComplete(e.Request.PackResult, e.Request.CommResult, (AckResults)e.Request.AckCode, strTag, e.Request);
+                    RequestComplete(e.Request.PackResult, e.Request.CommResult, (AckResults)e.Request.AckCode, e.Request.Tag, e.Request);
                 }
             }
         }
@@ -230,16 +229,16 @@ namespace Nova.GigabitController
                     else
                     {
                         byte[] data = readReq.Data;
-                        bool bFlag = false;
+                        bool hasValue = false;
                         for (int i = 0; i < 12; ++i)
                         {
                             if (data[i] != 0xFF && data[i] != 0x00)
                             {
-                                bFlag = true;
+                                hasValue = true;
                                 break;
                             }
                         } 
-                        if (!bFlag)
+                        if (!hasValue)
                         {
                             return;
                         }

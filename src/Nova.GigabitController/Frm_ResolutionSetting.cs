@@ -143,9 +143,8 @@ namespace Nova.GigabitController
         // 获取分辨率设置
         private void GetClientResolution()
         {
-            string temp = " ";
-            byte[] bytePassword = System.Text.Encoding.Unicode.GetBytes(temp);
-            NetRequestPackage sendPkg = new NetRequestPackage((byte)GigabitCmdGroup.PLUTO_SET_GROUP, (byte)PlutoCmd.PLUTO_SET_RESOLUTION, (byte)PlutoOperationCode.PLUTO_NET_READ, bytePassword, ((LCTServerNetProxy)_proxy).WaitReplyTimeOut, GetClientResolutionCall);
+            byte[] buffer = System.Text.Encoding.Unicode.GetBytes(" ");
+            NetRequestPackage sendPkg = new NetRequestPackage((byte)GigabitCmdGroup.PLUTO_SET_GROUP, (byte)PlutoCmd.PLUTO_SET_RESOLUTION, (byte)PlutoOperationCode.PLUTO_NET_READ, buffer, ((LCTServerNetProxy)_proxy).WaitReplyTimeOut, GetClientResolutionCall);
 
             if (((LCTServerNetProxy)_proxy).SendCustomPackage(sendPkg))
             {
@@ -156,9 +155,8 @@ namespace Nova.GigabitController
         // 设置分辨率设置
         private void SetClientResolution(int value)
         {
-            string temp = value.ToString();
-            byte[] bytePassword = System.Text.Encoding.Unicode.GetBytes(temp);
-            NetRequestPackage sendPkg = new NetRequestPackage((byte)GigabitCmdGroup.PLUTO_SET_GROUP, (byte)PlutoCmd.PLUTO_SET_RESOLUTION, (byte)PlutoOperationCode.PLUTO_NET_WRITE, bytePassword, ((LCTServerNetProxy)_proxy).WaitReplyTimeOut, SetClientResolutionCall);
+            byte[] buffer = System.Text.Encoding.Unicode.GetBytes(value.ToString());
+            NetRequestPackage sendPkg = new NetRequestPackage((byte)GigabitCmdGroup.PLUTO_SET_GROUP, (byte)PlutoCmd.PLUTO_SET_RESOLUTION, (byte)PlutoOperationCode.PLUTO_NET_WRITE, buffer, ((LCTServerNetProxy)_proxy).WaitReplyTimeOut, SetClientResolutionCall);
 
             if (((LCTServerNetProxy)_proxy).SendCustomPackage(sendPkg))
             {
@@ -170,9 +168,8 @@ namespace Nova.GigabitController
         private void ReadSofotWareVersionInfo()
         {
             NetRequestPackage pkg = null;
-            string temp = " ";
-            byte[] bytePassword = System.Text.Encoding.Unicode.GetBytes(temp);
-            pkg = new NetRequestPackage((byte)GigabitCmdGroup.PLUTO_SET_GROUP, (byte)PlutoCmd.PLUTO_READ_CLIENT_VERSION, (byte)PlutoOperationCode.PLUTO_NET_WRITE, bytePassword, ((LCTServerNetProxy)_proxy).WaitReplyTimeOut, ReadClientVersionCall);
+            byte[] buffer = System.Text.Encoding.Unicode.GetBytes(" ");
+            pkg = new NetRequestPackage((byte)GigabitCmdGroup.PLUTO_SET_GROUP, (byte)PlutoCmd.PLUTO_READ_CLIENT_VERSION, (byte)PlutoOperationCode.PLUTO_NET_WRITE, buffer, ((LCTServerNetProxy)_proxy).WaitReplyTimeOut, ReadClientVersionCall);
             
             if (((LCTServerNetProxy)_proxy).SendCustomPackage(pkg))
             {
@@ -217,18 +214,18 @@ namespace Nova.GigabitController
                                 int setWidth = 800;
                                 int setHeight = 600;
 
-                                if (((Dictionary<int, SystemResolutionInfo>)FormMain.CurAsyResolutionInfo.AllResolutionInfo).ContainsKey((int)FormMain.ProductTypeID))
+                                if (FormMain.CurAsyResolutionInfo.AllResolutionInfo.ContainsKey((int)FormMain.ProductTypeID))
                                 {
                                     string setRes = "800x600";
                                     if (FormMain.ProductTypeID == ProductType.PS010)
                                     {
                                         setRes = "800x480";
                                     }
-                                    SystemResolutionInfo tempRes = ((Dictionary<int, SystemResolutionInfo>)FormMain.CurAsyResolutionInfo.AllResolutionInfo)[(int)FormMain.ProductTypeID];
+                                    SystemResolutionInfo tempRes = FormMain.CurAsyResolutionInfo.AllResolutionInfo[(int)FormMain.ProductTypeID];
 
-                                    if (((Dictionary<int, string>)tempRes.ResolutionInfo).ContainsKey(realResolution))
+                                    if (tempRes.ResolutionInfo.ContainsKey(realResolution))
                                     {
-                                        setRes = ((Dictionary<int, string>)tempRes.ResolutionInfo)[realResolution];
+                                        setRes = tempRes.ResolutionInfo[realResolution];
                                     }
 
                                     PlutoCommonFunction.ParseResolutionByIndex((int)FormMain.ProductTypeID, realResolution, out setWidth, out setHeight);
@@ -319,13 +316,13 @@ namespace Nova.GigabitController
                                 }
 
 
-                                if (((Dictionary<int, SystemResolutionInfo>)FormMain.CurAsyResolutionInfo.AllResolutionInfo).ContainsKey((int)FormMain.ProductTypeID))
+                                if (FormMain.CurAsyResolutionInfo.AllResolutionInfo.ContainsKey((int)FormMain.ProductTypeID))
                                 {
-                                    SystemResolutionInfo tempRes = ((Dictionary<int, SystemResolutionInfo>)FormMain.CurAsyResolutionInfo.AllResolutionInfo)[(int)FormMain.ProductTypeID];
+                                    SystemResolutionInfo tempRes = FormMain.CurAsyResolutionInfo.AllResolutionInfo[(int)FormMain.ProductTypeID];
 
-                                    if (((Dictionary<int, string>)tempRes.ResolutionInfo).ContainsKey(resolutionValue))
+                                    if (tempRes.ResolutionInfo.ContainsKey(resolutionValue))
                                     {
-                                        strResolution = ((Dictionary<int, string>)tempRes.ResolutionInfo)[resolutionValue];
+                                        strResolution = tempRes.ResolutionInfo[resolutionValue];
                                     }
                                 }
                                 else
@@ -458,13 +455,13 @@ namespace Nova.GigabitController
             List<ResolutionComboBoxData> listResolution = new List<ResolutionComboBoxData>();
 
             int productTypeID = (int)FormMain.ProductTypeID;
-            if (((Dictionary<int, SystemResolutionInfo>)FormMain.CurAsyResolutionInfo.AllResolutionInfo).ContainsKey(productTypeID))
+            if (FormMain.CurAsyResolutionInfo.AllResolutionInfo.ContainsKey(productTypeID))
             {
-                SystemResolutionInfo tempRes = ((Dictionary<int, SystemResolutionInfo>)FormMain.CurAsyResolutionInfo.AllResolutionInfo)[(int)FormMain.ProductTypeID];
+                SystemResolutionInfo tempRes = FormMain.CurAsyResolutionInfo.AllResolutionInfo[(int)FormMain.ProductTypeID];
 
-                foreach (int key in ((Dictionary<int, string>)tempRes.ResolutionInfo).Keys)
+                foreach (int key in tempRes.ResolutionInfo.Keys)
                 {
-                    listResolution.Add(new ResolutionComboBoxData(key, ((Dictionary<int, string>)tempRes.ResolutionInfo)[key]));
+                    listResolution.Add(new ResolutionComboBoxData(key, tempRes.ResolutionInfo[key]));
                 }
             }
             else

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Nova.Resource.Language;
 using Nova.Windows.Forms;
 
-//add using
 using SyveTra.GigabitSystem.Common;
 
 namespace Nova.GigabitController
@@ -255,7 +254,7 @@ namespace Nova.GigabitController
         /// <returns>bool</returns>
         public bool UpdateLanguage(string langFileName)
         {
-            MultiLanguageUtils.UpdateLanguage(langFileName, (System.Windows.Forms.Control)this);
+            MultiLanguageUtils.UpdateLanguage(langFileName, this);
 
             MultiLanguageUtils.ReadLanguageResource(langFileName,
                 CLanguage.GetWindowNodeName(GetType().Name),

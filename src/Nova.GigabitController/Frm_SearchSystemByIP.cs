@@ -56,7 +56,7 @@ namespace Nova.GigabitController
         private ServerParameter _localParameter = null;
         private UdpPeer _udpPeer = null;
 
-        private int _remotePort = 9966;
+        private int _remotePort = PlutoConstValue.UDP_PORT;
 
         private PlutoSystemIPInfo _selectPlutoInfo = null;
         private PlutoSystemIPInfo _currentSearchInfo = null;

@@ -42,9 +42,9 @@ namespace Nova.GigabitController
             ReadConfigFile();
 
 
-            System.Diagnostics.Process curTranProcess = System.Diagnostics.Process.GetCurrentProcess();
+            System.Diagnostics.Process currentProcess = System.Diagnostics.Process.GetCurrentProcess();
 
-            System.Diagnostics.Process instancePro = RunningInstance(curTranProcess);
+            System.Diagnostics.Process instancePro = RunningInstance(currentProcess);
 
             if (instancePro == null)
             {
@@ -58,10 +58,10 @@ namespace Nova.GigabitController
                 {
                     try
                     {
-                        ProcessStartInfo readerInfo = new ProcessStartInfo();
-                        readerInfo.FileName = Application.ExecutablePath;
-                        readerInfo.Verb = "runas";    // run as administrator!
-                        System.Diagnostics.Process.Start(readerInfo);
+                        ProcessStartInfo startInfo = new ProcessStartInfo();
+                        startInfo.FileName = Application.ExecutablePath;
+                        startInfo.Verb = "runas";    // run as administrator!
+                        System.Diagnostics.Process.Start(startInfo);
                         Application.Exit();
                     }
                     catch (Exception)
@@ -92,7 +92,7 @@ namespace Nova.GigabitController
                 } 
                               
 
-                HandleRunningInstance(instancePro, curTranProcess);
+                HandleRunningInstance(instancePro, currentProcess);
                 return;
             }
         }
@@ -114,7 +114,7 @@ namespace Nova.GigabitController
             return null;
         }
 
-        public static void HandleRunningInstance(Process instance, Process curThread)
+        public static void HandleRunningInstance(Process instance, Process current)
         {
             uint curThreadID = GetCurrentThreadId();
             uint insPro = 0;
