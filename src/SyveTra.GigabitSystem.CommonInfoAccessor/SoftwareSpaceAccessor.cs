@@ -1,4 +1,5 @@
 using System;
+using Nova.Equipment.Protocol.TGProtocol;
 using Nova.Message.Common;
 using SyveTra.GigabitSystem.Common;
 using SyveTra.Message.Client;
@@ -74,7 +75,7 @@ namespace SyveTra.GigabitSystem.CommonInfoAccessor
 
         private void Read(int address, int length, CompletePackageRequestEventHandler onRead)
         {
-            PackageRequestReadData read = new PackageRequestReadData(_commPort, 0xFE, (byte)DeviceType.Sender, 0, 0, 0,
+            PackageRequestReadData read = new PackageRequestReadData(_commPort, TGProtocolParser.PC_ADDRESS, (byte)DeviceType.Sender, 0, 0, 0,
                 (ushort)(address >> 16), (ushort)address, 0, CommandTimeOut.SENDER_SIMPLYCOMMAND_TIMEOUT, READ_TAG, length, null, onRead);
             if (!_proxy.SendRequestReadData(read))
             {
@@ -98,7 +99,7 @@ namespace SyveTra.GigabitSystem.CommonInfoAccessor
             byte[] block = new byte[4 + data.Length];
             BitConverter.GetBytes(data.Length).CopyTo(block, 0);
             data.CopyTo(block, 4);
-            PackageRequestWriteData write = new PackageRequestWriteData(_commPort, 0xFE, (byte)DeviceType.Sender, 0, 0, 0,
+            PackageRequestWriteData write = new PackageRequestWriteData(_commPort, TGProtocolParser.PC_ADDRESS, (byte)DeviceType.Sender, 0, 0, 0,
                 (ushort)(_address >> 16), (ushort)_address, 0, CommandTimeOut.SENDER_SAVEPARAMS_TIMEOUT, WRITE_TAG, false,
                 block, block.Length, null, OnWritten);
             if (!_proxy.SendRequestWriteData(write))

@@ -1,4 +1,5 @@
 using System;
+using Nova.Equipment.Protocol.TGProtocol;
 using Nova.Message.Common;
 using SyveTra.GigabitSystem.Common;
 using SyveTra.Message.Client;
@@ -78,7 +79,7 @@ namespace SyveTra.GigabitSystem.HWConfigAccessor
 
         private void Read(int senderIndex, int address, int length, string tag, Action<PackageRequestReadData> onRead)
         {
-            PackageRequestReadData read = new PackageRequestReadData(_commPort, 0xFE, (byte)DeviceType.Sender, (byte)senderIndex, 0, 0,
+            PackageRequestReadData read = new PackageRequestReadData(_commPort, TGProtocolParser.PC_ADDRESS, (byte)DeviceType.Sender, (byte)senderIndex, 0, 0,
                 (ushort)(address >> 16), (ushort)address, 0, CommandTimeOut.SENDER_SIMPLYCOMMAND_TIMEOUT, tag, length, null,
                 (sender, e) => onRead((PackageRequestReadData)e.Request));
             if (!_proxy.SendRequestReadData(read))

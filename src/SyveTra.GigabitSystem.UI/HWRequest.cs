@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Windows.Forms;
+using Nova.Equipment.Protocol.TGProtocol;
 using Nova.Message.Common;
 using SyveTra.GigabitSystem.Common;
 using SyveTra.GigabitSystem.CommonInfoAccessor;
@@ -28,7 +29,7 @@ namespace SyveTra.GigabitSystem.UI
         public static byte[] Read(ILCTServerBaseProxy proxy, string portName, DeviceType deviceType, byte senderIndex, byte portIndex,
                                   ushort cardIndex, int address, int length, string tag)
         {
-            PackageRequestReadData read = (PackageRequestReadData)Send(proxy, done => new PackageRequestReadData(portName, 0xFE,
+            PackageRequestReadData read = (PackageRequestReadData)Send(proxy, done => new PackageRequestReadData(portName, TGProtocolParser.PC_ADDRESS,
                 (byte)deviceType, senderIndex, portIndex, cardIndex, (ushort)(address >> 16), (ushort)address, 0,
                 CommandTimeOut.SENDER_SIMPLYCOMMAND_TIMEOUT, tag, length, null, done));
             return read != null ? read.Data : null;
@@ -41,7 +42,7 @@ namespace SyveTra.GigabitSystem.UI
         public static bool Write(ILCTServerBaseProxy proxy, string portName, DeviceType deviceType, byte senderIndex, byte portIndex,
                                  ushort cardIndex, int address, byte[] data, string tag)
         {
-            return Send(proxy, done => new PackageRequestWriteData(portName, 0xFE, (byte)deviceType, senderIndex, portIndex,
+            return Send(proxy, done => new PackageRequestWriteData(portName, TGProtocolParser.PC_ADDRESS, (byte)deviceType, senderIndex, portIndex,
                 cardIndex, (ushort)(address >> 16), (ushort)address, 0, CommandTimeOut.SENDER_SIMPLYCOMMAND_TIMEOUT, tag,
                 false, data, data.Length, null, done)) != null;
         }

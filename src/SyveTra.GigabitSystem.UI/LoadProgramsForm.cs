@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
+using Nova.Equipment.Protocol.TGProtocol;
 using Nova.Message.Common;
 using Nova.Windows.Forms;
 using SyveTra.GigabitSystem.Common;
@@ -87,7 +88,7 @@ namespace SyveTra.GigabitSystem.UI
             else
             {
                 Enabled = false;
-                isOK = HWRequest.Send(LCTServerProxy, done => new PackageRequestWriteFile(port, 0xFE, (byte)DeviceType.Sender, 0, 0, 0,
+                isOK = HWRequest.Send(LCTServerProxy, done => new PackageRequestWriteFile(port, TGProtocolParser.PC_ADDRESS, (byte)DeviceType.Sender, 0, 0, 0,
                     (ushort)(SENDER_PROGRAM_ADDR >> 16), unchecked((ushort)SENDER_PROGRAM_ADDR), 0, CommandTimeOut.SENDER_SAVEPARAMS_TIMEOUT,
                     "LoadProgram", file, 0, null, done)) != null;
                 Enabled = true;
