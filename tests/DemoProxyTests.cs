@@ -14,7 +14,7 @@ using static SyveTra.Pluto.Tests.MessageProxyTests;
 namespace SyveTra.Pluto.Tests
 {
     /// <summary>
-    /// The 001 proxies: the demo simulation answering from its data, and the hardware-debug copy on disk.
+    /// The proxies of SyveTra.GigabitSystem.Test: the demo simulation answering from its data, and the hardware-debug copy on disk.
     /// </summary>
     public class DemoProxyTests
     {

@@ -4,6 +4,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System;
+using SyveTra.GigabitSystem.Common;
 using SyveTra.Message.Client;
 using Nova.Message.Common;
 using System.Collections.Generic;
@@ -44,7 +45,7 @@ namespace SyveTra.GigabitSystem.Test
         {
             EquipmentInfo es = new EquipmentInfo();
             es.EquipTypeCount =  1;
-            es.ModuleID = 257; //0x0101
+            es.ModuleID = (int)NSCardType.SENDER_CARD_S2;
             EquipmentTable.Add("COM4", es);
             es = new EquipmentInfo();
             es.EquipTypeCount = 1;
@@ -198,7 +199,7 @@ namespace SyveTra.GigabitSystem.Test
                 {
                     pb.OnBeginRequest(this, new BeginPackageRequestEventArgs(pb));
                     Thread.Sleep(20);
-                    pb.AckCode = 0;
+                    pb.AckCode = (byte)AckResults.OK;
                     if (pb.PackageType == PackTypes.Read)
                     {
                         PackageRequestRead read = (PackageRequestRead)pb;

@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using Nova.Equipment.Protocol.TGProtocol;
 using Nova.Message.Common;
+using SyveTra.GigabitSystem.Common;
 using SyveTra.Message.Client;
 
 namespace MarsServerProvider
@@ -33,7 +34,7 @@ namespace MarsServerProvider
                 else if (read != null)
                 {
                     Dictionary<uint, byte> cells = Cells(Key(pack, pack.SenderAddr, pack.PortAddr, pack.ScanBoardAddr), false);
-                    Dictionary<uint, byte> broadcast = Cells(Key(pack, 0xFF, 0xFF, 0xFFFF), false);
+                    Dictionary<uint, byte> broadcast = Cells(Key(pack, SystemAddress.SENDER_BROADCAST_ADDRESS, SystemAddress.PORT_BROADCAST_ADDRESS, SystemAddress.SCANBOARD_BROADCAST_ADDRESS), false);
                     for (int i = 0; i < read.ReplyDataLength; i++)
                     {
                         byte value;
@@ -55,7 +56,8 @@ namespace MarsServerProvider
             foreach (KeyValuePair<string, EquipmentInfo> equipment in table)
             {
                 byte[] modelId = BitConverter.GetBytes((ushort)equipment.Value.ModuleID);
-                Process(new PackageRequestWriteData(equipment.Key, 0xFE, (byte)DeviceType.Sender, 0xFF, 0xFF, 0xFFFF,
+                Process(new PackageRequestWriteData(equipment.Key, TGProtocolParser.PC_ADDRESS, (byte)DeviceType.Sender,
+                    SystemAddress.SENDER_BROADCAST_ADDRESS, SystemAddress.PORT_BROADCAST_ADDRESS, SystemAddress.SCANBOARD_BROADCAST_ADDRESS,
                     (ushort)(TGProtocolParser.SENDER_MODEL_ID_ADDR >> 16), (ushort)TGProtocolParser.SENDER_MODEL_ID_ADDR, 0, 0,
                     "ModelId", true, modelId, modelId.Length, null, null));
             }

@@ -14,6 +14,8 @@ using System.Text;
 using System.Threading;
 using MarsServerProvider;
 using Nova.Message.Common;
+using Nova.Net;
+using SyveTra.GigabitSystem.Common;
 using SyveTra.Message.Client;
 
 namespace PlutoTerminal
@@ -170,7 +172,7 @@ namespace PlutoTerminal
             int fileLength = reader.ReadInt32();
             byte[] file = fileLength < 0 ? null : reader.ReadBytes(fileLength);
 
-            byte result = 1;
+            byte result = ReplyState.FAILED;
             byte[] replyData = null;
             byte[] replyFile = null;
             Setting setting;
@@ -178,20 +180,20 @@ namespace PlutoTerminal
             {
                 if (_settings.TryGetValue(group + "." + cmd, out setting))
                 {
-                    result = 0;
+                    result = ReplyState.SUCCEED;
                     if (setting.Mode == "refuse")
                     {
-                        result = 1;
+                        result = ReplyState.FAILED;
                     }
-                    else if (setting.Mode == "file" && operateCode == 1)
+                    else if (setting.Mode == "file" && operateCode == (byte)PlutoOperationCode.PLUTO_NET_READ)
                     {
                         replyFile = System.IO.File.ReadAllBytes(Path.Combine(_folder, setting.Value));
                     }
-                    else if (setting.Mode == "net" && operateCode == 0)
+                    else if (setting.Mode == "net" && operateCode == (byte)PlutoOperationCode.PLUTO_NET_WRITE)
                     {
                         result = MergeNetParameter(setting, Encoding.Unicode.GetString(data));
                     }
-                    else if (setting.Mode == "rw" && operateCode == 0)
+                    else if (setting.Mode == "rw" && operateCode == (byte)PlutoOperationCode.PLUTO_NET_WRITE)
                     {
                         setting.Value = Encoding.Unicode.GetString(data);
                         setting.File = file;
@@ -220,7 +222,7 @@ namespace PlutoTerminal
             string[] sent = text.Split('#');
             if (sent.Length != stored.Length)
             {
-                return 1;
+                return ReplyState.FAILED;
             }
             for (int i = 0; i < sent.Length; i++)
             {
@@ -230,7 +232,7 @@ namespace PlutoTerminal
                 }
             }
             setting.Value = string.Join("#", stored);
-            return 0;
+            return ReplyState.SUCCEED;
         }
     }
 }
