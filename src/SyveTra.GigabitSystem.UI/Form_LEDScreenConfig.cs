@@ -471,17 +471,17 @@ namespace SyveTra.GigabitSystem.UI
                 return;
             }
             Enabled = false;
-            CommonInfoCompeleteArgs screens = HWRequest.Wait(new ScreenInfoAccessor(_proxy, _cardType, _selectedPortName).LoadDviScreenInfoFromHW);
-            CommonInfoCompeleteArgs redundancy = HWRequest.Wait(new RedundancyInfoAccessor(_proxy, _cardType, _selectedPortName).LoadReduInfoFromHW);
+            CommonInfoCompeleteArgs screenRes = HWRequest.Wait(new ScreenInfoAccessor(_proxy, _cardType, _selectedPortName).LoadDviScreenInfoFromHW);
+            CommonInfoCompeleteArgs reduRes = HWRequest.Wait(new RedundancyInfoAccessor(_proxy, _cardType, _selectedPortName).LoadReduInfoFromHW);
             Enabled = true;
-            if (screens == null || screens.Result != CommonInfoCompeleteResult.Success
-                || redundancy == null || redundancy.Result != CommonInfoCompeleteResult.Success)
+            if (screenRes == null || screenRes.Result != CommonInfoCompeleteResult.Success
+                || reduRes == null || reduRes.Result != CommonInfoCompeleteResult.Success)
             {
                 ShowStatus(GetText("ReadFault", "读取屏体信息失败！"), Color.Red);
                 return;
             }
-            LEDDisplayInfo = ((ScreenDviInfoObj)screens.SoftwareSpaceObj).DisplayInfoList;
-            SenderReduInfoList = ((RedundancyInfoObject)redundancy.SoftwareSpaceObj).SenderReduInfoList;
+            LEDDisplayInfo = ((ScreenDviInfoObj)screenRes.SoftwareSpaceObj).DisplayInfoList;
+            SenderReduInfoList = ((RedundancyInfoObject)reduRes.SoftwareSpaceObj).SenderReduInfoList;
             ShowStatus(GetText("ReadSuccess", "读取屏体信息成功"), Color.Black);
         }
 

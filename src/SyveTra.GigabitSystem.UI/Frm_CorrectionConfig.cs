@@ -114,8 +114,8 @@ namespace SyveTra.GigabitSystem.UI
             base.UpdateLanguage(langFileName, proxyLangName);
             bool isInitialize = _isInitialize;
             _isInitialize = false;
-            comboBox_correctionMode.Items[0] = GetText("BrightnessCorrection", "亮度校正");
-            comboBox_correctionMode.Items[1] = GetText("ChromaCorrection", "色度校正");
+            comboBox_correctionMode.Items[(int)CorrectionModeType.Brightness] = GetText("BrightnessCorrection", "亮度校正");
+            comboBox_correctionMode.Items[(int)CorrectionModeType.Chroma] = GetText("ChromaCorrection", "色度校正");
             _isInitialize = isInitialize;
             return true;
         }

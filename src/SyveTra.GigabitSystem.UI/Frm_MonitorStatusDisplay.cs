@@ -112,7 +112,7 @@ namespace SyveTra.GigabitSystem.UI
                 }
                 string selected = comboBox_display.SelectedItem as string;
                 comboBox_display.Items.Clear();
-                comboBox_display.Items.AddRange(_phyDisplays.Select(d => (object)d.Name).ToArray());
+                comboBox_display.Items.AddRange(_phyDisplays.Select(d => d.Name).ToArray());
                 comboBox_display.SelectedItem = selected;
                 if (comboBox_display.SelectedIndex < 0 && comboBox_display.Items.Count > 0)
                 {
@@ -347,9 +347,9 @@ namespace SyveTra.GigabitSystem.UI
         public override bool UpdateLanguage(string langFileName, string proxyLangName)
         {
             base.UpdateLanguage(langFileName, proxyLangName);
-            comboBox_type.Items[0] = GetText("All", "全部");
-            comboBox_type.Items[1] = GetText("Fault", "故障");
-            comboBox_type.Items[2] = GetText("Alarm", "告警");
+            comboBox_type.Items[(int)MonitorDisplayType.All] = GetText("All", "全部");
+            comboBox_type.Items[(int)MonitorDisplayType.Fault] = GetText("Fault", "故障");
+            comboBox_type.Items[(int)MonitorDisplayType.Alarm] = GetText("Alarm", "告警");
             return true;
         }
 
