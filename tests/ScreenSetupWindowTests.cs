@@ -23,18 +23,18 @@ using static SyveTra.Pluto.Tests.TestSupport;
 namespace SyveTra.Pluto.Tests
 {
     /// <summary>
-    /// Module windows I (screen configuration, brightness, screen control, global settings, self-test, program loading,
+    /// Module windows of the screen setup (screen configuration, brightness, screen control, global settings, self-test, program loading,
     /// cabinet library, combined displays), built as FormMain builds them, against the MarsServerProvider stand-in
     /// (COM3 is an S2 sending card) and the demo proxy.
     /// </summary>
-    public class ModuleWindowTests : IDisposable
+    public class ScreenSetupWindowTests : IDisposable
     {
         private readonly MarsServer _server = StartServer();
         private readonly LCTServerMessageProxy _proxy;
-        private readonly string _folder = Path.Combine(Path.GetTempPath(), "ModuleWindowTests-" + Guid.NewGuid().ToString("N"));
+        private readonly string _folder = Path.Combine(Path.GetTempPath(), "ScreenSetupWindowTests-" + Guid.NewGuid().ToString("N"));
         private readonly List<string> _events = new List<string>();
 
-        public ModuleWindowTests()
+        public ScreenSetupWindowTests()
         {
             _proxy = Register(new LCTServerMessageProxy(), _server);
             Directory.CreateDirectory(_folder);

@@ -23,20 +23,20 @@ using static SyveTra.Pluto.Tests.TestSupport;
 namespace SyveTra.Pluto.Tests
 {
     /// <summary>
-    /// Module windows II (calibration, point detection, monitoring, function cards, picture pre-store, colour
+    /// Module windows of maintenance (calibration, point detection, monitoring, function cards, picture pre-store, colour
     /// restore, EDID, hardware info), built as FormMain builds them, against the MarsServerProvider stand-in
     /// (COM3 has a sending card) and the demo proxy.
     /// </summary>
-    public class ModuleWindowTests2 : IDisposable
+    public class MaintenanceWindowTests : IDisposable
     {
         private const byte SCANNER = (byte)DeviceType.Scanner;
         private readonly MarsServer _server = StartServer();
         private readonly LCTServerMessageProxy _proxy;
-        private readonly string _folder = Path.Combine(Path.GetTempPath(), "ModuleWindowTests2-" + Guid.NewGuid().ToString("N"));
+        private readonly string _folder = Path.Combine(Path.GetTempPath(), "MaintenanceWindowTests-" + Guid.NewGuid().ToString("N"));
         /// <summary>the program's own files that a test writes, with what they held before</summary>
         private readonly Dictionary<string, byte[]> _savedFiles = new Dictionary<string, byte[]>();
 
-        public ModuleWindowTests2()
+        public MaintenanceWindowTests()
         {
             _proxy = Register(new LCTServerMessageProxy(), _server);
             Directory.CreateDirectory(_folder);
